@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
-using Facebook.Unity;
 
 /// <summary>
 /// Level-complete popup; enabling it freezes the player, animates buttons in, and schedules the

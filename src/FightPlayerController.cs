@@ -36,7 +36,10 @@ public class FightPlayerController : MonoBehaviour {
 		Hit_HighRight_Med,
 		Hit_HighLeft_Weak,
 		Hit_HighRight_Weak,
-		Dead
+		Dead,
+		Crouch_L1,
+		// AnimCount 0 returns the animator to idle, as ResumeGame_Life does.
+		NONE = 0
 	};
 	public PlayerAnimStates PlayerState;
 

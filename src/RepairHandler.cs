@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Facebook.Unity;
 using UnityEngine.UI;
 
 

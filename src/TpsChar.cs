@@ -1,4 +1,3 @@
-using Photon;
 using UnityEngine;
 using UnityEngine.UI;
 using CoverShooter;

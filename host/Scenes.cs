@@ -1,0 +1,195 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Builds the game's scenes from its scripts, since the Unity scene files are not part of the
+/// project. Each scene is a list of entries:
+///   "Type"              an active object named Type carrying that script ("-Type": inactive);
+///   "Type.field=Other"  the field points at the scene's Other object (or its component);
+///   "Type.field=value"  the field takes a plain value;
+///   "Type.field#N"      an array or list field gets N blank placeholders;
+///   "Type@Tag"          the object's tag;
+///   "Type>Parent"       the object is a child of Parent's.
+/// Every other serialized field of an engine or script type that is still empty gets a blank
+/// placeholder named after the field: a script type the scene holds is that script.
+/// </summary>
+public static class Scenes
+{
+    const int DefaultArrayCount = 12;
+
+    /// <summary>Kept across scene loads and made once, before the first scene's scripts.</summary>
+    static readonly string[] Persistent = { "Audio", "AdsManager", "Purchaser", "LanguageHandler" };
+
+    public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
+    {
+        ["menu"] = new[]
+        {
+            "MenuHandler", "MenuManager", "PlayerDetailsPanel",
+            "-SettingsHandler", "-StoreHandler", "-ShopHandler", "-Rate", "-LanguagePopUpHandler", "-ProfilePopUpHandler",
+            "-DailyBonus", "-DailyBonusPopUp", "-SavingPopUpHandler", "-LoadingPro",
+            "-ProfileDetailsHandler>ProfilePopUpHandler", "-AchievementsHandler>ProfilePopUpHandler", "-BadgesHandler>ProfilePopUpHandler", "-TrophyHandler>ProfilePopUpHandler",
+            "MenuHandler.SettingsBg=SettingsHandler", "MenuHandler.StoreBg=StoreHandler", "MenuHandler.ShopBg=ShopHandler",
+            "MenuHandler.RateObj=Rate", "MenuHandler.LanguagePop=LanguagePopUpHandler", "MenuHandler.ProfilePopUp=ProfilePopUpHandler",
+            "MenuHandler.DailyBonusObj=DailyBonusPopUp", "MenuHandler.Loading=LoadingPro",
+            "MenuManager.FirstBonus=DailyBonus", "MenuManager.SavePointCanvasPopUp=SavingPopUpHandler",
+            "ProfilePopUpHandler.AllHandlers=ProfileDetailsHandler,AchievementsHandler,BadgesHandler,TrophyHandler",
+        },
+    };
+
+    public static void Install()
+    {
+        Runtime.SceneBuilder = Build;
+        UnityEngine.SceneManagement.SceneManager.BuildOrder = Table.Keys.ToArray();
+    }
+
+    /// <summary>A fresh start of the game: nothing kept, and the first scene loaded.</summary>
+    public static void Start(string scene = "menu")
+    {
+        Install();
+        Runtime.Reset();
+        Runtime.LoadScene(scene);
+        Runtime.Step();
+    }
+
+    static Assembly Game => typeof(AdsManager).Assembly;
+
+    static Type ScriptType(string name)
+        => Game.GetTypes().Concat(typeof(iTween).Assembly.GetTypes()).FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))
+           ?? throw new ArgumentException("No script named " + name);
+
+    class Builder
+    {
+        public readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
+        public readonly List<Component> toFill = new List<Component>();
+        public readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        public readonly Dictionary<string, int> counts = new Dictionary<string, int>();
+
+        public Component Find(Type type)
+        {
+            foreach (GameObject g in Runtime.Live())
+            {
+                Component c = g.GetComponents<Component>().FirstOrDefault(x => x.GetType() == type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        public object Make(Type type, string name)
+        {
+            if (type == typeof(GameObject)) return new GameObject(name) { isPlaceholder = true };
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract || type.IsInterface) return null;
+                bool script = typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly == Game;
+                if (script && Find(type) is Component held) return held;
+                var go = new GameObject(name) { isPlaceholder = true };
+                if (type == typeof(Transform) || type == typeof(RectTransform)) return go.transform;
+                if (script) go.SetActive(false);
+                Component c = go.AddComponent(type);
+                if (script) toFill.Add(c);
+                return c;
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
+            if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                var o = (UnityEngine.Object)Activator.CreateInstance(type);
+                o.name = name;
+                return o;
+            }
+            return null;
+        }
+
+        object Resolve(string text, Type type)
+        {
+            if (objects.TryGetValue(text, out GameObject go))
+                return type == typeof(GameObject) ? go : go.GetComponent(type);
+            return Runtime.Convert(text, type);
+        }
+
+        public void Fill(Component c)
+        {
+            string owner = c.GetType().Name;
+            foreach (FieldInfo f in Runtime.SerializedFields(c.GetType()))
+            {
+                Type type = f.FieldType;
+                string key = owner + "." + f.Name;
+                object value = f.GetValue(c);
+                Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+                if (values.TryGetValue(key, out string given))
+                {
+                    if (element != null)
+                    {
+                        object[] items = given.Split(',').Select(s => Resolve(s, element)).ToArray();
+                        f.SetValue(c, MakeList(type, element, items));
+                    }
+                    else f.SetValue(c, Resolve(given, type));
+                    continue;
+                }
+                if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+                {
+                    if (!(UnityEngine.Object)value) f.SetValue(c, Make(type, f.Name));
+                }
+                else if (element != null && typeof(UnityEngine.Object).IsAssignableFrom(element))
+                {
+                    int n = counts.TryGetValue(key, out int set) ? set : type.IsArray ? DefaultArrayCount : 0;
+                    if (value is IList list && list.Count > 0) continue;
+                    f.SetValue(c, MakeList(type, element, Enumerable.Range(0, n).Select(i => Make(element, f.Name + " " + i)).ToArray()));
+                }
+                else if (value == null && type.IsClass && type != typeof(string) && type.GetConstructor(Type.EmptyTypes) != null && type.IsDefined(typeof(SerializableAttribute)))
+                {
+                    f.SetValue(c, Activator.CreateInstance(type));
+                }
+            }
+        }
+
+        static object MakeList(Type type, Type element, object[] items)
+        {
+            if (type.IsArray)
+            {
+                Array a = Array.CreateInstance(element, items.Length);
+                for (int i = 0; i < items.Length; i++) a.SetValue(items[i], i);
+                return a;
+            }
+            var list = (IList)Activator.CreateInstance(type);
+            foreach (object o in items) list.Add(o);
+            return list;
+        }
+    }
+
+    static void Build(string scene)
+    {
+        var b = new Builder();
+        var entries = new List<string>();
+        foreach (string p in Persistent)
+            if (b.Find(ScriptType(p)) == null) entries.Add(p + "!");
+        if (Table.TryGetValue(scene, out string[] own)) entries.AddRange(own);
+        else Debug.LogError("Scene '" + scene + "' couldn't be loaded because it is not in the build");
+
+        foreach (string e in entries.Where(e => !e.Contains('.')))
+        {
+            string name = e.TrimStart('-').TrimEnd('!').Split('>', '@')[0];
+            var go = new GameObject(name);
+            if (e.EndsWith("!")) UnityEngine.Object.DontDestroyOnLoad(go);
+            b.objects[name] = go;
+            b.toFill.Add(go.AddComponent(ScriptType(name)));
+        }
+        foreach (string e in entries.Where(e => !e.Contains('.')))
+        {
+            string name = e.TrimStart('-').TrimEnd('!').Split('>', '@')[0];
+            GameObject go = b.objects[name];
+            if (e.Contains('@')) go.tag = e.Split('@')[1];
+            if (e.Contains('>')) go.transform.SetParent(b.objects[e.Split('>')[1]].transform, false);
+            if (e.StartsWith("-")) go.SetActive(false);
+        }
+        foreach (string e in entries.Where(e => e.Contains('.')))
+        {
+            if (e.Contains('=')) b.values[e.Split('=')[0]] = e.Substring(e.IndexOf('=') + 1);
+            else b.counts[e.Split('#')[0]] = int.Parse(e.Split('#')[1]);
+        }
+        for (int i = 0; i < b.toFill.Count; i++) b.Fill(b.toFill[i]);
+    }
+}
