@@ -20,7 +20,7 @@ public static class Program
             if (line.Trim().Length == 0 || line.StartsWith("#")) continue;
             Console.WriteLine("> " + line);
             try { Command(line); }
-            catch (Exception e) { Console.WriteLine("? " + e.Message); }
+            catch (Exception e) { Console.WriteLine("? " + e.Message + (Environment.GetEnvironmentVariable("HOST_TRACE") != null ? e.ToString() : "")); }
         }
         PlayerPrefs.Save();
     }

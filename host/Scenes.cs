@@ -10,10 +10,12 @@ using UnityEngine;
 /// project. Each scene is a list of entries:
 ///   "Type"              an active object named Type carrying that script ("-Type": inactive);
 ///   "Type.field=Other"  the field points at the scene's Other object (or its component);
-///   "Type.field=value"  the field takes a plain value;
+///   "Type.field=value"  the field takes a plain value ("null": left empty, as the scene leaves it);
 ///   "Type.field#N"      an array or list field gets N blank placeholders;
+///   "Name:Type"         an object named Name carrying Type ("Name:GameObject": no script);
 ///   "Type@Tag"          the object's tag;
-///   "Type>Parent"       the object is a child of Parent's.
+///   "Type>Parent"       the object is a child of Parent's;
+///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
 /// Every other serialized field of an engine or script type that is still empty gets a blank
 /// placeholder named after the field: a script type the scene holds is that script.
 /// </summary>
@@ -23,6 +25,30 @@ public static class Scenes
 
     /// <summary>Kept across scene loads and made once, before the first scene's scripts.</summary>
     static readonly string[] Persistent = { "Audio", "AdsManager", "Purchaser", "LanguageHandler" };
+
+    static readonly string[] City =
+    {
+        "Objective", "MapCanvasController", "MiniMapCamera", "ThirdPersonCamera", "FinalCameraAngle", "PlayerControllerElements",
+        "GamePlayNetwork", "CustTrigger", "CustomCanvas", "ZoneLockHandler", "SmoothFollow", "MobileControls", "SuperHeroDialogues",
+        "CamPositionChange", "RCC_Camera", "RCC_DashboardInputs", "AiCarsInst", "VehicleInst", "UIHandler", "AfterRamp",
+        "RagHead:GameObject", "-StandUpCharacterFromHome:CharacterCustamization", "AfterRamp.StandUpCharacterFromHome=StandUpCharacterFromHome", "-WheelChair:PlayerMove", "-DustBin:PlayerMove", "-BathTub:PlayerMove", "-DashingCar:PlayerMove", "-GoKarting:PlayerMove", "-GrillBody:PlayerMove", "-JCB:PlayerMove", "-KidKart:PlayerMove", "-MarketTrolly:PlayerMove", "-MonsterSkateBoard:PlayerMove", "-OfficeChair:PlayerMove", "-RodeBody:PlayerMove", "-RoundChair:PlayerMove", "-ShopTrolly:PlayerMove", "-SkateBoard:PlayerMove", "-Sofa:PlayerMove", "-Stretcher:PlayerMove", "-Toilet:PlayerMove", "-TrashBoxLarge:PlayerMove", "-TrashCart:PlayerMove", "-WoodenBody:PlayerMove", "-Train:PlayerMove",
+        "VehicleInst.Vehicles=WheelChair,DustBin,BathTub,DashingCar,GoKarting,GrillBody,JCB,KidKart,MarketTrolly,MonsterSkateBoard,OfficeChair,RodeBody,RoundChair,ShopTrolly,SkateBoard,Sofa,Stretcher,Toilet,TrashBoxLarge,TrashCart,WoodenBody,Train",
+        "Objective.objectiveData=res:ObjectiveData", "SmoothFollow.target=null", "AfterRamp.CharObj=null", "AfterRamp.RccCamera=RCC_Camera",
+        // pop-ups
+        "-PauseHandler", "-LevelCompleteHandler", "-tryAgainHandler", "-RateNShare", "-ObjectivePopUpHandler", "-TeleportPopUpHandler",
+        "-StuntsZoneEntry", "-DinoZoneEntryPopUp", "-StuntZoneCompletePopupHandler", "-CoinsHelpComplete", "-DinoHelpComplete",
+        "-TaskCompletePopHandler", "-CharSwapPopUpHandler", "-SellPopUpHandler", "-MariaDrugPopUpHandler", "-RepairHandler",
+        "-ArcheryLevelsPopupHandler", "-ArcheryZoneEntranceHandler", "-SampopupHandler", "-RevivePopupHandler", "-CongratsPopUp",
+        "UIHandler.PauseBg=PauseHandler", "UIHandler.LevelComplete=LevelCompleteHandler", "UIHandler.TryAgain=tryAgainHandler",
+        "UIHandler.RateBg=RateNShare", "UIHandler.ObjectiveBg=ObjectivePopUpHandler", "UIHandler.TeleportsPopUp=TeleportPopUpHandler",
+        "UIHandler.StuntZonePopUp=StuntsZoneEntry", "UIHandler.DinoZonePopUp=DinoZoneEntryPopUp",
+        "UIHandler.StuntZoneCompletePopUp=StuntZoneCompletePopupHandler", "UIHandler.HelpCoinsCompletePopUp=CoinsHelpComplete",
+        "UIHandler.DinoCoinsComplete=DinoHelpComplete", "UIHandler.TaskCompletePopUp=TaskCompletePopHandler",
+        "UIHandler.CharSwapPopUp=CharSwapPopUpHandler", "UIHandler.SellPopUp=SellPopUpHandler", "UIHandler.DrugMariaPopUp=MariaDrugPopUpHandler",
+        "UIHandler.RepairPopUp=RepairHandler", "UIHandler.ArcheryLevels=ArcheryLevelsPopupHandler",
+        "UIHandler.ArcheryEntrancePopUp=ArcheryZoneEntranceHandler", "UIHandler.SamPopUp=SampopupHandler",
+        "UIHandler.RevivePopUp=RevivePopupHandler", "UIHandler.CongratsHelpPopUp=CongratsPopUp",
+    };
 
     public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
     {
@@ -36,9 +62,22 @@ public static class Scenes
             "MenuHandler.RateObj=Rate", "MenuHandler.LanguagePop=LanguagePopUpHandler", "MenuHandler.ProfilePopUp=ProfilePopUpHandler",
             "MenuHandler.DailyBonusObj=DailyBonusPopUp", "MenuHandler.Loading=LoadingPro",
             "MenuManager.FirstBonus=DailyBonus", "MenuManager.SavePointCanvasPopUp=SavingPopUpHandler",
+            "AchievementsHandler.AllAchievements#51", "BadgesHandler.AllBadges#51", "TrophyHandler.AllTrophys#13",
             "ProfilePopUpHandler.AllHandlers=ProfileDetailsHandler,AchievementsHandler,BadgesHandler,TrophyHandler",
         },
+        ["VehicleSelection"] = new[]
+        {
+            "ThirdPersonController@Tps", "SalesPersonsTextureChange", "-Weekend", "-BunchOfSixWheelsHandler", "-StoreHandler", "-SB", "-LoadingPro",
+            "ThirdPersonController.WeekendOfferBG=Weekend", "ThirdPersonController.BunchOfWheelsBg=BunchOfSixWheelsHandler",
+            "ThirdPersonController.StoreBg=StoreHandler", "ThirdPersonController.SocialMediaButtons=SB", "ThirdPersonController.Loading=LoadingPro",
+            "ThirdPersonController.UnlockDescriptions#4",
+        },
+        ["City _PlayerCust"] = City,
+        ["City _PlayerCust_MultiplayerPrefab"] = City,
+        ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "BuyButtonSuperHeros" },
+        ["Loading"] = new[] { "LoadingPro" },
     };
+
 
     public static void Install()
     {
@@ -105,6 +144,13 @@ public static class Scenes
 
         object Resolve(string text, Type type)
         {
+            if (text == "null") return null;
+            if (text.StartsWith("res:"))
+            {
+                var asset = ScriptableObject.CreateInstance(type);
+                JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>(text.Substring(4)).text, asset);
+                return asset;
+            }
             if (objects.TryGetValue(text, out GameObject go))
                 return type == typeof(GameObject) ? go : go.GetComponent(type);
             return Runtime.Convert(text, type);
@@ -169,22 +215,22 @@ public static class Scenes
         if (Table.TryGetValue(scene, out string[] own)) entries.AddRange(own);
         else Debug.LogError("Scene '" + scene + "' couldn't be loaded because it is not in the build");
 
+        var parents = new List<(GameObject child, string parent)>();
         foreach (string e in entries.Where(e => !e.Contains('.')))
         {
-            string name = e.TrimStart('-').TrimEnd('!').Split('>', '@')[0];
-            var go = new GameObject(name);
+            string[] main = e.TrimStart('-').TrimEnd('!').Split('>');
+            string[] named = main[0].Split('@');
+            string[] nt = named[0].Split(':');
+            string name = nt[0], type = nt.Length > 1 ? nt[1] : nt[0];
+            var go = new GameObject(name) { isPlaceholder = true };
             if (e.EndsWith("!")) UnityEngine.Object.DontDestroyOnLoad(go);
-            b.objects[name] = go;
-            b.toFill.Add(go.AddComponent(ScriptType(name)));
-        }
-        foreach (string e in entries.Where(e => !e.Contains('.')))
-        {
-            string name = e.TrimStart('-').TrimEnd('!').Split('>', '@')[0];
-            GameObject go = b.objects[name];
-            if (e.Contains('@')) go.tag = e.Split('@')[1];
-            if (e.Contains('>')) go.transform.SetParent(b.objects[e.Split('>')[1]].transform, false);
+            if (named.Length > 1) go.tag = named[1];
+            if (main.Length > 1) parents.Add((go, main[1]));
             if (e.StartsWith("-")) go.SetActive(false);
+            b.objects[name] = go;
+            if (type != "GameObject") b.toFill.Add(go.AddComponent(ScriptType(type)));
         }
+        foreach (var (child, parent) in parents) child.transform.SetParent(b.objects[parent].transform, false);
         foreach (string e in entries.Where(e => e.Contains('.')))
         {
             if (e.Contains('=')) b.values[e.Split('=')[0]] = e.Substring(e.IndexOf('=') + 1);

@@ -789,7 +789,7 @@ public class AfterRamp : MonoBehaviour
         else
         {
             AdsManager._PlayerprogressRef.CurrentObjectiveProgress.CoinsCount = Random.Range(Objective.instance.objectiveData.coinsCountMin,
-                Objective.instance.objectiveData.coinsCountMin);
+                Objective.instance.objectiveData.coinsCountMax);
             AdsManager._PlayerprogressRef.CurrentObjectiveProgress.BenchsCount = Random.Range(Objective.instance.objectiveData.benchesCountMin,
                 Objective.instance.objectiveData.benchesCountMax);
             AdsManager._PlayerprogressRef.CurrentObjectiveProgress.PolesCount = Random.Range(Objective.instance.objectiveData.polesCountMin,
@@ -990,7 +990,7 @@ public class AfterRamp : MonoBehaviour
             else
             {
                 AdsManager._PlayerprogressRef.CurrentObjectiveProgress.CoinsCount = Random.Range(Objective.instance.objectiveData.coinsCountMin,
-                    Objective.instance.objectiveData.coinsCountMin);
+                    Objective.instance.objectiveData.coinsCountMax);
                 AdsManager._PlayerprogressRef.CurrentObjectiveProgress.BenchsCount = Random.Range(Objective.instance.objectiveData.benchesCountMin,
                     Objective.instance.objectiveData.benchesCountMax);
                 AdsManager._PlayerprogressRef.CurrentObjectiveProgress.PolesCount = Random.Range(Objective.instance.objectiveData.polesCountMin,

@@ -199,12 +199,13 @@ namespace UnityEngine
             Time.realtimeSinceStartup += FrameTime;
             Time.frameCount++;
 
+            ForRunning(b => { if (!b.started) { b.started = true; Send(b, "Start"); } });
             fixedTime += Time.deltaTime;
             while (fixedTime >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0)
             {
                 fixedTime -= Time.fixedDeltaTime;
                 float dt = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
-                ForRunning(b => Send(b, "FixedUpdate"));
+                ForRunning(b => { if (b.started) Send(b, "FixedUpdate"); });
                 Time.deltaTime = dt;
             }
             ForRunning(b => { if (!b.started) { b.started = true; Send(b, "Start"); } });

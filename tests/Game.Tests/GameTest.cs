@@ -41,6 +41,9 @@ public abstract class GameTest : IDisposable
 
     protected T Get<T>() where T : Component => (T)Program.Find(typeof(T).Name);
 
+    /// <summary>The scene's script of that type, shown or not.</summary>
+    protected static T Held<T>() where T : Component => Runtime.Live().SelectMany(g => g.GetComponents<T>()).First();
+
     protected static PlayerProgress Progress => AdsManager._PlayerprogressRef;
 
     /// <summary>The game's static fields as a launch leaves them, taken before any game code runs.</summary>
