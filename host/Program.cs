@@ -40,7 +40,9 @@ public static class Program
             case "enter":
             case "exit":
             case "hit":
-                Component receiver = Find(w[1]) ?? throw new ArgumentException("No active " + w[1]);
+                // Physics reaches only objects whose colliders are on.
+                Component receiver = Find(w[1], c => c.GetComponents<Collider>().Length == 0 || c.GetComponents<Collider>().Any(x => x.enabled))
+                    ?? throw new ArgumentException("No active " + w[1]);
                 GameObject other = GameObject.FindGameObjectWithTag(w[2]) ?? new GameObject(w[2]) { tag = w[2], isPlaceholder = true };
                 Collider col = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
                 if (w[0] == "hit") Runtime.Call(receiver, "OnCollisionEnter", new object[] { new Collision(col) });
@@ -68,8 +70,9 @@ public static class Program
     }
 
     /// <summary>The active component of that type, as a Button's listener would reach it.</summary>
-    public static Component Find(string type)
-        => Runtime.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(m => m.GetType().Name == type && m.enabled);
+    public static Component Find(string type, Func<Component, bool> reachable = null)
+        => Runtime.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
+            .FirstOrDefault(m => m.GetType().Name == type && m.enabled && (reachable == null || reachable(m)));
 
     /// <summary>What the renderer would show, in text.</summary>
     public static string Screen()
@@ -77,6 +80,8 @@ public static class Program
         var s = new System.Text.StringBuilder();
         s.AppendLine("scene: " + Runtime.ActiveScene);
         foreach (Text t in Runtime.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled && t.text.Length > 0))
+            s.AppendLine("  text " + t.name + ": " + t.text.Replace("\n", " "));
+        foreach (TextMesh t in Runtime.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<TextMesh>()).Where(t => t.text.Length > 0))
             s.AppendLine("  text " + t.name + ": " + t.text.Replace("\n", " "));
         foreach (var pair in Runtime.SwitchedObjects.Where(p => (bool)p.Key))
             s.AppendLine("  " + (pair.Value ? "on  " : "off ") + pair.Key.name);

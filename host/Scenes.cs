@@ -12,7 +12,8 @@ using UnityEngine;
 ///   "Type.field=Other"  the field points at the scene's Other object (or its component);
 ///   "Type.field=value"  the field takes a plain value ("null": left empty, as the scene leaves it);
 ///   "Type.field#N"      an array or list field gets N blank placeholders;
-///   "Name:Type"         an object named Name carrying Type ("Name:GameObject": no script);
+///   "Name:Type"         an object named Name carrying Type ("Name:GameObject": no script; "A+B": both);
+///   "*Name:Type"        a prefab asset, loaded as Resources "Prefabs/Name" (kept, never in a scene);
 ///   "Type@Tag"          the object's tag;
 ///   "Type>Parent"       the object is a child of Parent's;
 ///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
@@ -48,6 +49,26 @@ public static class Scenes
         "UIHandler.RepairPopUp=RepairHandler", "UIHandler.ArcheryLevels=ArcheryLevelsPopupHandler",
         "UIHandler.ArcheryEntrancePopUp=ArcheryZoneEntranceHandler", "UIHandler.SamPopUp=SampopupHandler",
         "UIHandler.RevivePopUp=RevivePopupHandler", "UIHandler.CongratsHelpPopUp=CongratsPopUp",
+        // the player's way through the city
+        "AfterRamp.FinalPrefabs=C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16,C17", "AfterRamp.HelpDinoTeleport=DinoTeleport",
+        "TeleportPopUpHandler.AllTeleports=RampTeleport,DinoTeleport,StuntTeleport,CarTeleport,HomeTeleport,SuperheroTeleport,FightClubTeleport,CarRampTeleport,ArcheryTeleport",
+        "C1:GameObject", "-C1Door:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "C15:GameObject", "-C15Door:CharEnter>C15", "C16:GameObject", "-C16Door:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17",
+        "OutFitEntry", "SellTrigger:BuyTrigger", "SavingPointTrigger", "ArcheryTrigger", "StuntsZoneTrigger", "DinoEntrance", "DinoLegCollisionCheck",
+        "BlueJaintTrigger", "RockManTrigger", "SpiderManTrigger", "FightClubTriggerPlayer", "ParacuteTrigger", "CamChange",
+        "Coin1:CoinCollect", "Coin2:CoinCollect", "Coin3:CoinCollect", "Coin4:CoinCollect", "Coin5:CoinCollect",
+        "Coin6:CoinCollect", "Coin7:CoinCollect", "Coin8:CoinCollect", "Coin9:CoinCollect", "Coin10:CoinCollect",
+        "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
+        "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
+        "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker",
+    };
+
+    /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
+    static readonly string[] Assets =
+    {
+        "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
+        "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
+        "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger",
+        "*C1:RCC_CarControllerV3+AiTargetChange@Player", "*C2:RCC_CarControllerV3+AiTargetChange@Player", "*C3:RCC_CarControllerV3+AiTargetChange@Player", "*C4:RCC_CarControllerV3+AiTargetChange@Player", "*C5:RCC_CarControllerV3+AiTargetChange@Player", "*C6:RCC_CarControllerV3+AiTargetChange@Player", "*C7:RCC_CarControllerV3+AiTargetChange@Player", "*C8:RCC_CarControllerV3+AiTargetChange@Player", "*C9:RCC_CarControllerV3+AiTargetChange@Player", "*C10:RCC_CarControllerV3+AiTargetChange@Player", "*C11:RCC_CarControllerV3+AiTargetChange@Player", "*C12:RCC_CarControllerV3+AiTargetChange@Player", "*C13:RCC_CarControllerV3+AiTargetChange@Player", "*C14:RCC_CarControllerV3+AiTargetChange@Player", "*C15:RCC_CarControllerV3+AiTargetChange@Player", "*C16:RCC_CarControllerV3+AiTargetChange@Player", "*C17:RCC_CarControllerV3+AiTargetChange@Player",
     };
 
     public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
@@ -70,7 +91,7 @@ public static class Scenes
             "ThirdPersonController@Tps", "SalesPersonsTextureChange", "-Weekend", "-BunchOfSixWheelsHandler", "-StoreHandler", "-SB", "-LoadingPro",
             "ThirdPersonController.WeekendOfferBG=Weekend", "ThirdPersonController.BunchOfWheelsBg=BunchOfSixWheelsHandler",
             "ThirdPersonController.StoreBg=StoreHandler", "ThirdPersonController.SocialMediaButtons=SB", "ThirdPersonController.Loading=LoadingPro",
-            "ThirdPersonController.UnlockDescriptions#4",
+            "ThirdPersonController.UnlockDescriptions#4", "ThirdPersonController.SalesPersons=SalesPersonsTextureChange",
         },
         ["City _PlayerCust"] = City,
         ["City _PlayerCust_MultiplayerPrefab"] = City,
@@ -151,8 +172,10 @@ public static class Scenes
                 JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>(text.Substring(4)).text, asset);
                 return asset;
             }
-            if (objects.TryGetValue(text, out GameObject go))
-                return type == typeof(GameObject) ? go : go.GetComponent(type);
+            GameObject go;
+            if (!objects.TryGetValue(text, out go)) go = Resources.Load<GameObject>("Prefabs/" + text);
+            if (go == null && typeof(UnityEngine.Object).IsAssignableFrom(type)) go = new GameObject(text) { isPlaceholder = true };
+            if (go != null) return type == typeof(GameObject) ? go : go.GetComponent(type);
             return Runtime.Convert(text, type);
         }
 
@@ -212,23 +235,26 @@ public static class Scenes
         var entries = new List<string>();
         foreach (string p in Persistent)
             if (b.Find(ScriptType(p)) == null) entries.Add(p + "!");
+        foreach (string a in Assets)
+            if (!Resources.Load<GameObject>("Prefabs/" + a.Substring(1).Split(':', '@')[0])) entries.Add(a);
         if (Table.TryGetValue(scene, out string[] own)) entries.AddRange(own);
         else Debug.LogError("Scene '" + scene + "' couldn't be loaded because it is not in the build");
 
         var parents = new List<(GameObject child, string parent)>();
         foreach (string e in entries.Where(e => !e.Contains('.')))
         {
-            string[] main = e.TrimStart('-').TrimEnd('!').Split('>');
+            string[] main = e.TrimStart('-', '*').TrimEnd('!').Split('>');
             string[] named = main[0].Split('@');
             string[] nt = named[0].Split(':');
             string name = nt[0], type = nt.Length > 1 ? nt[1] : nt[0];
-            var go = new GameObject(name) { isPlaceholder = true };
-            if (e.EndsWith("!")) UnityEngine.Object.DontDestroyOnLoad(go);
+            var go = new GameObject(name) { isPlaceholder = true, isAsset = e.StartsWith("*") };
+            if (e.EndsWith("!") || go.isAsset) UnityEngine.Object.DontDestroyOnLoad(go);
+            if (go.isAsset) Resources.Prefabs["Prefabs/" + name] = go;
             if (named.Length > 1) go.tag = named[1];
             if (main.Length > 1) parents.Add((go, main[1]));
             if (e.StartsWith("-")) go.SetActive(false);
             b.objects[name] = go;
-            if (type != "GameObject") b.toFill.Add(go.AddComponent(ScriptType(type)));
+            foreach (string t in type.Split('+').Where(t => t != "GameObject")) b.toFill.Add(go.AddComponent(ScriptType(t)));
         }
         foreach (var (child, parent) in parents) child.transform.SetParent(b.objects[parent].transform, false);
         foreach (string e in entries.Where(e => e.Contains('.')))

@@ -969,6 +969,7 @@ public class ThirdPersonController : MonoBehaviour
         if (CanInstantiate)
         {
             CanInstantiate = false;
+            SalesPersons.GetComponent<SalesPersonsTextureChange>().CanTalk(hit.collider.name);
 
             // The train never gets a particle, though the flag is still cleared.
             if (hit.collider.name != "Train")

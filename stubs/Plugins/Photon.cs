@@ -1,7 +1,7 @@
 // Stand-in for Photon PUN classic (the multiplayer service). No game server is rebuilt: the game
-// runs alone, as in PUN's offline mode. Instantiate makes a local copy of the named prefab (prefabs
-// are art the project lacks, so a blank placeholder "Name(Clone)" carrying a PhotonView), and an
-// RPC calls the [PunRPC] method of that name on the components of the view's GameObject.
+// runs alone, as in PUN's offline mode. Instantiate makes a local copy of the named Resources
+// prefab (a blank placeholder "Name(Clone)" where there is none), carrying a PhotonView, and an RPC
+// calls the [PunRPC] method of that name on the components of the view's GameObject.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -28,10 +28,20 @@ public static class PhotonNetwork
 
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group)
     {
-        var go = new GameObject(prefabName.Replace('\\', '/').Split('/').Last() + "(Clone)") { isPlaceholder = true };
-        go.transform.position = position;
-        go.transform.rotation = rotation;
-        go.AddComponent<PhotonView>();
+        GameObject prefab = Resources.Load<GameObject>(prefabName);
+        GameObject go;
+        if (prefab)
+        {
+            go = UnityEngine.Object.Instantiate(prefab, position, rotation);
+            go.SetActive(true);
+        }
+        else
+        {
+            go = new GameObject(prefabName.Replace('\\', '/').Split('/').Last() + "(Clone)") { isPlaceholder = true };
+            go.transform.position = position;
+            go.transform.rotation = rotation;
+        }
+        if (!go.GetComponent<PhotonView>()) go.AddComponent<PhotonView>();
         return go;
     }
 

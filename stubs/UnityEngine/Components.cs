@@ -191,9 +191,13 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>Loads a text asset from the Resources folder shipped beside the game.</summary>
+        /// <summary>The prefabs of the Resources folder by path, as the host makes them.</summary>
+        public static readonly System.Collections.Generic.Dictionary<string, GameObject> Prefabs = new System.Collections.Generic.Dictionary<string, GameObject>();
+
+        /// <summary>Loads a prefab, or a text asset from the Resources folder shipped beside the game.</summary>
         public static T Load<T>(string path) where T : Object
         {
+            if (typeof(T) == typeof(GameObject)) return Prefabs.TryGetValue(path.Replace('\\', '/'), out GameObject prefab) && prefab ? (T)(Object)prefab : null;
             if (typeof(T) != typeof(TextAsset)) return null;
             string dir = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", System.IO.Path.GetDirectoryName(path));
             if (!System.IO.Directory.Exists(dir)) return null;

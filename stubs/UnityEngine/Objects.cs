@@ -62,6 +62,8 @@ namespace UnityEngine
         internal bool keep;
         /// <summary>A blank placeholder for something a scene would hold: it makes what is asked of it.</summary>
         public bool isPlaceholder;
+        /// <summary>A prefab asset: not in any scene and sent no messages; Instantiate makes live copies.</summary>
+        public bool isAsset;
         public string tag = "Untagged";
         public int layer;
 

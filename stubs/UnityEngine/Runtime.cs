@@ -30,7 +30,7 @@ namespace UnityEngine
 
         internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
 
-        public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
+        public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && !g.transform.root.gameObject.isAsset).ToList();
 
         internal static GameObject GameObjectOf(Object o) => o is GameObject g ? g : (o as Component)?.gameObject;
 
@@ -105,7 +105,7 @@ namespace UnityEngine
         internal static void Added(Behaviour b)
         {
             if (loading != null) return;
-            if (b.gameObject.activeInHierarchy) Wake(b);
+            if (b.gameObject.activeInHierarchy && !b.gameObject.transform.root.gameObject.isAsset) Wake(b);
         }
 
         static void Wake(Behaviour b)
@@ -126,7 +126,7 @@ namespace UnityEngine
 
         internal static void Activated(GameObject g)
         {
-            if (loading != null) return;
+            if (loading != null || g.transform.root.gameObject.isAsset) return;
             foreach (Behaviour b in g.components.OfType<Behaviour>().ToList()) Wake(b);
         }
 
@@ -153,7 +153,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             pendingScene = null;
-            foreach (GameObject g in Live().Where(g => g.transform.parent == null && !g.keep)) DestroyNow(g);
+            foreach (GameObject g in objects.Where(g => !g.destroyed && g.transform.parent == null && !g.keep).ToList()) DestroyNow(g);
             invokes.RemoveAll(i => i.owner.destroyed);
             sceneName = name;
             SwitchedObjects.Clear();
@@ -176,7 +176,7 @@ namespace UnityEngine
         /// <summary>Destroys everything, kept objects included, and clears the clock: a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in Live().Where(g => g.transform.parent == null)) DestroyNow(g);
+            foreach (GameObject g in objects.Where(g => !g.destroyed && g.transform.parent == null).ToList()) DestroyNow(g);
             objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear(); SwitchedObjects.Clear();
             pendingScene = null; Faced = null; sceneName = "";
             Time.timeScale = 1; Time.time = 0; Time.realtimeSinceStartup = 0; Time.frameCount = 0;

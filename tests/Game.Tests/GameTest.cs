@@ -39,6 +39,22 @@ public abstract class GameTest : IDisposable
 
     protected string Screen => Program.Screen();
 
+    /// <summary>Menu, Play, the wheelchair, Start Drive, and the ramp landing: the player on foot in the city.</summary>
+    protected void DriveIntoCity(string vehicle = "WheelChair")
+    {
+        Launch();
+        Do("call MenuHandler.PlayButtonClick", "wait 0.5", "face " + vehicle, "call ThirdPersonController.StartDriveClick", "wait 1",
+            "enter PlayerMove Ground", "wait 7");
+    }
+
+    /// <summary>Saved progress of a player past the help stages (coins and dino world).</summary>
+    protected static void HelpDone()
+    {
+        foreach (string key in new[] { "OnlyCoins", "OnlyDinoCoins", "PlayerEnterdDinoZone" }) PlayerPrefs.SetInt(key, 1);
+        PlayerPrefs.SetInt("Help", 2);
+        PlayerPrefs.SetInt("FirstBonus", 1);
+    }
+
     protected T Get<T>() where T : Component => (T)Program.Find(typeof(T).Name);
 
     /// <summary>The scene's script of that type, shown or not.</summary>
