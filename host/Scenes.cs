@@ -13,12 +13,14 @@ using UnityEngine;
 ///   "Type.field=value"  the field takes a plain value ("null": left empty, as the scene leaves it);
 ///   "Type.field#N"      an array or list field gets N blank placeholders;
 ///   "Name:Type"         an object named Name carrying Type ("Name:GameObject": no script; "A+B": both);
-///   "*Name:Type"        a prefab asset, loaded as Resources "Prefabs/Name" (kept, never in a scene);
+///   "*Name:Type"        a prefab asset, loaded as Resources "Prefabs/Name" (kept, never in a scene;
+///                       a field names it as "*Name");
 ///   "Type@Tag"          the object's tag;
 ///   "Type>Parent"       the object is a child of Parent's;
 ///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
 /// Every other serialized field of an engine or script type that is still empty gets a blank
-/// placeholder named after the field: a script type the scene holds is that script.
+/// placeholder named after the field: a script type the scene holds is that script; a plain
+/// GameObject starts hidden.
 /// </summary>
 public static class Scenes
 {
@@ -50,13 +52,13 @@ public static class Scenes
         "UIHandler.ArcheryEntrancePopUp=ArcheryZoneEntranceHandler", "UIHandler.SamPopUp=SampopupHandler",
         "UIHandler.RevivePopUp=RevivePopupHandler", "UIHandler.CongratsHelpPopUp=CongratsPopUp",
         // the player's way through the city
-        "AfterRamp.FinalPrefabs=C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16,C17", "AfterRamp.HelpDinoTeleport=DinoTeleport",
-        "TeleportPopUpHandler.AllTeleports=RampTeleport,DinoTeleport,StuntTeleport,CarTeleport,HomeTeleport,SuperheroTeleport,FightClubTeleport,CarRampTeleport,ArcheryTeleport",
-        "C1:GameObject", "-C1Door:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "C15:GameObject", "-C15Door:CharEnter>C15", "C16:GameObject", "-C16Door:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17",
+        "AfterRamp.FinalPrefabs=*C1,*C2,*C3,*C4,*C5,*C6,*C7,*C8,*C9,*C10,*C11,*C12,*C13,*C14,*C15,*C16,*C17", "AfterRamp.HelpDinoTeleport=*DinoTeleport",
+        "TeleportPopUpHandler.AllTeleports=*RampTeleport,*DinoTeleport,*StuntTeleport,CarTeleport,HomeTeleport,*SuperheroTeleport,FightClubTeleport,CarRampTeleport,*ArcheryTeleport",
+        "C1:GameObject", "-C1Door:CharEnter>C1", "-C1Exit:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "-C2Exit:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "-C3Exit:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "-C4Exit:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "-C5Exit:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "-C6Exit:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "-C7Exit:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "-C8Exit:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "-C9Exit:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "-C10Exit:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "-C11Exit:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "-C12Exit:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "-C13Exit:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "-C14Exit:CharEnter>C14", "C15:GameObject", "-C15Door:CharEnter>C15", "-C15Exit:CharEnter>C15", "C16:GameObject", "-C16Door:CharEnter>C16", "-C16Exit:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17", "-C17Exit:CharEnter>C17",
         "OutFitEntry", "SellTrigger:BuyTrigger", "SavingPointTrigger", "ArcheryTrigger", "StuntsZoneTrigger", "DinoEntrance", "DinoLegCollisionCheck",
-        "BlueJaintTrigger", "RockManTrigger", "SpiderManTrigger", "FightClubTriggerPlayer", "ParacuteTrigger", "CamChange",
+        "BlueJaintTrigger", "RockManTrigger", "SpiderManTrigger", "FightClubTriggerPlayer", "ParacuteTrigger", "CamChange", "Main Camera:Camera@MainCamera", "PlayerCamera:Camera",
         "Coin1:CoinCollect", "Coin2:CoinCollect", "Coin3:CoinCollect", "Coin4:CoinCollect", "Coin5:CoinCollect",
-        "Coin6:CoinCollect", "Coin7:CoinCollect", "Coin8:CoinCollect", "Coin9:CoinCollect", "Coin10:CoinCollect",
+        "Coin6:CoinCollect", "Coin7:CoinCollect", "Coin8:CoinCollect", "Coin9:CoinCollect", "Coin10:CoinCollect", "DinoCoin:CoinCollect",
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
         "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
         "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker",
@@ -118,7 +120,7 @@ public static class Scenes
     static Assembly Game => typeof(AdsManager).Assembly;
 
     static Type ScriptType(string name)
-        => Game.GetTypes().Concat(typeof(iTween).Assembly.GetTypes()).FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))
+        => Game.GetTypes().Concat(typeof(iTween).Assembly.GetTypes()).Concat(typeof(Camera).Assembly.GetTypes()).FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))
            ?? throw new ArgumentException("No script named " + name);
 
     class Builder
@@ -140,7 +142,13 @@ public static class Scenes
 
         public object Make(Type type, string name)
         {
-            if (type == typeof(GameObject)) return new GameObject(name) { isPlaceholder = true };
+            // A plain object a script holds is mostly a panel or marker it shows when needed.
+            if (type == typeof(GameObject))
+            {
+                var blank = new GameObject(name) { isPlaceholder = true };
+                blank.SetActive(false);
+                return blank;
+            }
             if (typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
@@ -173,7 +181,8 @@ public static class Scenes
                 return asset;
             }
             GameObject go;
-            if (!objects.TryGetValue(text, out go)) go = Resources.Load<GameObject>("Prefabs/" + text);
+            if (text.StartsWith("*")) go = Resources.Load<GameObject>("Prefabs/" + text.Substring(1));
+            else objects.TryGetValue(text, out go);
             if (go == null && typeof(UnityEngine.Object).IsAssignableFrom(type)) go = new GameObject(text) { isPlaceholder = true };
             if (go != null) return type == typeof(GameObject) ? go : go.GetComponent(type);
             return Runtime.Convert(text, type);
@@ -250,10 +259,10 @@ public static class Scenes
             var go = new GameObject(name) { isPlaceholder = true, isAsset = e.StartsWith("*") };
             if (e.EndsWith("!") || go.isAsset) UnityEngine.Object.DontDestroyOnLoad(go);
             if (go.isAsset) Resources.Prefabs["Prefabs/" + name] = go;
+            else b.objects[name] = go;
             if (named.Length > 1) go.tag = named[1];
             if (main.Length > 1) parents.Add((go, main[1]));
             if (e.StartsWith("-")) go.SetActive(false);
-            b.objects[name] = go;
             foreach (string t in type.Split('+').Where(t => t != "GameObject")) b.toFill.Add(go.AddComponent(ScriptType(t)));
         }
         foreach (var (child, parent) in parents) child.transform.SetParent(b.objects[parent].transform, false);

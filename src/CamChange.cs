@@ -5,15 +5,15 @@ public class CamChange : MonoBehaviour {
     public static GameObject G;
     public static GameObject Go;
 	void Start () {
+        // G and Go are static, so the last CamChange to run Start sets the cameras that every
+        // instance toggles.
+        G = GameObject.Find("Main Camera").gameObject;
+        Go = GameObject.Find("PlayerCamera").gameObject;
         // While saving is in progress, or when returning from the super hero room or the fight
         // club, the flags are cleared and the cameras are left as they are.
         if (AdsManager._PlayerprogressRef.PlayerSaving == 1 ||
             VehicleInst.IsPlayerInsideSuperHeroRoom ||
             VehicleInst.IsPlayerInsideTheFightClub) { VehicleInst.IsPlayerInsideSuperHeroRoom = false; VehicleInst.IsPlayerInsideTheFightClub = false; return; }
-        // G and Go are static, so the last CamChange to run Start sets the cameras that every
-        // instance toggles.
-        G = GameObject.Find("Main Camera").gameObject;
-        Go = GameObject.Find("PlayerCamera").gameObject;
         Go.GetComponent<Camera>().enabled = false;
         G.GetComponent<Camera>().enabled = true;
     }

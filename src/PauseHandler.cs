@@ -27,8 +27,13 @@ public class PauseHandler : MonoBehaviour {
 
     
 
+    /// <summary>
+    /// Switches the saved sound setting; the listener stays silent while paused and resuming
+    /// applies it.
+    /// </summary>
     public void OnVolumeButtonClick()
     {
+        PlayerPrefs.SetInt("Audio", PlayerPrefs.GetInt("Audio") == 1 ? 0 : 1);
     }
     public void OnResumeClick()
     {

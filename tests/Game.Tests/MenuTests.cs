@@ -12,7 +12,7 @@ public class MenuTests : GameTest
         Do("wait 1");
         Assert.Contains("text TotalCash: 1500", Screen);
         Assert.Contains("on  DailyBonus", Screen);
-        Assert.Contains("off SignOutObj", Screen);
+        Assert.Contains("on  SignInObj", Screen);
         Assert.Equal(1, PlayerPrefs.GetInt("Audio"));
         Assert.Equal(1f, AudioListener.volume);
     }

@@ -90,11 +90,13 @@ public class VehicleSelectionTests : GameTest
     {
         Enter();
         Do("face DustBin", "wait 3");
-        Assert.Contains("text TextObj: Awesome !! Play with", Screen);
+        TextMesh said = Held<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>();
+        Assert.StartsWith("Awesome !! Play with", said.text);
         PlayerPrefs.SetInt("LanguageIndex", 1);
         Enter();
         Do("face BathTub", "wait 1");
-        Assert.DoesNotContain("text TextObj:", Screen);
+        Assert.Equal("", Held<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>().text);
+        Assert.True(Held<SalesPersonsTextureChange>().SalesGirlsTextsInAllLanguages[2].activeSelf);
     }
 
     [Fact]
