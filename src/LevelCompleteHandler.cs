@@ -368,6 +368,9 @@ public class LevelCompleteHandler : MonoBehaviour {
                         Objective.instance.objectiveData.treesCountMax);
         }
 
+        // The next objective can finish and advance in turn.
+        AfterRamp.instance.isMissionFinishedShown = false;
+
         // Hiding the screen triggers OnDisable, which restores the map position.
         gameObject.SetActive(false);
     }

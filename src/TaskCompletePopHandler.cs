@@ -94,6 +94,7 @@ public class TaskCompletePopHandler : MonoBehaviour
 
         // LCCount is raised on every show; the rate, share and achievement checks all read it.
         PlayerPrefs.SetInt("LCCount", PlayerPrefs.GetInt("LCCount") + 1);
+        CheckAchievementUnlock();
         AfterRamp.instance.SetMapPoS(-200);
 
     }
