@@ -19,8 +19,8 @@ using UnityEngine;
 ///   "Type>Parent"       the object is a child of Parent's;
 ///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
 /// Every other serialized field of an engine or script type that is still empty gets a blank
-/// placeholder named after the field: a script type the scene holds is that script; a plain
-/// GameObject starts hidden.
+/// placeholder named after the field: an object of the scene with the field's name is that object;
+/// a script type the scene holds is that script; a plain GameObject starts hidden.
 /// </summary>
 public static class Scenes
 {
@@ -52,7 +52,7 @@ public static class Scenes
         "UIHandler.ArcheryEntrancePopUp=ArcheryZoneEntranceHandler", "UIHandler.SamPopUp=SampopupHandler",
         "UIHandler.RevivePopUp=RevivePopupHandler", "UIHandler.CongratsHelpPopUp=CongratsPopUp",
         // the player's way through the city
-        "AfterRamp.FinalPrefabs=*C1,*C2,*C3,*C4,*C5,*C6,*C7,*C8,*C9,*C10,*C11,*C12,*C13,*C14,*C15,*C16,*C17", "AfterRamp.HelpDinoTeleport=*DinoTeleport",
+        "AfterRamp.FinalPrefabs=*C1,*C2,*C3,*C4,*C5,*C6,*C7,*C8,*C9,*C10,*C11,*C12,*C13,*C14,*C15,*C16,*C17", "AfterRamp.HelpDinoTeleport=*DinoTeleport", "ParacuteTrigger.ParachutePrefab=*Parachute",
         "TeleportPopUpHandler.AllTeleports=*RampTeleport,*DinoTeleport,*StuntTeleport,CarTeleport,HomeTeleport,*SuperheroTeleport,FightClubTeleport,CarRampTeleport,*ArcheryTeleport",
         "C1:GameObject", "-C1Door:CharEnter>C1", "-C1Exit:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "-C2Exit:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "-C3Exit:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "-C4Exit:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "-C5Exit:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "-C6Exit:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "-C7Exit:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "-C8Exit:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "-C9Exit:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "-C10Exit:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "-C11Exit:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "-C12Exit:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "-C13Exit:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "-C14Exit:CharEnter>C14", "C15:GameObject", "-C15Door:CharEnter>C15", "-C15Exit:CharEnter>C15", "C16:GameObject", "-C16Door:CharEnter>C16", "-C16Exit:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17", "-C17Exit:CharEnter>C17",
         "OutFitEntry", "SellTrigger:BuyTrigger", "SavingPointTrigger", "ArcheryTrigger", "StuntsZoneTrigger", "DinoEntrance", "DinoLegCollisionCheck",
@@ -61,7 +61,7 @@ public static class Scenes
         "Coin11:CoinCollect", "Coin12:CoinCollect", "Coin13:CoinCollect", "Coin14:CoinCollect", "Coin15:CoinCollect", "Coin16:CoinCollect", "Coin17:CoinCollect", "Coin18:CoinCollect", "Coin19:CoinCollect", "Coin20:CoinCollect", "DinoCoin:CoinCollect",
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
         "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
-        "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker",
+        "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker+DrugDealerTrigger",
     };
 
     /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
@@ -69,8 +69,8 @@ public static class Scenes
     {
         "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
-        "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger",
-        "*C1:RCC_CarControllerV3+AiTargetChange@Player", "*C2:RCC_CarControllerV3+AiTargetChange@Player", "*C3:RCC_CarControllerV3+AiTargetChange@Player", "*C4:RCC_CarControllerV3+AiTargetChange@Player", "*C5:RCC_CarControllerV3+AiTargetChange@Player", "*C6:RCC_CarControllerV3+AiTargetChange@Player", "*C7:RCC_CarControllerV3+AiTargetChange@Player", "*C8:RCC_CarControllerV3+AiTargetChange@Player", "*C9:RCC_CarControllerV3+AiTargetChange@Player", "*C10:RCC_CarControllerV3+AiTargetChange@Player", "*C11:RCC_CarControllerV3+AiTargetChange@Player", "*C12:RCC_CarControllerV3+AiTargetChange@Player", "*C13:RCC_CarControllerV3+AiTargetChange@Player", "*C14:RCC_CarControllerV3+AiTargetChange@Player", "*C15:RCC_CarControllerV3+AiTargetChange@Player", "*C16:RCC_CarControllerV3+AiTargetChange@Player", "*C17:RCC_CarControllerV3+AiTargetChange@Player",
+        "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
+        "*C1:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C2:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C3:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C4:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C5:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C6:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C7:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C8:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C9:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C10:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C11:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C12:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C13:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C14:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C15:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C16:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C17:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player",
     };
 
     public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>
@@ -97,7 +97,7 @@ public static class Scenes
         },
         ["City _PlayerCust"] = City,
         ["City _PlayerCust_MultiplayerPrefab"] = City,
-        ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "BuyButtonSuperHeros" },
+        ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "BuyButtonSuperHeros", "BuyButtonSuperHeros.Num=11" },
         ["Loading"] = new[] { "LoadingPro" },
     };
 
@@ -209,7 +209,11 @@ public static class Scenes
                 }
                 if (typeof(UnityEngine.Object).IsAssignableFrom(type))
                 {
-                    if (!(UnityEngine.Object)value) f.SetValue(c, Make(type, f.Name));
+                    if ((UnityEngine.Object)value) continue;
+                    // A field named like an object of the scene points at it.
+                    if (objects.TryGetValue(f.Name, out GameObject named) && (type == typeof(GameObject) || named.GetComponent(type) != null))
+                        f.SetValue(c, type == typeof(GameObject) ? (object)named : named.GetComponent(type));
+                    else f.SetValue(c, Make(type, f.Name));
                 }
                 else if (element != null && typeof(UnityEngine.Object).IsAssignableFrom(element))
                 {

@@ -657,6 +657,11 @@ public class AfterRamp : MonoBehaviour
         RccCanvas.SetActive(false);
         // The base character is hidden and the bought hero takes its place at the pose its trigger
         // recorded.
+        // Back from the hero room the scene is new, so the base character is made first.
+        if (CharObj == null)
+        {
+            InstantiatePlayer(BlueJaintTrigger.Pos, BlueJaintTrigger.Rot);
+        }
         CharObj.SetActive(false);
 
         BlueJaint.SetActive(true);
@@ -692,6 +697,11 @@ public class AfterRamp : MonoBehaviour
         CharParent.SetActive(true);
         RccCamera.SetActive(false);
         RccCanvas.SetActive(false);
+        // Back from the hero room the scene is new, so the base character is made first.
+        if (CharObj == null)
+        {
+            InstantiatePlayer(SpiderManTrigger.Pos, SpiderManTrigger.Rot);
+        }
         CharObj.SetActive(false);
 
         SpiderLady.SetActive(true);
@@ -727,6 +737,11 @@ public class AfterRamp : MonoBehaviour
         CharParent.SetActive(true);
         RccCamera.SetActive(false);
         RccCanvas.SetActive(false);
+        // Back from the hero room the scene is new, so the base character is made first.
+        if (CharObj == null)
+        {
+            InstantiatePlayer(RockManTrigger.Pos, RockManTrigger.Rot);
+        }
         CharObj.SetActive(false);
 
         RockMan.SetActive(true);

@@ -16,4 +16,10 @@ public class BuyButtonSuperHeros : MonoBehaviour
     {
         Purchaser.Instance.BuyProductID(Num);
     }
+
+    /// <summary>Leaves the hero room for the city, where VehicleInst brings in what was bought.</summary>
+    public void OnBackClick()
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene("City _PlayerCust");
+    }
 }

@@ -42,6 +42,12 @@ public class BuyTrigger : MonoBehaviour {
     {
          yield return new WaitForSeconds(2);
         Debug.LogError("EnteredInsideCoroutine");
+        // Bringing the red car to the garage completes mission 0; selling it is the next one.
+        if (AdsManager._PlayerprogressRef.MissionsCount == 0)
+        {
+            AdsManager._PlayerprogressRef.MissionsCount++;
+            AdsManager.SaveData();
+        }
         UIHandler.instance.CallSellPopUp();
     }
 }

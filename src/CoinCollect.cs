@@ -81,6 +81,9 @@ public class CoinCollect : MonoBehaviour
                         CostsManager.AddCash(CollectCoin);
                         UIHandler.instance.CallHelpCashComplete();
                         PlayerPrefs.SetInt("OnlyCoins", 1);
+                        // The collected cash buys the dino world's entry pass.
+                        AdsManager._PlayerprogressRef.CanEnterDinoWorld = true;
+                        AdsManager.SaveData();
                     }
                 }
                 // This also runs right after the 10th coin pays out, because OnlyCoins is already

@@ -15,7 +15,7 @@ public static class CostsManager
 	/// <summary>Price in coins and rewarded videos needed, by vehicle collider name or zone.</summary>
 	static readonly Dictionary<string, int[]> Costs = new Dictionary<string, int[]>
 	{
-		{ "DinoZone", new[] { 5000, 0 } },
+		{ "DinoZone", new[] { 1000, 0 } },
 		{ "StuntZone", new[] { 3000, 0 } },
 		{ "DustBin", new[] { 2000, 0 } },
 		{ "Toilet", new[] { 2500, 0 } },

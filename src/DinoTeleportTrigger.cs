@@ -25,6 +25,13 @@ public class DinoTeleportTrigger : MonoBehaviour
             traveller.position = AfterRamp.instance.DinoStartingPoint.transform.position;
             traveller.rotation = AfterRamp.instance.DinoStartingPoint.transform.rotation;
             PlayerPrefs.SetInt("PlayerEnterdDinoZone", 1);
+            // Mission 9 is reaching the dino world by teleport; Maria waits there for mission 10.
+            if (AdsManager._PlayerprogressRef.MissionsCount == 9)
+            {
+                AdsManager._PlayerprogressRef.MissionsCount++;
+                AdsManager.SaveData();
+                AfterRamp.instance.SetMissions();
+            }
         }
     }
     public void TeleportOff()

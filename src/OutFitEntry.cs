@@ -24,6 +24,13 @@ public class OutFitEntry : MonoBehaviour
         if(Col.gameObject.tag=="Tps")
         {
             DoorAnim.SetTrigger("DoorOpen");
+            // Reaching the outfit store completes mission 7.
+            if (AdsManager._PlayerprogressRef.MissionsCount == 7)
+            {
+                AdsManager._PlayerprogressRef.MissionsCount++;
+                AdsManager.SaveData();
+                UIHandler.instance.CallTaskComplete();
+            }
             for (int i = 0; i < OutFitAsserts.Length; i++)
             {
                 OutFitAsserts[i].SetActive(true);
