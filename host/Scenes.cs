@@ -62,6 +62,14 @@ public static class Scenes
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
         "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
         "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker+DrugDealerTrigger",
+        // archery, inside the city
+        "-ArcherySetUp:GameObject", "GamePlayController>ArcherySetUp", "ArcheryUIHandler>ArcherySetUp", "LevelManagerScript>ArcherySetUp",
+        "GameTimerHandler>ArcherySetUp", "SoundsHandler>ArcherySetUp", "AchievementHandler>ArcherySetUp",
+        "-obj_LevelCompelte:LevelCompleteAnimationHandler>ArcherySetUp", "-obj_LevelFail:LevelCompleteAnimationHandler>ArcherySetUp",
+        "-obj_Pause:PopUpAnimationHandler>ArcherySetUp", "LevelCompleteAnimationHandler.obj_ScalingButtons#3", "PopUpAnimationHandler.obj_ScalingButtons#3", "-Level1:LevelData>ArcherySetUp", "-Level2:LevelData>ArcherySetUp", "-Level3:LevelData>ArcherySetUp", "-Level4:LevelData>ArcherySetUp", "-Level5:LevelData>ArcherySetUp", "-Level6:LevelData>ArcherySetUp", "-Level7:LevelData>ArcherySetUp", "-Level8:LevelData>ArcherySetUp", "-Level9:LevelData>ArcherySetUp", "-Level10:LevelData>ArcherySetUp", "-Level11:LevelData>ArcherySetUp", "-Level12:LevelData>ArcherySetUp", "-Level13:LevelData>ArcherySetUp", "-Level14:LevelData>ArcherySetUp", "-Level15:LevelData>ArcherySetUp", "-Level16:LevelData>ArcherySetUp", "-Level17:LevelData>ArcherySetUp", "-Level18:LevelData>ArcherySetUp", "-Level19:LevelData>ArcherySetUp", "-Level20:LevelData>ArcherySetUp", "-Level21:LevelData>ArcherySetUp", "-Level22:LevelData>ArcherySetUp", "-Level23:LevelData>ArcherySetUp", "-Level24:LevelData>ArcherySetUp", "-Level25:LevelData>ArcherySetUp", "-Level26:LevelData>ArcherySetUp", "-Level27:LevelData>ArcherySetUp", "-Level28:LevelData>ArcherySetUp", "-Level29:LevelData>ArcherySetUp", "-Level30:LevelData>ArcherySetUp", "-Level31:LevelData>ArcherySetUp", "-Level32:LevelData>ArcherySetUp", "-Level33:LevelData>ArcherySetUp", "-Level34:LevelData>ArcherySetUp", "-Level35:LevelData>ArcherySetUp", "-Level36:LevelData>ArcherySetUp", "-Level37:LevelData>ArcherySetUp", "-Level38:LevelData>ArcherySetUp", "-Level39:LevelData>ArcherySetUp", "-Level40:LevelData>ArcherySetUp", "-Level41:LevelData>ArcherySetUp", "-Level42:LevelData>ArcherySetUp", "-Level43:LevelData>ArcherySetUp", "-Level44:LevelData>ArcherySetUp", "-Level45:LevelData>ArcherySetUp", "-Level46:LevelData>ArcherySetUp", "-Level47:LevelData>ArcherySetUp", "-Level48:LevelData>ArcherySetUp", "-Level49:LevelData>ArcherySetUp", "-Level50:LevelData>ArcherySetUp", "-Level51:LevelData>ArcherySetUp", "-Level52:LevelData>ArcherySetUp", "-Level53:LevelData>ArcherySetUp", "-Level54:LevelData>ArcherySetUp", "-Level55:LevelData>ArcherySetUp", "-Level56:LevelData>ArcherySetUp", "-Level57:LevelData>ArcherySetUp", "-Level58:LevelData>ArcherySetUp", "-Level59:LevelData>ArcherySetUp", "-Level60:LevelData>ArcherySetUp",
+        "LevelManagerScript.LevelObjects=Level1,Level2,Level3,Level4,Level5,Level6,Level7,Level8,Level9,Level10,Level11,Level12,Level13,Level14,Level15,Level16,Level17,Level18,Level19,Level20,Level21,Level22,Level23,Level24,Level25,Level26,Level27,Level28,Level29,Level30,Level31,Level32,Level33,Level34,Level35,Level36,Level37,Level38,Level39,Level40,Level41,Level42,Level43,Level44,Level45,Level46,Level47,Level48,Level49,Level50,Level51,Level52,Level53,Level54,Level55,Level56,Level57,Level58,Level59,Level60",
+        "LevelData.TotalArrows=5", "LevelData.ScoreLimit=15", "LevelData.WindPower_Min=0", "LevelData.WindPower_Max=3",
+        "LevelCompleteAnimationHandler.isShowStars=true", "ArcheryUIHandler.targetFor1Star=12", "ArcheryUIHandler.obj_Stars#3", "LevelCompleteAnimationHandler.obj_Stars#3",
     };
 
     /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
@@ -104,6 +112,8 @@ public static class Scenes
 
     public static void Install()
     {
+        // A tween is added by code, never held by a scene object.
+        GameObject.PlaceholderMakes = type => type != typeof(iTween);
         Runtime.SceneBuilder = Build;
         UnityEngine.SceneManagement.SceneManager.BuildOrder = Table.Keys.ToArray();
     }

@@ -751,11 +751,11 @@ public class ArcheryUIHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the power-up panel only in Career mode; the pause button stays hidden.
+    /// Shows the pause button again, and the power-up panel only in Career mode.
     /// </summary>
     public void ActivateUI()
     {
-        obj_PauseBtn.SetActive(false);
+        obj_PauseBtn.SetActive(true);
         if (StaticVariables.mGameMode == eGameMode.CareerLevel)
             obj_PowerUpPanel.SetActive(true);
     }

@@ -279,10 +279,12 @@ public class ExternalInterfaceHandler : MonoBehaviour {
 						break;
 				case eBUTTON_CALL_STATE.SubmitScore:
 						Debug.Log ("************* Submit Score Success:" + ScoreVal);
+						PlayGameServicesHandler.Instance.PushScoreToLeaderBoard (ScoreVal);
 						break;
 
 				case eBUTTON_CALL_STATE.SubmitAchievement:
 						Debug.Log ("************* Show Achievement Success:" + ScoreVal);
+						PlayGameServicesHandler.Instance.UnlockAchievement (ScoreVal);
 						break;
 
 				default:

@@ -40,7 +40,7 @@ public class GamePlayController : MonoBehaviour
     /// <summary>The bow is released; targets hold still while the arrow flies.</summary>
     public void Shoot()
     {
-        if (StaticVariables.mb_IsArrowMoving)
+        if (StaticVariables.mb_IsArrowMoving || StaticVariables.mGameState != eGameState.GamePlay)
         {
             return;
         }

@@ -111,6 +111,7 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
         // score.
         if (isShowStars)
         {
+            isStarsDone = false;
             StartCoroutine(StarCalculation());
             // StarCalculation sets rewardVal with no yield after raising the flag, so the value is
             // ready when this resumes.
@@ -231,13 +232,13 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
     {
         obj_RewardsBase.GetComponent<Image>().fillAmount = val;
     }
-    public void UpdateScoreVal(int val)
+    public void UpdateScoreVal(float val)
     {
-        obj_ScoreVal.text = string.Empty + val;
+        obj_ScoreVal.text = string.Empty + Mathf.RoundToInt(val);
     }
-    public void UpdateRewardVal(int val)
+    public void UpdateRewardVal(float val)
     {
-        obj_RewardsVal.text = string.Empty + val;
+        obj_RewardsVal.text = string.Empty + Mathf.RoundToInt(val);
     }
     #endregion
 

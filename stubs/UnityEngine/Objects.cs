@@ -95,9 +95,12 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>Which components a placeholder makes when asked; the host leaves out those only code adds.</summary>
+        public static Func<Type, bool> PlaceholderMakes = type => true;
+
         Component Make(Type type)
         {
-            if (!isPlaceholder || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)) return null;
+            if (!isPlaceholder || !PlaceholderMakes(type) || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)) return null;
             return AddComponent(type);
         }
 
