@@ -11,6 +11,7 @@ using UnityEngine;
 ///   "Type"              an active object named Type carrying that script ("-Type": inactive);
 ///   "Type.field=Other"  the field points at the scene's Other object (or its component);
 ///   "Type.field=value"  the field takes a plain value ("null": left empty, as the scene leaves it);
+///                       "Name.field=value" sets it on the object of that name only;
 ///   "Type.field#N"      an array or list field gets N blank placeholders;
 ///   "Name:Type"         an object named Name carrying Type ("Name:GameObject": no script; "A+B": both);
 ///   "*Name:Type"        a prefab asset, loaded as Resources "Prefabs/Name" (kept, never in a scene;
@@ -20,7 +21,8 @@ using UnityEngine;
 ///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
 /// Every other serialized field of an engine or script type that is still empty gets a blank
 /// placeholder named after the field: an object of the scene with the field's name is that object;
-/// a script type the scene holds is that script; a plain GameObject starts hidden.
+/// a component the script's own object carries is that one; a script type the scene holds is that
+/// script; a plain GameObject starts hidden.
 /// </summary>
 public static class Scenes
 {
@@ -56,7 +58,7 @@ public static class Scenes
         "TeleportPopUpHandler.AllTeleports=*RampTeleport,*DinoTeleport,*StuntTeleport,CarTeleport,HomeTeleport,*SuperheroTeleport,FightClubTeleport,CarRampTeleport,*ArcheryTeleport",
         "C1:GameObject", "-C1Door:CharEnter>C1", "-C1Exit:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "-C2Exit:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "-C3Exit:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "-C4Exit:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "-C5Exit:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "-C6Exit:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "-C7Exit:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "-C8Exit:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "-C9Exit:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "-C10Exit:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "-C11Exit:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "-C12Exit:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "-C13Exit:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "-C14Exit:CharEnter>C14", "C15:GameObject", "-C15Door:CharEnter>C15", "-C15Exit:CharEnter>C15", "C16:GameObject", "-C16Door:CharEnter>C16", "-C16Exit:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17", "-C17Exit:CharEnter>C17",
         "OutFitEntry", "SellTrigger:BuyTrigger", "SavingPointTrigger", "ArcheryTrigger", "StuntsZoneTrigger", "DinoEntrance", "DinoLegCollisionCheck",
-        "BlueJaintTrigger", "RockManTrigger", "SpiderManTrigger", "FightClubTriggerPlayer", "ParacuteTrigger", "CamChange", "Main Camera:Camera@MainCamera", "PlayerCamera:Camera",
+        "BlueJaintTrigger", "RockManTrigger", "SpiderManTrigger", "FightClubTriggerPlayer", "-FightClubEntrancePopup:GameObject", "-FightClubLevelsPopUp:GameObject", "ParacuteTrigger", "CamChange", "Main Camera:Camera@MainCamera", "PlayerCamera:Camera",
         "Coin1:CoinCollect", "Coin2:CoinCollect", "Coin3:CoinCollect", "Coin4:CoinCollect", "Coin5:CoinCollect", "Coin6:CoinCollect", "Coin7:CoinCollect", "Coin8:CoinCollect", "Coin9:CoinCollect", "Coin10:CoinCollect",
         "Coin11:CoinCollect", "Coin12:CoinCollect", "Coin13:CoinCollect", "Coin14:CoinCollect", "Coin15:CoinCollect", "Coin16:CoinCollect", "Coin17:CoinCollect", "Coin18:CoinCollect", "Coin19:CoinCollect", "Coin20:CoinCollect", "DinoCoin:CoinCollect",
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
@@ -72,12 +74,29 @@ public static class Scenes
         "LevelCompleteAnimationHandler.isShowStars=true", "ArcheryUIHandler.targetFor1Star=12", "ArcheryUIHandler.obj_Stars#3", "LevelCompleteAnimationHandler.obj_Stars#3",
     };
 
+
+    /// <summary>A fight scene; the six themes differ only in their art.</summary>
+    static readonly string[] Fight =
+    {
+        "FightArea:GameObject", "-Fighter1:FightPlayerController+Animator>FightArea", "-Fighter2:FightPlayerController+Animator>FightArea", "-Fighter3:FightPlayerController+Animator>FightArea", "-Fighter4:FightPlayerController+Animator>FightArea", "AIChar_Generator", "AIPrefab_Handler", "InstatiateAI", "Level_Manager", "-FightLevel0:Level_Info", "-FightLevel1:Level_Info", "-FightLevel2:Level_Info", "-FightLevel3:Level_Info", "-FightLevel4:Level_Info", "-FightLevel5:Level_Info", "-FightLevel6:Level_Info", "-FightLevel7:Level_Info", "-FightLevel8:Level_Info", "-FightLevel9:Level_Info", "-FightLevel10:Level_Info", "-FightLevel11:Level_Info", "-FightLevel12:Level_Info", "-FightLevel13:Level_Info", "-FightLevel14:Level_Info", "-FightLevel15:Level_Info", "-FightLevel16:Level_Info", "-FightLevel17:Level_Info", "-FightLevel18:Level_Info", "-FightLevel19:Level_Info", "-FightLevel20:Level_Info", "-FightLevel21:Level_Info", "-FightLevel22:Level_Info", "-FightLevel23:Level_Info", "-FightLevel24:Level_Info", "-FightLevel25:Level_Info", "-FightLevel26:Level_Info", "-FightLevel27:Level_Info", "-FightLevel28:Level_Info", "-FightLevel29:Level_Info", "-FightLevel30:Level_Info",
+        "PlayArea_Controller", "Swipe_Controller", "TimerScript", "SoundsManager", "SurvivalMode_Handler", "TutorialManager",
+        "Tween_LC", "Tween_LF", "Tween_Tutorial", "Tween_PlayArea", "Tween_GameResumeLife", "Tween_PlayersIntro", "CameraSlideFollow",
+        "Text_Up", "Fist:Player_CollisionHandler", "Power_Punch:SuperPower", "Power_AxeKick:SuperPower", "Power_FootBazo:SuperPower",
+        "GameManager", "Counting", "SuperPower.PowerFillTime=10", "Power_Punch.CurrentPower=PowerPunch", "Power_AxeKick.CurrentPower=AxeKick",
+        "Power_FootBazo.CurrentPower=FootBazo", "GameManager.Btn_SuperPowers#3",
+        "GameManager.FightingPlayers=Fighter1,Fighter2,Fighter3,Fighter4", "Level_Manager.mg_Levels=FightLevel0,FightLevel1,FightLevel2,FightLevel3,FightLevel4,FightLevel5,FightLevel6,FightLevel7,FightLevel8,FightLevel9,FightLevel10,FightLevel11,FightLevel12,FightLevel13,FightLevel14,FightLevel15,FightLevel16,FightLevel17,FightLevel18,FightLevel19,FightLevel20,FightLevel21,FightLevel22,FightLevel23,FightLevel24,FightLevel25,FightLevel26,FightLevel27,FightLevel28,FightLevel29,FightLevel30",
+        "Level_Info.mi_TotalAIChar=3", "Animator.stateTag=Player_Attack", "FightPlayerController.PlayerHealth=100",
+        "AIPrefab_Handler.mg_AIPrefabs=*Enemy", "AIPrefab_Handler.mg_TutoChar=*Enemy", "AIPrefab_Handler.mg_BossPrafabs=*Enemy",
+        "Counting.Text_Count#4", "TimerScript.TimeInSec=60",
+    };
+
     /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
     static readonly string[] Assets =
     {
         "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
         "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
+        "*Enemy:AIChar_Handler+Animator", "*EnemyChest:GameObject@AI_Chest>Enemy", "*EnemyHead:GameObject@AI_Head>Enemy",
         "*C1:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C2:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C3:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C4:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C5:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C6:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C7:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C8:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C9:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C10:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C11:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C12:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C13:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C14:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C15:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C16:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C17:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player",
     };
 
@@ -107,6 +126,7 @@ public static class Scenes
         ["City _PlayerCust_MultiplayerPrefab"] = City,
         ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "BuyButtonSuperHeros", "BuyButtonSuperHeros.Num=11" },
         ["Loading"] = new[] { "LoadingPro" },
+        ["F_Theme_1"] = Fight, ["F_Theme_2"] = Fight, ["F_Theme_3"] = Fight, ["F_Theme_4"] = Fight, ["F_Theme_5"] = Fight, ["F_Theme_6"] = Fight,
     };
 
 
@@ -204,7 +224,9 @@ public static class Scenes
             foreach (FieldInfo f in Runtime.SerializedFields(c.GetType()))
             {
                 Type type = f.FieldType;
-                string key = owner + "." + f.Name;
+                // A value or count set for the object by name wins over one set for its type.
+                string key = values.ContainsKey(c.gameObject.name + "." + f.Name) || counts.ContainsKey(c.gameObject.name + "." + f.Name)
+                    ? c.gameObject.name + "." + f.Name : owner + "." + f.Name;
                 object value = f.GetValue(c);
                 Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
                 if (values.TryGetValue(key, out string given))
@@ -223,6 +245,9 @@ public static class Scenes
                     // A field named like an object of the scene points at it.
                     if (objects.TryGetValue(f.Name, out GameObject named) && (type == typeof(GameObject) || named.GetComponent(type) != null))
                         f.SetValue(c, type == typeof(GameObject) ? (object)named : named.GetComponent(type));
+                    // A component the script's own object carries is that one.
+                    else if (type != typeof(Transform) && type != typeof(RectTransform) && c.gameObject.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType) is Component own)
+                        f.SetValue(c, own);
                     else f.SetValue(c, Make(type, f.Name));
                 }
                 else if (element != null && typeof(UnityEngine.Object).IsAssignableFrom(element))
@@ -279,7 +304,8 @@ public static class Scenes
             if (e.StartsWith("-")) go.SetActive(false);
             foreach (string t in type.Split('+').Where(t => t != "GameObject")) b.toFill.Add(go.AddComponent(ScriptType(t)));
         }
-        foreach (var (child, parent) in parents) child.transform.SetParent(b.objects[parent].transform, false);
+        foreach (var (child, parent) in parents)
+            child.transform.SetParent((b.objects.TryGetValue(parent, out GameObject p) ? p : Resources.Load<GameObject>("Prefabs/" + parent)).transform, false);
         foreach (string e in entries.Where(e => e.Contains('.')))
         {
             if (e.Contains('=')) b.values[e.Split('=')[0]] = e.Substring(e.IndexOf('=') + 1);

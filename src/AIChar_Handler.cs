@@ -55,6 +55,11 @@ public class AIChar_Handler : MonoBehaviour
             }
             m_AIState = e_AIState.AI_Fight;
         }
+        // The tutorial's fighters only take hits.
+        if (GameManager.myScript.GameMode == GameManager.GameModes.Tutorial)
+        {
+            return;
+        }
         _attackTimer += Time.deltaTime;
         if (_attackTimer >= AttackInterval)
         {
@@ -89,6 +94,7 @@ public class AIChar_Handler : MonoBehaviour
         StartFight = false;
         MyAnimator.SetTrigger("Dead");
         GameManager.myScript.iKilledCount++;
+        Level_Manager.myScript.UpdateKillCount();
         InstatiateAI.Instance.AttackingAI.Remove(gameObject);
         Destroy(gameObject, 2f);
         if (GameManager.myScript.m_GameState == GameManager.e_GameState.GamePlay)

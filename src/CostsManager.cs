@@ -17,6 +17,7 @@ public static class CostsManager
 	{
 		{ "DinoZone", new[] { 1000, 0 } },
 		{ "StuntZone", new[] { 3000, 0 } },
+		{ "FightClub", new[] { 2000, 0 } },
 		{ "DustBin", new[] { 2000, 0 } },
 		{ "Toilet", new[] { 2500, 0 } },
 		{ "BathTub", new[] { 3000, 2 } },

@@ -1,13 +1,15 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The fight club's door: records which body goes in, as ArcheryTrigger does, and opens the
-/// fight club's entrance pop-up.
+/// entrance pop-up. Its buttons pay the entry, then pick a level or a mode and load its fight.
 /// </summary>
 public class FightClubTriggerPlayer : MonoBehaviour
 {
     public static string FightClubPlayerName;
     public static bool PlayerIn;
+    string St = "FightClub";
 
     public void OnTriggerEnter(Collider Col)
     {
@@ -32,7 +34,73 @@ public class FightClubTriggerPlayer : MonoBehaviour
                 FightClubPlayerName = "BlueGaint";
             }
             PlayerIn = true;
-            UIHandler.instance.CallFightClubEntrancePopUp();
+            // Reaching the fight club completes mission 3.
+            if (AdsManager._PlayerprogressRef.MissionsCount == 3)
+            {
+                AdsManager._PlayerprogressRef.MissionsCount++;
+                AdsManager.SaveData();
+            }
+            if (PlayerPrefs.GetInt("FightClubEntry") == 1)
+            {
+                UIHandler.instance.CallFightClubLevels();
+            }
+            else
+            {
+                UIHandler.instance.CallFightClubEntrancePopUp();
+            }
         }
+    }
+
+    /// <summary>The entrance pop-up's pay button; paying completes mission 4.</summary>
+    public void OnFightClubCashClick()
+    {
+        if (CostsManager.GetAvaliableCash() >= CostsManager.GetVehiclesCost(St))
+        {
+            CostsManager.DeductCash(CostsManager.GetVehiclesCost(St));
+            PlayerPrefs.SetInt("FightClubEntry", 1);
+            if (!PlayerPrefs.HasKey(MyGamePrefs.Unlckd_Levels))
+            {
+                PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 1);
+            }
+            if (AdsManager._PlayerprogressRef.MissionsCount == 4)
+            {
+                AdsManager._PlayerprogressRef.MissionsCount++;
+                AdsManager.SaveData();
+            }
+            AfterRamp.instance.UpdateTotalCash();
+            UIHandler.instance.DisableFightClubEntrancePopUp();
+            UIHandler.instance.CallFightClubLevels();
+        }
+        else
+        {
+            BigCodeLibHandler.Instance.ShowToast("Not Enough Cash");
+        }
+    }
+
+    /// <summary>A story level button of the levels pop-up; only unlocked levels play.</summary>
+    public void OnFightLevelClick(int level)
+    {
+        if (level >= PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels))
+        {
+            return;
+        }
+        PlayerPrefs.SetInt(MyGamePrefs.Selected_Level, level);
+        PlayerPrefs.SetInt(MyGamePrefs.SelectedGameMode, 0);
+        EnterFight();
+    }
+
+    /// <summary>The survival (1) and time attack (2) buttons of the levels pop-up.</summary>
+    public void OnFightModeClick(int mode)
+    {
+        PlayerPrefs.SetInt(MyGamePrefs.SelectedGameMode, mode);
+        EnterFight();
+    }
+
+    void EnterFight()
+    {
+        VehicleInst.IsPlayerInsideTheFightClub = true;
+        UIHandler.instance.DisableFightClubLevels();
+        AfterRamp.instance.FadeInOutObj.SetActive(true);
+        SceneManager.LoadScene(MyGamePrefs.Themes[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) % MyGamePrefs.Themes.Length]);
     }
 }

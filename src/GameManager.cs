@@ -374,6 +374,8 @@ public class GameManager : MonoBehaviour {
 	public void BtnAct_TutDone()
 	{
 		Time.timeScale = 1;
+		// The tutorial is done; later fights start the chosen mode.
+		PlayerPrefs.SetInt(MyGamePrefs.IsNeedTut, 1);
 		MyGamePrefs.CameFrom = "Tutorial";
 		SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 	}

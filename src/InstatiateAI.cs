@@ -111,7 +111,7 @@ public class InstatiateAI : MonoBehaviour {
                     AttackingAI.Add(WaitingAIL[0]);
                     WaitingAIL.Remove(WaitingAIL[0]);
                     LWaitpos[SelectAI].GetComponent<WaitPos>().CurrentObj = null;
-                    AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                    AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
                 }
             }
         }
@@ -124,7 +124,7 @@ public class InstatiateAI : MonoBehaviour {
             AttackingAI.Add(LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             WaitingAIL.Remove(LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj = null;
-            AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+            AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
         }
         
     }

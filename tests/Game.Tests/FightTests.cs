@@ -1,0 +1,158 @@
+using UnityEngine;
+using Xunit;
+
+public class FightTests : GameTest
+{
+    /// <summary>From the city's fight club door into a fight; the theme intro has been seen.</summary>
+    void IntoFight(int missions = 5, bool tutorialDone = true, int level = 0, int mode = 0)
+    {
+        HelpDone();
+        PlayerPrefs.SetInt("AC_TotalCoins", 5000);
+        PlayerPrefs.SetInt("FightClubEntry", 1);
+        PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, level + 1);
+        for (int i = 1; i <= 6; i++) PlayerPrefs.SetString("Theme" + i, "true");
+        if (tutorialDone) PlayerPrefs.SetInt(MyGamePrefs.IsNeedTut, 1);
+        PlayerPrefs.SetString("PlayerProgress", "{\"MissionsCount\":" + missions + "}");
+        DriveIntoCity();
+        Do("enter FightClubTriggerPlayer Tps", mode == 0 ? "call FightClubTriggerPlayer.OnFightLevelClick " + level : "call FightClubTriggerPlayer.OnFightModeClick " + mode, "wait 8");
+    }
+
+    void Hit(int times)
+    {
+        for (int i = 0; i < times; i++) Do("enter Player_CollisionHandler AI_Chest", "wait 0.3");
+    }
+
+    static AIChar_Handler Enemy => AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler>();
+
+    [Fact]
+    public void F1_PayAtTheDoorAndPickALevel()
+    {
+        HelpDone();
+        PlayerPrefs.SetInt("AC_TotalCoins", 5000);
+        PlayerPrefs.SetString("PlayerProgress", "{\"MissionsCount\":3}");
+        DriveIntoCity();
+        Do("enter FightClubTriggerPlayer Tps");
+        Assert.Equal(4, Progress.MissionsCount);
+        Assert.Contains("on  FightClubEntrancePopup", Screen);
+        Do("call FightClubTriggerPlayer.OnFightClubCashClick");
+        Assert.Equal(5, Progress.MissionsCount);
+        Assert.Equal(3000, CostsManager.GetAvaliableCash());
+        Do("call FightClubTriggerPlayer.OnFightLevelClick 1");
+        Assert.Equal("City _PlayerCust", Runtime.ActiveScene);
+        Do("call FightClubTriggerPlayer.OnFightLevelClick 0", "wait 1");
+        Assert.Equal("F_Theme_1", Runtime.ActiveScene);
+        Assert.Equal("NormalPlayer", FightClubTriggerPlayer.FightClubPlayerName);
+        Assert.True(VehicleInst.IsPlayerInsideTheFightClub);
+        Assert.False(LockSystem.ZoneLockHandler.Instance == null && System.DateTime.Parse(Progress.zoneExpiryTimes[0]) < System.DateTime.Now);
+    }
+
+    [Fact]
+    public void F1_TheEntryNeedsTheFee()
+    {
+        HelpDone();
+        PlayerPrefs.SetInt("AC_TotalCoins", 1999);
+        DriveIntoCity();
+        Do("enter FightClubTriggerPlayer Tps", "call FightClubTriggerPlayer.OnFightClubCashClick");
+        Assert.Equal(0, PlayerPrefs.GetInt("FightClubEntry"));
+        Assert.Contains("Toast: Not Enough Cash", Log);
+    }
+
+    [Fact]
+    public void F2_TheTutorialEndsOnceAndTheNextFightIsTheStory()
+    {
+        IntoFight(tutorialDone: false);
+        Assert.Equal(GameManager.GameModes.Tutorial, GameManager.myScript.GameMode);
+        Assert.Contains("on  BtnSkip", Screen);
+        Hit(3);
+        Assert.Equal(1f, Enemy.mf_Health);
+        Do("call GameManager.BtnAct_TutDone", "wait 8");
+        Assert.Equal(GameManager.GameModes.Story, GameManager.myScript.GameMode);
+    }
+
+    [Fact]
+    public void F3_HitsHurtTheEnemyAndItsAttacksHurtThePlayer()
+    {
+        IntoFight();
+        Hit(3);
+        Assert.Equal(0.7f, Enemy.mf_Health, 3);
+        Do("wait 2.5");
+        Assert.True(FightPlayerController.myScript.PlayerHealth < 100);
+        Assert.Equal(FightPlayerController.myScript.PlayerHealth / 100f, GameManager.myScript.PlayerLifeBar.fillAmount, 3);
+    }
+
+    [Fact]
+    public void F4_ThreeKillsCompleteTheLevelPayAndUnlockTheNext()
+    {
+        IntoFight();
+        Hit(45);
+        Do("wait 3");
+        Assert.Equal(3, GameManager.myScript.iKilledCount);
+        Assert.Equal(GameManager.e_GameState.LevelComplete, GameManager.myScript.m_GameState);
+        Assert.Equal(5000 + 3000 + 600, CostsManager.GetAvaliableCash());
+        Assert.Equal(6, Progress.MissionsCount);
+        Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
+    }
+
+    [Fact]
+    public void F5_DeathFailsTheLevelAndAContinueRevives()
+    {
+        IntoFight(missions: 6);
+        Do("wait 25");
+        Assert.Equal(0f, FightPlayerController.myScript.PlayerHealth);
+        Assert.Equal(10000, CostsManager.GetAvaliableCash());
+        Do("call GameManager.ResumeGame_Life");
+        Assert.Equal(50f, FightPlayerController.myScript.PlayerHealth);
+        Do("call GameManager.DoubleRewardSucces");
+        Do("call GameManager.RajectedVideoLife");
+        Assert.Equal(GameManager.e_GameState.LevelFail, GameManager.myScript.m_GameState);
+    }
+
+    [Fact]
+    public void F6_LevelFivePowersUpThePunch()
+    {
+        IntoFight(level: 5);
+        Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.UnlockedPowerUps));
+        Assert.True(GameManager.myScript.Btn_SuperPowers[0].activeSelf);
+        Do("call PlayArea_Controller.SpecialPlayerAttack_PuchR1");
+        Assert.NotEqual(FightPlayerController.PlayerAnimStates.Special_PunchR1, FightPlayerController.myScript.PlayerState);
+        Do("wait 3");
+        Do("call PlayArea_Controller.SpecialPlayerAttack_PuchR1");
+        Assert.Equal(FightPlayerController.PlayerAnimStates.Special_PunchR1, FightPlayerController.myScript.PlayerState);
+        Assert.False(SuperPower.myScript.Is_PowerPuch && PlayArea_Controller.myScript.Power_Punch.GetComponent<SuperPower>().Is_PowerPuch);
+    }
+
+    [Fact]
+    public void F7_SurvivalEndsOnDeathWithTheKillsPaid()
+    {
+        IntoFight(mode: 1);
+        Assert.Equal(GameManager.GameModes.Survival, GameManager.myScript.GameMode);
+        Hit(10);
+        Do("wait 25");
+        Assert.Equal(1, GameManager.myScript.iKilledCount);
+        Assert.Equal(5000 + 100 + 5000, CostsManager.GetAvaliableCash());
+    }
+
+    [Fact]
+    public void F7_TimeAttackEndsWhenTheClockRunsOut()
+    {
+        IntoFight(mode: 2);
+        Assert.Equal(GameManager.GameModes.TimerAttack, GameManager.myScript.GameMode);
+        FightPlayerController.myScript.PlayerHealth = 10000;
+        Do("wait 62");
+        Assert.Equal(0f, TimerScript.myScript.TimeInSec);
+        Do("call GameManager.ResumeGame_Life");
+        Assert.Equal(30f, TimerScript.myScript.TimeInSec);
+    }
+
+    [Fact]
+    public void F8_PauseThenBackToTheCity()
+    {
+        IntoFight(missions: 6);
+        Do("call GameManager.BtnAct_PauseIn");
+        Assert.Equal(0f, Time.timeScale);
+        Do("call GameManager.BtnAct_PauseOut", "call GameManager.OnBackToRampClick", "wait 1");
+        Assert.Equal("City _PlayerCust", Runtime.ActiveScene);
+        Assert.Contains("on  FightClubOutSideCar", Screen);
+        Assert.Equal("character@T-Pose_New_V01", AfterRamp.CurrentPlayer.name);
+    }
+}
