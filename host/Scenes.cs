@@ -64,6 +64,12 @@ public static class Scenes
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
         "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
         "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker+DrugDealerTrigger",
+        // traffic and pedestrians
+        "GameAIHandler", "PoolManager", "TrafficArea:AIHandler", "WP1:AIWayPoint>TrafficArea", "WP2:AIWayPoint>TrafficArea", "WP3:AIWayPoint>TrafficArea",
+        "RoadArea:AICarsHandler", "CWP1:CarAIWayPoint>RoadArea", "CWP2:CarAIWayPoint>RoadArea", "AIHandler.maxAICount=3", "AICarsHandler.maxCarsCount=2",
+        "WP1._targetTransform=WP2", "WP2._targetTransform=WP3", "WP3._targetTransform=WP1", "CWP1._targetTransform=CWP2", "CWP2._targetTransform=CWP1",
+        "PoolManager.PrefabsAIHuman=*Walker1,*Walker2,*Walker3", "PoolManager.PrefabsAICar=*TrafficCar1,*TrafficCar2",
+        "PoolManager.PrefabHumanAIWayPoint=*HumanPathChanger", "PoolManager.PrefabCarAIWayPoint=*CarPathChanger",
         // archery, inside the city
         "-ArcherySetUp:GameObject", "GamePlayController>ArcherySetUp", "ArcheryUIHandler>ArcherySetUp", "LevelManagerScript>ArcherySetUp",
         "GameTimerHandler>ArcherySetUp", "SoundsHandler>ArcherySetUp", "AchievementHandler>ArcherySetUp",
@@ -80,14 +86,14 @@ public static class Scenes
     {
         "FightArea:GameObject", "-Fighter1:FightPlayerController+Animator>FightArea", "-Fighter2:FightPlayerController+Animator>FightArea", "-Fighter3:FightPlayerController+Animator>FightArea", "-Fighter4:FightPlayerController+Animator>FightArea", "AIChar_Generator", "AIPrefab_Handler", "InstatiateAI", "Level_Manager", "-FightLevel0:Level_Info", "-FightLevel1:Level_Info", "-FightLevel2:Level_Info", "-FightLevel3:Level_Info", "-FightLevel4:Level_Info", "-FightLevel5:Level_Info", "-FightLevel6:Level_Info", "-FightLevel7:Level_Info", "-FightLevel8:Level_Info", "-FightLevel9:Level_Info", "-FightLevel10:Level_Info", "-FightLevel11:Level_Info", "-FightLevel12:Level_Info", "-FightLevel13:Level_Info", "-FightLevel14:Level_Info", "-FightLevel15:Level_Info", "-FightLevel16:Level_Info", "-FightLevel17:Level_Info", "-FightLevel18:Level_Info", "-FightLevel19:Level_Info", "-FightLevel20:Level_Info", "-FightLevel21:Level_Info", "-FightLevel22:Level_Info", "-FightLevel23:Level_Info", "-FightLevel24:Level_Info", "-FightLevel25:Level_Info", "-FightLevel26:Level_Info", "-FightLevel27:Level_Info", "-FightLevel28:Level_Info", "-FightLevel29:Level_Info", "-FightLevel30:Level_Info",
         "PlayArea_Controller", "Swipe_Controller", "TimerScript", "SoundsManager", "SurvivalMode_Handler", "TutorialManager",
-        "Tween_LC", "Tween_LF", "Tween_Tutorial", "Tween_PlayArea", "Tween_GameResumeLife", "Tween_PlayersIntro", "CameraSlideFollow",
+        "Tween_LC", "Tween_LF", "Tween_Tutorial", "Tween_PlayArea", "Tween_GameResumeLife", "Tween_PlayersIntro", "CameraSlideFollow", "FightCamRig:GameObject", "MyCamera:Camera>FightCamRig",
         "Text_Up", "Fist:Player_CollisionHandler", "Power_Punch:SuperPower", "Power_AxeKick:SuperPower", "Power_FootBazo:SuperPower",
         "GameManager", "Counting", "SuperPower.PowerFillTime=10", "Power_Punch.CurrentPower=PowerPunch", "Power_AxeKick.CurrentPower=AxeKick",
         "Power_FootBazo.CurrentPower=FootBazo", "GameManager.Btn_SuperPowers#3",
         "GameManager.FightingPlayers=Fighter1,Fighter2,Fighter3,Fighter4", "Level_Manager.mg_Levels=FightLevel0,FightLevel1,FightLevel2,FightLevel3,FightLevel4,FightLevel5,FightLevel6,FightLevel7,FightLevel8,FightLevel9,FightLevel10,FightLevel11,FightLevel12,FightLevel13,FightLevel14,FightLevel15,FightLevel16,FightLevel17,FightLevel18,FightLevel19,FightLevel20,FightLevel21,FightLevel22,FightLevel23,FightLevel24,FightLevel25,FightLevel26,FightLevel27,FightLevel28,FightLevel29,FightLevel30",
         "Level_Info.mi_TotalAIChar=3", "Animator.stateTag=Player_Attack", "FightPlayerController.PlayerHealth=100",
         "AIPrefab_Handler.mg_AIPrefabs=*Enemy", "AIPrefab_Handler.mg_TutoChar=*Enemy", "AIPrefab_Handler.mg_BossPrafabs=*Enemy",
-        "Counting.Text_Count#4", "TimerScript.TimeInSec=60",
+        "Counting.Text_Count#4", "TimerScript.TimeInSec=60", "Swipe_Controller.Is_CanSwipe=true",
     };
 
     /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
@@ -96,7 +102,9 @@ public static class Scenes
         "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
         "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
-        "*Enemy:AIChar_Handler+Animator", "*EnemyChest:GameObject@AI_Chest>Enemy", "*EnemyHead:GameObject@AI_Head>Enemy",
+        "*Walker1:AIController+Animator+CapsuleCollider@CityAI", "*Walker2:AIController+Animator+CapsuleCollider@CityAI", "*Walker3:AIController+Animator+CapsuleCollider@CityAI",
+        "*TrafficCar1:AICarController@CityAI", "*TrafficCar2:AICarController@CityAI", "*HumanPathChanger:DynamicAIWayPoint", "*CarPathChanger:DynamicCarAIWayPoint",
+        "AIController.moveSpeed=2", "*Enemy:AIChar_Handler+Animator", "*EnemyChest:GameObject@AI_Chest>Enemy", "*EnemyHead:GameObject@AI_Head>Enemy",
         "*C1:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C2:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C3:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C4:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C5:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C6:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C7:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C8:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C9:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C10:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C11:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C12:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C13:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C14:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C15:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C16:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C17:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player",
     };
 
@@ -284,7 +292,7 @@ public static class Scenes
         foreach (string p in Persistent)
             if (b.Find(ScriptType(p)) == null) entries.Add(p + "!");
         foreach (string a in Assets)
-            if (!Resources.Load<GameObject>("Prefabs/" + a.Substring(1).Split(':', '@')[0])) entries.Add(a);
+            if (a.Contains('.') || !Resources.Load<GameObject>("Prefabs/" + a.Substring(1).Split(':', '@', '>')[0])) entries.Add(a);
         if (Table.TryGetValue(scene, out string[] own)) entries.AddRange(own);
         else Debug.LogError("Scene '" + scene + "' couldn't be loaded because it is not in the build");
 

@@ -52,9 +52,9 @@ public class AICarHandler : MonoBehaviour {
       }
 
       else {
-        // Drive torque goes to wheels flagged steering; speedControl scales maxMotorTorque, e.g.
+        // Drive torque goes to wheels flagged motor; speedControl scales maxMotorTorque, e.g.
         // 0.5 × 200 = 100.
-        if (wheels[i].steering) {
+        if (wheels[i].motor) {
           wheels[i].wheelCollider.motorTorque = maxMotorTorque * speedControl;
         }
 

@@ -146,7 +146,7 @@ namespace AI
         }
 
         /// <summary>
-        /// Restores health, death flag and animator so the pooled object can be reused.
+        /// Restores health, death flag, animator and collider so the pooled object can be reused.
         /// </summary>
         private void DestroyThis()
         {
@@ -154,6 +154,7 @@ namespace AI
             health = 100;
             isDead = false;
             m_animator.enabled = true;
+            GetComponent<CapsuleCollider>().enabled = true;
             gameObject.SetActive(false);
         }
     }

@@ -73,6 +73,8 @@ public class FightTests : GameTest
     public void F3_HitsHurtTheEnemyAndItsAttacksHurtThePlayer()
     {
         IntoFight();
+        Do("swipe 300 360 900 360");
+        Assert.NotEqual(FightPlayerController.PlayerAnimStates.Idle, FightPlayerController.myScript.PlayerState);
         Hit(3);
         Assert.Equal(0.7f, Enemy.mf_Health, 3);
         Do("wait 2.5");
