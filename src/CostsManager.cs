@@ -52,10 +52,10 @@ public static class CostsManager
 		_CoinHastoUpdate?.Invoke();
 	}
 
-	/// <summary>Callers check the balance first; the wallet itself never goes below zero.</summary>
+	/// <summary>Callers check the balance first.</summary>
 	public static void DeductCash(int amount)
 	{
-		StaticVariables.iTotalCoins = Mathf.Max(0, StaticVariables.iTotalCoins - amount);
+		StaticVariables.iTotalCoins -= amount;
 		_CoinHastoUpdate?.Invoke();
 	}
 
