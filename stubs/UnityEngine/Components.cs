@@ -13,9 +13,7 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
     }
     public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
-    public class SphereCollider : Collider { public float radius = 0.5f; }
     public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; }
-    public class MeshCollider : Collider { public bool convex; }
 
     public class WheelCollider : Collider
     {
@@ -34,7 +32,6 @@ namespace UnityEngine
 
     [Flags]
     public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
     public class Rigidbody : Component
     {
@@ -42,8 +39,8 @@ namespace UnityEngine
         public bool isKinematic, useGravity = true;
         public float drag, mass = 1;
         public RigidbodyConstraints constraints;
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force / mass * Time.fixedDeltaTime;
-        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) => AddForce(force, mode);
+        public void AddForce(Vector3 force) => velocity += force / mass * Time.fixedDeltaTime;
+        public void AddForceAtPosition(Vector3 force, Vector3 position) => AddForce(force);
     }
 
     public struct AnimatorStateInfo
@@ -70,13 +67,6 @@ namespace UnityEngine
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
         public void Play(string state) => stateName = state;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { tag = stateTag, name = stateName };
-    }
-
-    public class Animation : Behaviour
-    {
-        public bool isPlaying;
-        public bool Play() => isPlaying = true;
-        public bool Play(string name) => isPlaying = true;
     }
 
     public class AudioClip : Object { }
@@ -123,10 +113,7 @@ namespace UnityEngine
     public class Light : Behaviour { public float range = 10, intensity = 1; public Color color = Color.white; }
 
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Sprite : Object { }
-    public class Shader : Object { }
-    public class Mesh : Object { }
 
     public class Material : Object
     {
@@ -143,10 +130,6 @@ namespace UnityEngine
         public Material[] materials { get => new[] { material }; set => material = value.Length > 0 ? value[0] : null; }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-    public class TrailRenderer : Renderer { }
-    public class LineRenderer : Renderer { }
 
     public class TextMesh : Component { public string text = ""; public Color color = Color.white; }
 
@@ -156,8 +139,6 @@ namespace UnityEngine
         public bool interactable = true, blocksRaycasts = true;
     }
 
-    public class Canvas : Behaviour { }
-
     public class ScriptableObject : Object
     {
         public static T CreateInstance<T>() where T : ScriptableObject => Activator.CreateInstance<T>();
@@ -166,14 +147,8 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class CreateAssetMenuAttribute : Attribute
     {

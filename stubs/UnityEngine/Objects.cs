@@ -43,7 +43,6 @@ namespace UnityEngine
         }
 
         public static void Destroy(Object obj, float t = 0) => Runtime.Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Runtime.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = Runtime.GameObjectOf(obj);
@@ -52,7 +51,6 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type) => Runtime.FindAll(type, false).FirstOrDefault();
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static T[] FindObjectsOfType<T>() where T : Object => Runtime.FindAll(typeof(T), false).Cast<T>().ToArray();
     }
 
     public sealed class GameObject : Object

@@ -265,8 +265,6 @@ namespace UnityEngine
             switch (wait)
             {
                 case WaitForSeconds w: return Time.time >= w.until;
-                case WaitForSecondsRealtime w: return Time.realtimeSinceStartup >= w.until;
-                case CustomYieldInstruction y: return !y.keepWaiting;
                 case Coroutine other: return other.done || other.stopped;
                 default: return true;
             }
@@ -288,7 +286,6 @@ namespace UnityEngine
                 object y = c.stack.Peek().Current;
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 if (y is WaitForSeconds w) w.until = Time.time + w.seconds;
-                if (y is WaitForSecondsRealtime r) r.until = Time.realtimeSinceStartup + r.seconds;
                 c.wait = y;
                 return;
             }
@@ -418,14 +415,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal float seconds, until;
-        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -440,12 +429,5 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
         public static int frameCount;
-        public static float unscaledTime => realtimeSinceStartup;
     }
 
     public static class Debug
@@ -94,13 +93,11 @@ namespace UnityEngine
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
     public static class Application
     {
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string productName = "Game";
-        public static RuntimePlatform platform = RuntimePlatform.Android;
         public static bool isEditor => false;
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
         public static void Quit() => PlayerPrefs.Save();
@@ -193,7 +190,6 @@ namespace UnityEngine
             if (!names.Contains(name)) names.Add(name);
             return names.IndexOf(name);
         }
-        public static int GetMask(params string[] layers) => layers.Aggregate(0, (m, l) => m | 1 << NameToLayer(l));
     }
 
     public struct RaycastHit
@@ -202,12 +198,6 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Transform transform => collider?.transform;
-    }
-
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
     }
 
     public static class Physics
@@ -222,8 +212,5 @@ namespace UnityEngine
             hit.distance = Vector3.Distance(origin, hit.point);
             return true;
         }
-
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = float.PositiveInfinity, int layerMask = ~0)
-            => Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask);
     }
 }

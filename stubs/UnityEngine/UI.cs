@@ -46,8 +46,6 @@ namespace UnityEngine.UI
         public Type type;
     }
 
-    public class RawImage : Graphic { public Texture texture; }
-
     public class Text : Graphic
     {
         public string text = "";
@@ -66,15 +64,7 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Toggle : Selectable { public bool isOn; }
-    public class Slider : Selectable { public float value, minValue, maxValue = 1; }
     public class ScrollRect : Behaviour { }
-    public class Mask : Behaviour { }
-
-    public class InputField : Selectable
-    {
-        public string text = "";
-    }
 }
 
 namespace UnityEngine.EventSystems
@@ -84,7 +74,6 @@ namespace UnityEngine.EventSystems
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
 
     public class EventTrigger : MonoBehaviour
@@ -103,8 +92,6 @@ namespace UnityEngine.EventSystems
             foreach (Entry e in triggers.Where(t => t.eventID == type).ToList()) e.callback.Invoke(new PointerEventData());
         }
     }
-
-    public class EventSystem : Behaviour { }
 }
 
 namespace UnityEngine.SceneManagement
