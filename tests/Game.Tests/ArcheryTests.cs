@@ -60,7 +60,6 @@ public class ArcheryTests : GameTest
         Assert.Contains("on  TimerObject 2", Screen);
         Assert.False(Held<ArcheryLevelsPopupHandler>().FightNowButtons[2].interactable);
         Assert.StartsWith("1:59:", Held<ArcheryLevelsPopupHandler>().TimerTexts[2].text);
-        AdsManager.Instance.GetType();
         Assert.True(LockSystem.ZoneLockHandler.Instance.RemainingTimeToUnlock(LockSystem.ZoneType.FightClub) == System.TimeSpan.Zero);
     }
 

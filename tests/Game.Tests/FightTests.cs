@@ -43,7 +43,7 @@ public class FightTests : GameTest
         Assert.Equal("F_Theme_1", Runtime.ActiveScene);
         Assert.Equal("NormalPlayer", FightClubTriggerPlayer.FightClubPlayerName);
         Assert.True(VehicleInst.IsPlayerInsideTheFightClub);
-        Assert.False(LockSystem.ZoneLockHandler.Instance == null && System.DateTime.Parse(Progress.zoneExpiryTimes[0]) < System.DateTime.Now);
+        Assert.True(System.DateTime.Parse(Progress.zoneExpiryTimes[0]) > System.DateTime.Now.AddMinutes(29));
     }
 
     [Fact]
