@@ -77,6 +77,13 @@ public static class Scenes
         "-obj_Pause:PopUpAnimationHandler>ArcherySetUp", "LevelCompleteAnimationHandler.obj_ScalingButtons#3", "PopUpAnimationHandler.obj_ScalingButtons#3", "-Level1:LevelData>ArcherySetUp", "-Level2:LevelData>ArcherySetUp", "-Level3:LevelData>ArcherySetUp", "-Level4:LevelData>ArcherySetUp", "-Level5:LevelData>ArcherySetUp", "-Level6:LevelData>ArcherySetUp", "-Level7:LevelData>ArcherySetUp", "-Level8:LevelData>ArcherySetUp", "-Level9:LevelData>ArcherySetUp", "-Level10:LevelData>ArcherySetUp", "-Level11:LevelData>ArcherySetUp", "-Level12:LevelData>ArcherySetUp", "-Level13:LevelData>ArcherySetUp", "-Level14:LevelData>ArcherySetUp", "-Level15:LevelData>ArcherySetUp", "-Level16:LevelData>ArcherySetUp", "-Level17:LevelData>ArcherySetUp", "-Level18:LevelData>ArcherySetUp", "-Level19:LevelData>ArcherySetUp", "-Level20:LevelData>ArcherySetUp", "-Level21:LevelData>ArcherySetUp", "-Level22:LevelData>ArcherySetUp", "-Level23:LevelData>ArcherySetUp", "-Level24:LevelData>ArcherySetUp", "-Level25:LevelData>ArcherySetUp", "-Level26:LevelData>ArcherySetUp", "-Level27:LevelData>ArcherySetUp", "-Level28:LevelData>ArcherySetUp", "-Level29:LevelData>ArcherySetUp", "-Level30:LevelData>ArcherySetUp", "-Level31:LevelData>ArcherySetUp", "-Level32:LevelData>ArcherySetUp", "-Level33:LevelData>ArcherySetUp", "-Level34:LevelData>ArcherySetUp", "-Level35:LevelData>ArcherySetUp", "-Level36:LevelData>ArcherySetUp", "-Level37:LevelData>ArcherySetUp", "-Level38:LevelData>ArcherySetUp", "-Level39:LevelData>ArcherySetUp", "-Level40:LevelData>ArcherySetUp", "-Level41:LevelData>ArcherySetUp", "-Level42:LevelData>ArcherySetUp", "-Level43:LevelData>ArcherySetUp", "-Level44:LevelData>ArcherySetUp", "-Level45:LevelData>ArcherySetUp", "-Level46:LevelData>ArcherySetUp", "-Level47:LevelData>ArcherySetUp", "-Level48:LevelData>ArcherySetUp", "-Level49:LevelData>ArcherySetUp", "-Level50:LevelData>ArcherySetUp", "-Level51:LevelData>ArcherySetUp", "-Level52:LevelData>ArcherySetUp", "-Level53:LevelData>ArcherySetUp", "-Level54:LevelData>ArcherySetUp", "-Level55:LevelData>ArcherySetUp", "-Level56:LevelData>ArcherySetUp", "-Level57:LevelData>ArcherySetUp", "-Level58:LevelData>ArcherySetUp", "-Level59:LevelData>ArcherySetUp", "-Level60:LevelData>ArcherySetUp",
         "LevelManagerScript.LevelObjects=Level1,Level2,Level3,Level4,Level5,Level6,Level7,Level8,Level9,Level10,Level11,Level12,Level13,Level14,Level15,Level16,Level17,Level18,Level19,Level20,Level21,Level22,Level23,Level24,Level25,Level26,Level27,Level28,Level29,Level30,Level31,Level32,Level33,Level34,Level35,Level36,Level37,Level38,Level39,Level40,Level41,Level42,Level43,Level44,Level45,Level46,Level47,Level48,Level49,Level50,Level51,Level52,Level53,Level54,Level55,Level56,Level57,Level58,Level59,Level60",
         "LevelData.TotalArrows=5", "LevelData.ScoreLimit=15", "LevelData.WindPower_Min=0", "LevelData.WindPower_Max=3",
+        // arrays sized by what their code indexes
+        "AfterRamp.PhoneCallMsg#3", "ObjectivePopUpHandler.AllMissionsTick#20", "ObjectivePopUpHandler.AllAlphaTaskImgs#20",
+        "ObjectivePopUpHandler.AllObjectives#2", "ObjectivePopUpHandler.AllTasks#2", "ObjectivePopUpHandler.Cashtxt#2",
+        "ObjectivePopUpHandler.Polestxt#2", "ObjectivePopUpHandler.Benchstxt#2", "ObjectivePopUpHandler.Treestxt#2",
+        "ArcheryLevelsPopupHandler.FightNowButtons#60", "ArcheryLevelsPopupHandler.LevelStrips#60", "ArcheryLevelsPopupHandler.TimerObject#60",
+        "ArcheryLevelsPopupHandler.TimerTexts#60", "ArcheryUIHandler.spr_Gift#3", "SoundsHandler.EffectClips#4", "CustTrigger.AllNonCustObjects#2",
+        "TeleportPopUpHandler.AllTelelportButtons#9", "TeleportPopUpHandler.WatchVideoIcons#9", "TeleportPopUpHandler.WatchVideoTexts#9",
         "LevelCompleteAnimationHandler.isShowStars=true", "ArcheryUIHandler.targetFor1Star=12", "ArcheryUIHandler.obj_Stars#3", "LevelCompleteAnimationHandler.obj_Stars#3",
     };
 
@@ -93,12 +100,13 @@ public static class Scenes
         "GameManager.FightingPlayers=Fighter1,Fighter2,Fighter3,Fighter4", "Level_Manager.mg_Levels=FightLevel0,FightLevel1,FightLevel2,FightLevel3,FightLevel4,FightLevel5,FightLevel6,FightLevel7,FightLevel8,FightLevel9,FightLevel10,FightLevel11,FightLevel12,FightLevel13,FightLevel14,FightLevel15,FightLevel16,FightLevel17,FightLevel18,FightLevel19,FightLevel20,FightLevel21,FightLevel22,FightLevel23,FightLevel24,FightLevel25,FightLevel26,FightLevel27,FightLevel28,FightLevel29,FightLevel30",
         "Level_Info.mi_TotalAIChar=3", "Animator.stateTag=Player_Attack", "FightPlayerController.PlayerHealth=100",
         "AIPrefab_Handler.mg_AIPrefabs=*Enemy", "AIPrefab_Handler.mg_TutoChar=*Enemy", "AIPrefab_Handler.mg_BossPrafabs=*Enemy",
-        "Counting.Text_Count#4", "TimerScript.TimeInSec=60", "Swipe_Controller.Is_CanSwipe=true",
+        "Counting.Text_Count#4", "Tween_LC.Players#3", "GameManager.Stars#3", "SoundsManager.Clips#12", "TimerScript.TimeInSec=60", "Swipe_Controller.Is_CanSwipe=true",
     };
 
     /// <summary>The prefabs the game instantiates, with the scripts they carry.</summary>
     static readonly string[] Assets =
     {
+        "Audio.AllVehicleClips#8", "Audio.CarSongClips#5", "CharacterCustamization.Shirts#23",
         "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
         "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
@@ -120,19 +128,20 @@ public static class Scenes
             "MenuHandler.RateObj=Rate", "MenuHandler.LanguagePop=LanguagePopUpHandler", "MenuHandler.ProfilePopUp=ProfilePopUpHandler",
             "MenuHandler.DailyBonusObj=DailyBonusPopUp", "MenuHandler.Loading=LoadingPro",
             "MenuManager.FirstBonus=DailyBonus", "MenuManager.SavePointCanvasPopUp=SavingPopUpHandler",
+            "ShopHandler.T#5", "ProfilePopUpHandler.AllButtons#4",
             "AchievementsHandler.AllAchievements#51", "BadgesHandler.AllBadges#51", "TrophyHandler.AllTrophys#13",
             "ProfilePopUpHandler.AllHandlers=ProfileDetailsHandler,AchievementsHandler,BadgesHandler,TrophyHandler",
         },
         ["VehicleSelection"] = new[]
         {
-            "ThirdPersonController@Tps", "SalesPersonsTextureChange", "-Weekend", "-BunchOfSixWheelsHandler", "-StoreHandler", "-SB", "-LoadingPro",
+            "ThirdPersonController@Tps", "SalesPersonsTextureChange", "-PlaneObj:GameObject>SalesPersonsTextureChange", "TextObj:TextMesh>PlaneObj", "-Weekend", "-BunchOfSixWheelsHandler", "-StoreHandler", "-SB", "-LoadingPro",
             "ThirdPersonController.WeekendOfferBG=Weekend", "ThirdPersonController.BunchOfWheelsBg=BunchOfSixWheelsHandler",
             "ThirdPersonController.StoreBg=StoreHandler", "ThirdPersonController.SocialMediaButtons=SB", "ThirdPersonController.Loading=LoadingPro",
-            "ThirdPersonController.UnlockDescriptions#4", "ThirdPersonController.SalesPersons=SalesPersonsTextureChange",
+            "ThirdPersonController.UnlockDescriptions#4", "SB.SocialButtons#4", "SalesPersonsTextureChange.SalesGirlsTextsInAllLanguages#19", "ThirdPersonController.SalesPersons=SalesPersonsTextureChange",
         },
         ["City _PlayerCust"] = City,
         ["City _PlayerCust_MultiplayerPrefab"] = City,
-        ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "BuyButtonSuperHeros", "BuyButtonSuperHeros.Num=11" },
+        ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "IntroAudio.SuperHeroClips#3", "BuyButtonSuperHeros", "BuyButtonSuperHeros.Num=11" },
         ["Loading"] = new[] { "LoadingPro" },
         ["F_Theme_1"] = Fight, ["F_Theme_2"] = Fight, ["F_Theme_3"] = Fight, ["F_Theme_4"] = Fight, ["F_Theme_5"] = Fight, ["F_Theme_6"] = Fight,
     };
@@ -178,13 +187,16 @@ public static class Scenes
             return null;
         }
 
-        public object Make(Type type, string name)
+        /// <summary>A blank for a field; one made for a prefab's script is a child of the prefab, so each copy has its own.</summary>
+        public object Make(Type type, string name, Transform owner = null)
         {
+            if (owner != null && !owner.root.gameObject.isAsset) owner = null;
             // A plain object a script holds is mostly a panel or marker it shows when needed.
             if (type == typeof(GameObject))
             {
                 var blank = new GameObject(name) { isPlaceholder = true };
                 blank.SetActive(false);
+                if (owner != null) blank.transform.SetParent(owner, false);
                 return blank;
             }
             if (typeof(Component).IsAssignableFrom(type))
@@ -193,6 +205,7 @@ public static class Scenes
                 bool script = typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly == Game;
                 if (script && Find(type) is Component held) return held;
                 var go = new GameObject(name) { isPlaceholder = true };
+                if (owner != null) go.transform.SetParent(owner, false);
                 if (type == typeof(Transform) || type == typeof(RectTransform)) return go.transform;
                 if (script) go.SetActive(false);
                 Component c = go.AddComponent(type);
@@ -256,13 +269,13 @@ public static class Scenes
                     // A component the script's own object carries is that one.
                     else if (type != typeof(Transform) && type != typeof(RectTransform) && c.gameObject.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType) is Component own)
                         f.SetValue(c, own);
-                    else f.SetValue(c, Make(type, f.Name));
+                    else f.SetValue(c, Make(type, f.Name, c.transform));
                 }
                 else if (element != null && typeof(UnityEngine.Object).IsAssignableFrom(element))
                 {
                     int n = counts.TryGetValue(key, out int set) ? set : type.IsArray ? DefaultArrayCount : 0;
                     if (value is IList list && list.Count > 0) continue;
-                    f.SetValue(c, MakeList(type, element, Enumerable.Range(0, n).Select(i => Make(element, f.Name + " " + i)).ToArray()));
+                    f.SetValue(c, MakeList(type, element, Enumerable.Range(0, n).Select(i => Make(element, f.Name + " " + i, c.transform)).ToArray()));
                 }
                 else if (value == null && type.IsClass && type != typeof(string) && type.GetConstructor(Type.EmptyTypes) != null && type.IsDefined(typeof(SerializableAttribute)))
                 {

@@ -363,6 +363,11 @@ public class AfterRamp : MonoBehaviour
         RccCamera.SetActive(false);
         RccCanvas.SetActive(false);
         CharParent.SetActive(true);
+        // Back from the fight club the scene is new, so the base character is made first.
+        if (CharObj == null)
+        {
+            InstantiatePlayer(FightClubTriggerPos.transform.position, FightClubTriggerPos.transform.rotation);
+        }
             
         // FightClubPlayerName selects which body comes out. The current one is hidden first so
         // only one hero is active. The joystick is then rebound so its press reaches the new hero.

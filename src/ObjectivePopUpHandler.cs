@@ -294,16 +294,21 @@ public class ObjectivePopUpHandler : MonoBehaviour
     /// </summary>
     public void ObjectiveProgressDisplay()
     {
-        Cashtxt[0].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].CoinsCount + "";
-        Polestxt[0].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].PolesCount + "";
-        Benchstxt[0].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].BenchsCount + "";
-        Treestxt[0].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].TreesCount + "";
+        // Past the listed objectives the rolled targets are kept only in the progress, so that is
+        // what is shown, as the other readers of the list check its count first.
+        ObjectiveNumbers target = AdsManager._PlayerprogressRef.CurrentObjective < Objective.instance.objectiveData.objectives.Count
+            ? Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective]
+            : AdsManager._PlayerprogressRef.CurrentObjectiveProgress;
+        Cashtxt[0].text = target.CoinsCount + "";
+        Polestxt[0].text = target.PolesCount + "";
+        Benchstxt[0].text = target.BenchsCount + "";
+        Treestxt[0].text = target.TreesCount + "";
 
 
-        Cashtxt[1].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].CoinsCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.CoinsCount + "";
-        Polestxt[1].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].PolesCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.PolesCount + "";
-        Benchstxt[1].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].BenchsCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.BenchsCount + "";
-        Treestxt[1].text = Objective.instance.objectiveData.objectives[AdsManager._PlayerprogressRef.CurrentObjective].TreesCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.TreesCount + "";
+        Cashtxt[1].text = target.CoinsCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.CoinsCount + "";
+        Polestxt[1].text = target.PolesCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.PolesCount + "";
+        Benchstxt[1].text = target.BenchsCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.BenchsCount + "";
+        Treestxt[1].text = target.TreesCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.TreesCount + "";
         
         // The texts are equal only when the remaining count equals the target, which means
         // progress is zero.

@@ -165,6 +165,17 @@ public class CityTests : GameTest
     }
 
     [Fact]
+    public void C20_PastTheListedObjectivesThePopUpShowsTheRolledTargetAndLateMissionTicks()
+    {
+        HelpDone();
+        PlayerPrefs.SetString("PlayerProgress", "{\"MissionsCount\":19,\"CurrentObjective\":3}");
+        DriveIntoCity();
+        Do("call UIHandler.OnObjectiveButtonClick");
+        Assert.Contains("on  AllMissionsTick 18", Screen);
+        Assert.Contains("text Cashtxt 0: " + Progress.CurrentObjectiveProgress.CoinsCount, Screen);
+    }
+
+    [Fact]
     public void C21_CameraToggleSwapsTheCameras()
     {
         HelpDone();

@@ -79,10 +79,12 @@ public abstract class GameTest : IDisposable
             field.SetValue(null, value is Array a ? a.Clone() : value);
     }
 
+    /// <summary>A test fails when the game logged an exception during its run, as Unity's console would show it.</summary>
     public void Dispose()
     {
         Runtime.Reset();
         Debug.Output = Console.WriteLine;
         if (Directory.Exists(prefsDir)) Directory.Delete(prefsDir, true);
+        Assert.DoesNotContain(Log, line => System.Text.RegularExpressions.Regex.IsMatch(line, @"^Error: \w*Exception\b"));
     }
 }

@@ -80,6 +80,7 @@ public class VehicleSelectionTests : GameTest
         Do("enter OutFitEntry Tps", "call CharacterCustamization.Check_Shirt 3");
         Assert.Contains("on  OutFitAsserts 0", Screen);
         Assert.Contains("text SelectedItemText: Shirt 4", Screen);
+        Assert.Contains("on  Shirts 3", Screen);
         AdsManager.LoadData();
         Assert.Equal(3, Progress.playerCustomized.ShirtId);
         Assert.True(Progress.playerCustomized.VeryFirst);
@@ -90,8 +91,7 @@ public class VehicleSelectionTests : GameTest
     {
         Enter();
         Do("face DustBin", "wait 3");
-        TextMesh said = Held<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>();
-        Assert.StartsWith("Awesome !! Play with", said.text);
+        Assert.Contains("text TextObj: Awesome !! Play with", Screen);
         PlayerPrefs.SetInt("LanguageIndex", 1);
         Enter();
         Do("face BathTub", "wait 1");
