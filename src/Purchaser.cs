@@ -77,6 +77,9 @@ public class Purchaser : MonoBehaviour
                     PlayerPrefs.SetInt("Telepo", 1);
                 }
                 break;
+            case 17:
+                PlayerPrefs.SetInt("UnlockAllCust", 1);
+                break;
             case 18:
                 CostsManager.UnLockVehicle("JCB");
                 break;

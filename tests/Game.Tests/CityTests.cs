@@ -124,6 +124,35 @@ public class CityTests : GameTest
     }
 
     [Fact]
+    public void M4_TheTaskCompleteOfferSellsTheOfferShown()
+    {
+        HelpDone();
+        DriveIntoCity();
+        Do("call UIHandler.CallTaskComplete", "wait 1.5");
+        SpecialPopUps shown = Get<SpecialPopUps>();
+        string[] products = { "unlock_all_super_heros", "unlock_all_teleports", "unlock_all_vehicles", "bunch_of_six", "special_pack" };
+        Do("call SpecialPopUps.OnBuyButtonClick 0");
+        Assert.Contains("Store: " + products[Array.IndexOf(Held<TaskCompletePopHandler>().AllPopUps, shown.gameObject)] + " not paid", Log);
+        Assert.False(shown.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void M8_ShareAfterALevelCompletePaysTheShareBonus()
+    {
+        HelpDone();
+        PlayerPrefs.SetInt("LCCount", 4);
+        DriveIntoCity();
+        Do("call UIHandler.CallLevelCompleteBg", "wait 0.1");
+        Assert.Equal(5, PlayerPrefs.GetInt("LCCount"));
+        int cash = CostsManager.GetAvaliableCash();
+        Do("call LevelCompleteHandler.Share");
+        Assert.Contains("text ShareMessage: " + AdsManager.Instance.shareMessage, Screen);
+        Do("call RateNShare.ShareClick");
+        Assert.Equal(cash + AdsManager.Instance.shareBonus, CostsManager.GetAvaliableCash());
+        Assert.Contains("off ShareBg", Screen);
+    }
+
+    [Fact]
     public void C7_PauseFreezesTimeAndHomeClearsTheSave()
     {
         HelpDone();

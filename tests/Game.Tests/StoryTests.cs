@@ -205,19 +205,19 @@ public class StoryTests : GameTest
     }
 
     [Fact]
-    public void C16_HeroRoomPurchaseBringsTheHeroBack()
+    public void C16_HeroRoomSellsTheHeroVisitedAndBringsItBack()
     {
         AtMission(3);
-        Do("enter BlueJaintTrigger Tps", "wait 0.1");
+        Do("enter SpiderManTrigger Tps", "wait 0.1");
         Assert.Equal("SuperHeroIntro", Runtime.ActiveScene);
         Do("call BuyButtonSuperHeros.BuyClick");
-        Assert.Equal(0, Progress.LatestSuperHero);
+        Assert.Contains("Store: super_hero_spider_lady not paid", Log);
         AppStore.AnswerPaidForTests = true;
         Do("call BuyButtonSuperHeros.BuyClick", "call BuyButtonSuperHeros.OnBackClick", "wait 1");
         Assert.Equal("City _PlayerCust", Runtime.ActiveScene);
-        Assert.Equal(1, Progress.BlueJaint);
-        Assert.Same(AfterRamp.instance.BlueJaint, AfterRamp.CurrentPlayer);
-        Assert.Equal(BlueJaintTrigger.Pos, AfterRamp.CurrentPlayer.transform.position);
+        Assert.Equal(1, Progress.SpiderLady);
+        Assert.Same(AfterRamp.instance.SpiderLady, AfterRamp.CurrentPlayer);
+        Assert.Equal(SpiderManTrigger.Pos, AfterRamp.CurrentPlayer.transform.position);
         Do("call AfterRamp.SwapCharClick", "call AfterRamp.OnCharClick 0");
         Assert.Equal("character@T-Pose_New_V01", AfterRamp.CurrentPlayer.name);
     }
@@ -229,5 +229,11 @@ public class StoryTests : GameTest
         AfterRamp.CurrentPlayer.transform.position = new Vector3(10, 2, 0);
         Do("call AfterRamp.OnSpecialCarButtonRewardVideo");
         Assert.Equal(new Vector3(10, 2, 6), AfterRamp.instance.SpecialCar.transform.position);
+        Assert.Contains("on  SpecialCarMarker", Screen);
+        DriveCar("C15");
+        Assert.Equal("C15(Clone)", AfterRamp.CurrentPlayer.name);
+        Do("call AfterRamp.OnExitButtonClick", "call CharEnter.AfterDoorExit", "wait 0.5");
+        Assert.Contains("off SpecialCarMarker", Screen);
+        Assert.Same(AfterRamp.instance.SpecialCar.transform, GameObject.Find("C15").transform.parent);
     }
 }
