@@ -18,7 +18,9 @@ using UnityEngine;
 ///                       a field names it as "*Name");
 ///   "Type@Tag"          the object's tag;
 ///   "Type>Parent"       the object is a child of Parent's;
-///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json.
+///   "Type.field=res:X"  the field is the data asset shipped as Resources/X.json;
+///   "Type.field=[...]"  a list of plain serializable entries, written as JSON (their engine fields get blanks);
+///   "Name.position=X Y Z" where the object stands.
 /// Every other serialized field of an engine or script type that is still empty gets a blank
 /// placeholder named after the field: an object of the scene with the field's name is that object;
 /// a component the script's own object carries is that one; a script type the scene holds is that
@@ -53,6 +55,19 @@ public static class Scenes
         "UIHandler.RepairPopUp=RepairHandler", "UIHandler.ArcheryLevels=ArcheryLevelsPopupHandler",
         "UIHandler.ArcheryEntrancePopUp=ArcheryZoneEntranceHandler", "UIHandler.SamPopUp=SampopupHandler",
         "UIHandler.RevivePopUp=RevivePopupHandler", "UIHandler.CongratsHelpPopUp=CongratsPopUp",
+        // where the ramp lands the player, the places the game moves the player to, and the waypoints
+        "ObjStandUp:GameObject", "RampStartingPoint:GameObject", "DinoStartingPoint:GameObject", "StuntZoneStartingPoint:GameObject",
+        "StuntZoneStartingPointAfterPurchaseInside:GameObject", "ArcheryZoneStartingPoint:GameObject", "SuperHeroRoomStartingpos:GameObject",
+        "CarZoneStartingPoint:GameObject", "HomeStartingPos:GameObject", "FightZoneStartingPos:GameObject", "FightClubTriggerPos:GameObject",
+        "RampTeleportStartingPoint:GameObject", "ObjStandUp.position=0 0 40", "RampStartingPoint.position=0 5 -200",
+        "DinoStartingPoint.position=500 0 500", "StuntZoneStartingPoint.position=-400 0 100", "StuntZoneStartingPointAfterPurchaseInside.position=-420 0 120",
+        "ArcheryZoneStartingPoint.position=300 0 -300", "SuperHeroRoomStartingpos.position=-150 0 250", "CarZoneStartingPoint.position=200 0 100",
+        "HomeStartingPos.position=-50 0 -80", "FightZoneStartingPos.position=120 0 -220", "FightClubTriggerPos.position=110 0 -200",
+        "RampTeleportStartingPoint.position=0 30 -250", "WP1.position=10 0 60", "WP2.position=30 0 60", "WP3.position=30 0 80",
+        "CWP1.position=0 0 100", "CWP2.position=50 0 100",
+        // the save point's bar, the parachute camera, and the cars that chase the player
+        "-SavingDetailsUI:GameObject", "LoadingImg:Image+ValMove>SavingDetailsUI", "-ParachuteCameraObj:Camera+ParacuteCamera",
+        "ChaseCar1:RCC_AICarController+AiCollision", "ChaseCar2:RCC_AICarController+AiCollision", "AiCarsInst.AICars=ChaseCar1,ChaseCar2",
         // rate and share: RateNShare writes its message in its sixth child
         "-RateBg:RateNShare", "RateStars:GameObject>RateBg", "-RateBgShare:GameObject>RateBg", "RateTitle:GameObject>RateBg", "RateYes:GameObject>RateBg", "RateNo:GameObject>RateBg", "RateMessage:Text>RateBg",
         "-ShareBg:RateNShare", "-ShareBgRate:GameObject>ShareBg", "ShareIcons:GameObject>ShareBg", "ShareTitle:GameObject>ShareBg", "ShareYes:GameObject>ShareBg", "ShareNo:GameObject>ShareBg", "ShareMessage:Text>ShareBg",
@@ -121,7 +136,9 @@ public static class Scenes
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
         "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
         "*Walker1:AIController+Animator+CapsuleCollider@CityAI", "*Walker2:AIController+Animator+CapsuleCollider@CityAI", "*Walker3:AIController+Animator+CapsuleCollider@CityAI",
-        "*TrafficCar1:AICarController@CityAI", "*TrafficCar2:AICarController@CityAI", "*HumanPathChanger:DynamicAIWayPoint", "*CarPathChanger:DynamicCarAIWayPoint",
+        "*TrafficCar1:AICarController+AICarHandler@CityAI", "*TrafficCar2:AICarController+AICarHandler@CityAI",
+        "AICarHandler.wheels=[{\"steering\":true},{\"steering\":true},{\"motor\":true,\"brake\":true},{\"motor\":true,\"brake\":true}]",
+        "AICarHandler.maxMotorTorque=200", "AICarHandler.speedControl=1", "AICarHandler.maxBrakeTorque=500", "*HumanPathChanger:DynamicAIWayPoint", "*CarPathChanger:DynamicCarAIWayPoint",
         "AIController.moveSpeed=2", "*Enemy:AIChar_Handler+Animator", "*EnemyChest:GameObject@AI_Chest>Enemy", "*EnemyHead:GameObject@AI_Head>Enemy",
         "*C1:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C2:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C3:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C4:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C5:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C6:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C7:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C8:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C9:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C10:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C11:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C12:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C13:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C14:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C15:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C16:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player", "*C17:RCC_CarControllerV3+AiTargetChange+StuntZoneCarCollision@Player",
     };
@@ -262,7 +279,15 @@ public static class Scenes
                 Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
                 if (values.TryGetValue(key, out string given))
                 {
-                    if (element != null)
+                    if (given.StartsWith("["))
+                    {
+                        var entries = (IList)Newtonsoft.Json.JsonConvert.DeserializeObject(given, type);
+                        foreach (object entry in entries)
+                            foreach (FieldInfo sub in entry.GetType().GetFields().Where(x => typeof(UnityEngine.Object).IsAssignableFrom(x.FieldType)))
+                                sub.SetValue(entry, Make(sub.FieldType, f.Name + " " + sub.Name, c.transform));
+                        f.SetValue(c, entries);
+                    }
+                    else if (element != null)
                     {
                         object[] items = given.Split(',').Select(s => Resolve(s, element)).ToArray();
                         f.SetValue(c, MakeList(type, element, items));
@@ -343,5 +368,10 @@ public static class Scenes
             else b.counts[e.Split('#')[0]] = int.Parse(e.Split('#')[1]);
         }
         for (int i = 0; i < b.toFill.Count; i++) b.Fill(b.toFill[i]);
+        foreach (var v in b.values.Where(v => v.Key.EndsWith(".position")))
+        {
+            float[] p = v.Value.Split(' ').Select(float.Parse).ToArray();
+            b.objects[v.Key.Split('.')[0]].transform.position = new Vector3(p[0], p[1], p[2]);
+        }
     }
 }

@@ -395,6 +395,15 @@ namespace UnityEngine
                 foreach (object item in list) c.Add(Remap(item, map));
                 return c;
             }
+            // A plain serializable object is copied with the component, as Unity serializes it.
+            Type t = value?.GetType();
+            if (t != null && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
+            {
+                object c = Activator.CreateInstance(value.GetType());
+                foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    f.SetValue(c, Remap(f.GetValue(value), map));
+                return c;
+            }
             return value;
         }
     }

@@ -97,7 +97,10 @@ public class CityTests : GameTest
     {
         HelpDone();
         DriveIntoCity();
-        Do("call UIHandler.CallTryAgainBg");
+        for (int i = 0; i < 4; i++) Do("hit AiCollision Player");
+        Assert.DoesNotContain("on  tryAgainHandler", Screen);
+        Do("hit AiCollision Player");
+        Assert.Contains("on  tryAgainHandler", Screen);
         Assert.Equal(100, CostsManager.GetAvaliableCash());
         Do("call tryAgainHandler.OnDoubleRewardClick");
         Assert.Equal(200, CostsManager.GetAvaliableCash());

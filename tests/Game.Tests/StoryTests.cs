@@ -99,7 +99,9 @@ public class StoryTests : GameTest
         AtMission(11);
         Do("enter SavingPointTrigger Tps", "exit SavingPointTrigger Tps", "wait 3");
         Assert.Equal(0, Progress.PlayerSaving);
-        Do("enter SavingPointTrigger Tps", "wait 2.5");
+        Do("enter SavingPointTrigger Tps", "wait 1");
+        Assert.InRange(GameObject.Find("LoadingImg").GetComponent<UnityEngine.UI.Image>().fillAmount, 0.1f, 0.999f);
+        Do("wait 1.5");
         Assert.Equal(1, Progress.PlayerSaving);
         Assert.Equal(1, Progress.Tasks[0]);
         Assert.Equal(12, Progress.MissionsCount);
@@ -199,7 +201,10 @@ public class StoryTests : GameTest
     public void C15_ParachuteOpensThenTryAgain()
     {
         AtMission(3);
-        Do("enter ParacuteTrigger Collider", "call ParachuteOpen.ParacuteOpen", "wait 3.5");
+        new GameObject("Collider") { tag = "Collider", isPlaceholder = true }.transform.position = new Vector3(0, 60, 300);
+        Do("enter ParacuteTrigger Collider", "wait 0.5");
+        Assert.True(Vector3.Distance(new Vector3(0, 60, 300), GameObject.Find("ParachuteCameraObj").transform.position) < 0.01f);
+        Do("call ParachuteOpen.ParacuteOpen", "wait 3.5");
         Assert.Contains("on  tryAgainHandler", Screen);
         Assert.Equal(100, CostsManager.GetAvaliableCash());
     }

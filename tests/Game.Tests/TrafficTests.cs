@@ -18,6 +18,8 @@ public class TrafficTests : GameTest
         Vector3 before = walker.transform.position;
         Do("wait 1");
         Assert.NotEqual(before, walker.transform.position);
+        WheelCollider[] wheels = GameAIHandler.Instance.allAICars[0].GetComponentsInChildren<WheelCollider>();
+        Assert.Equal(new[] { 0f, 0f, 200f, 200f }, wheels.Select(w => w.motorTorque));
     }
 
     [Fact]
