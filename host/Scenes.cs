@@ -79,7 +79,7 @@ public static class Scenes
         "TaskCompletePopHandler.AllPopUps=OfferAllSuperHeros,OfferAllTeleports,OfferAllVehicles,OfferBunchOfSix,OfferAllOutfits",
         // the player's way through the city
         "AfterRamp.FinalPrefabs=*C1,*C2,*C3,*C4,*C5,*C6,*C7,*C8,*C9,*C10,*C11,*C12,*C13,*C14,*C15,*C16,*C17", "AfterRamp.HelpDinoTeleport=*DinoTeleport", "ParacuteTrigger.ParachutePrefab=*Parachute",
-        "TeleportPopUpHandler.AllTeleports=*RampTeleport,*DinoTeleport,*StuntTeleport,CarTeleport,HomeTeleport,*SuperheroTeleport,FightClubTeleport,CarRampTeleport,*ArcheryTeleport",
+        "TeleportPopUpHandler.AllTeleports=*RampTeleport,*DinoTeleport,*StuntTeleport,*CarTeleport,*HomeTeleport,*SuperheroTeleport,*FightClubTeleport,*CarRampTeleport,*ArcheryTeleport",
         "C1:GameObject", "-C1Door:CharEnter>C1", "-C1Exit:CharEnter>C1", "C2:GameObject", "-C2Door:CharEnter>C2", "-C2Exit:CharEnter>C2", "C3:GameObject", "-C3Door:CharEnter>C3", "-C3Exit:CharEnter>C3", "C4:GameObject", "-C4Door:CharEnter>C4", "-C4Exit:CharEnter>C4", "C5:GameObject", "-C5Door:CharEnter>C5", "-C5Exit:CharEnter>C5", "C6:GameObject", "-C6Door:CharEnter>C6", "-C6Exit:CharEnter>C6", "C7:GameObject", "-C7Door:CharEnter>C7", "-C7Exit:CharEnter>C7", "C8:GameObject", "-C8Door:CharEnter>C8", "-C8Exit:CharEnter>C8", "C9:GameObject", "-C9Door:CharEnter>C9", "-C9Exit:CharEnter>C9", "C10:GameObject", "-C10Door:CharEnter>C10", "-C10Exit:CharEnter>C10", "C11:GameObject", "-C11Door:CharEnter>C11", "-C11Exit:CharEnter>C11", "C12:GameObject", "-C12Door:CharEnter>C12", "-C12Exit:CharEnter>C12", "C13:GameObject", "-C13Door:CharEnter>C13", "-C13Exit:CharEnter>C13", "C14:GameObject", "-C14Door:CharEnter>C14", "-C14Exit:CharEnter>C14", "SpecialCar:GameObject", "C15:GameObject>SpecialCar", "-C15Door:CharEnter>C15", "-C15Exit:CharEnter>C15", "SpecialCarLight1:GameObject>SpecialCar", "SpecialCarLight2:GameObject>SpecialCar", "SpecialCarLight3:GameObject>SpecialCar", "SpecialCarLight4:GameObject>SpecialCar", "-SpecialCarMarker:GameObject>SpecialCar",
         "C16:GameObject", "-C16Door:CharEnter>C16", "-C16Exit:CharEnter>C16", "C17:GameObject", "-C17Door:CharEnter>C17", "-C17Exit:CharEnter>C17",
         "OutFitEntry", "SellTrigger:BuyTrigger", "SavingPointTrigger", "ArcheryTrigger", "StuntsZoneTrigger", "DinoEntrance", "DinoLegCollisionCheck",
@@ -88,7 +88,7 @@ public static class Scenes
         "Coin11:CoinCollect", "Coin12:CoinCollect", "Coin13:CoinCollect", "Coin14:CoinCollect", "Coin15:CoinCollect", "Coin16:CoinCollect", "Coin17:CoinCollect", "Coin18:CoinCollect", "Coin19:CoinCollect", "Coin20:CoinCollect", "DinoCoin:CoinCollect",
         "-John:MapMarker", "JohnTrigger>John", "Waren:MapMarker", "WarenBeachTrigger>Waren", "-WarenBeachBombPoint:BombZone",
         "WarenBeachBombPointUi:MapMarker", "-GunAtBeach:GunHandler", "-Maria:MariaTrigger", "-Sam:SamTrigger",
-        "-RedBoxInSuperHero:RedBoxSuprHero", "-DrugDealer:MapMarker+DrugDealerTrigger",
+        "-RedBoxInSuperHero:RedBoxSuprHero", "-JohnToKill:MapMarker+JohnToKill", "-DrugDealer:MapMarker+DrugDealerTrigger",
         // traffic and pedestrians
         "GameAIHandler", "PoolManager", "TrafficArea:AIHandler", "WP1:AIWayPoint>TrafficArea", "WP2:AIWayPoint>TrafficArea", "WP3:AIWayPoint>TrafficArea",
         "RoadArea:AICarsHandler", "CWP1:CarAIWayPoint>RoadArea", "CWP2:CarAIWayPoint>RoadArea", "AIHandler.maxAICount=3", "AICarsHandler.maxCarsCount=2",
@@ -134,7 +134,9 @@ public static class Scenes
         "Audio.AllVehicleClips#8", "Audio.CarSongClips#5", "CharacterCustamization.Shirts#23",
         "*ThirdPersonCharacter:TpsChar+CharacterCustamization+PlayerController+CharacterMotor@Tps",
         "*RampTeleport:RampTeleportTrigger", "*DinoTeleport:DinoTeleportTrigger", "*StuntTeleport:StuntZoneTeleportTrigger",
-        "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger", "*Parachute:ParachuteOpen",
+        "*SuperheroTeleport:SuperheroTeleportTrigger", "*ArcheryTeleport:ArcheryZoneTeleportTrigger",
+        "*CarTeleport:ZoneTeleportTrigger", "*HomeTeleport:ZoneTeleportTrigger", "*FightClubTeleport:ZoneTeleportTrigger", "*CarRampTeleport:ZoneTeleportTrigger",
+        "CarTeleport.TeleportNo=3", "HomeTeleport.TeleportNo=4", "FightClubTeleport.TeleportNo=6", "CarRampTeleport.TeleportNo=7", "*Parachute:ParachuteOpen",
         "*Walker1:AIController+Animator+CapsuleCollider@CityAI", "*Walker2:AIController+Animator+CapsuleCollider@CityAI", "*Walker3:AIController+Animator+CapsuleCollider@CityAI",
         "*TrafficCar1:AICarController+AICarHandler@CityAI", "*TrafficCar2:AICarController+AICarHandler@CityAI",
         "AICarHandler.wheels=[{\"steering\":true},{\"steering\":true},{\"motor\":true,\"brake\":true},{\"motor\":true,\"brake\":true}]",

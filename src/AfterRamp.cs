@@ -162,11 +162,11 @@ public class AfterRamp : MonoBehaviour
         }
         ObjButton.SetActive(false);
         Debug.Log(AdsManager._PlayerprogressRef.CurrentObjective);
-        // Help 0 means the tutorial is not done, so entry to the dino world is locked and saved at
-        // once.
+        // Help 0 means the tutorial is not done, so entry to the dino world is locked until the help
+        // coins are collected, and saved at once.
         if (PlayerPrefs.GetInt("Help") == 0) // Set as False Since no Mission Obj Begun
         {
-            AdsManager._PlayerprogressRef.CanEnterDinoWorld = false;
+            AdsManager._PlayerprogressRef.CanEnterDinoWorld = PlayerPrefs.GetInt("OnlyCoins") == 1;
             AdsManager.SaveData();
         }
         // A hero already bought has its shop assets, trigger collider and particle turned off, so

@@ -55,7 +55,10 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
         if (PlayerPrefs.GetInt("ArcheryLevelsCount") % 5 == 0)
         {
             if (AdsManager._PlayerprogressRef.TrophyCount <= 12)
+            {
                 AdsManager._PlayerprogressRef.TrophyCount++;
+                AdsManager.SaveData();
+            }
         }
     }
 

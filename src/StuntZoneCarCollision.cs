@@ -8,7 +8,8 @@ public class StuntZoneCarCollision : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        // Each run is driven in a new car, and starts from an empty bar.
+        HealthBar.transform.localScale = new Vector3(0, HealthBar.transform.localScale.y, HealthBar.transform.localScale.z);
     }
 
     /// <summary>

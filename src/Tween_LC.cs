@@ -39,6 +39,7 @@ public class Tween_LC : MonoBehaviour
 		if( PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) % 5 == 0  && AdsManager._PlayerprogressRef.TrophyCount <= 12)
 		{
 			AdsManager._PlayerprogressRef.TrophyCount++;
+			AdsManager.SaveData();
 		}
     }
 

@@ -106,11 +106,14 @@ public class ArcheryTests : GameTest
     }
 
     [Fact]
-    public void A4_SpentArrowsBelowTheTargetFailTheLevel()
+    public void A4_SpentArrowsBelowTheTargetFailTheLevelAndTheFifthResultSavesATrophy()
     {
+        PlayerPrefs.SetInt("ArcheryLevelsCount", 4);
         AtArchery(coins: 0, extra: ",\"ArcheyUnlock\":1");
         Play(0, 2, 2, 2, 2, 2);
         Assert.Equal(eGameState.LevelFailed, StaticVariables.mGameState);
+        AdsManager.LoadData();
+        Assert.Equal(1, Progress.TrophyCount);
         Do("call ArcheryUIHandler.OnButtonClick FreeCash");
         Assert.Equal(500, CostsManager.GetAvaliableCash());
     }

@@ -83,11 +83,13 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void F4_ThreeKillsCompleteTheLevelPayAndUnlockTheNext()
+    public void F4_ThreeKillsCompleteTheLevelPayUnlockTheNextAndSaveATrophy()
     {
         IntoFight();
         Hit(45);
         Do("wait 3");
+        AdsManager.LoadData();
+        Assert.Equal(1, Progress.TrophyCount);
         Assert.Equal(3, GameManager.myScript.iKilledCount);
         Assert.Equal(GameManager.e_GameState.LevelComplete, GameManager.myScript.m_GameState);
         Assert.Equal(5000 + 3000 + 600, CostsManager.GetAvaliableCash());

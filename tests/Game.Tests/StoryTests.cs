@@ -78,12 +78,19 @@ public class StoryTests : GameTest
     }
 
     [Fact]
-    public void C8_GunRedBoxAndSam()
+    public void C8_GunJohnRedBoxAndSam()
     {
         AtMission(14);
         Do("enter GunHandler Tps", "wait 5.5");
         Assert.Equal(15, Progress.MissionsCount);
         Assert.Contains("on  JohnToKill", Screen);
+        Do("call TaskCompletePopHandler.OnNextClick", "call JohnToKill.DecreaseHealth AI_Chest", "call JohnToKill.DecreaseHealth AI_Chest");
+        Assert.Equal(15, Progress.MissionsCount);
+        Do("call JohnToKill.DecreaseHealth AI_Head");
+        AdsManager.LoadData();
+        Assert.Equal(16, Progress.MissionsCount);
+        Assert.Contains("off JohnToKill", Screen);
+        Assert.Contains("on  TaskCompletePopHandler", Screen);
         AtMission(17);
         Do("enter RedBoxSuprHero Tps", "wait 1.5");
         Assert.Equal(18, Progress.MissionsCount);
@@ -118,6 +125,20 @@ public class StoryTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("T3"));
         Do("enter StuntZoneTeleportTrigger Tps");
         Assert.Equal(AfterRamp.instance.StuntZoneStartingPoint.transform.position, AfterRamp.CurrentPlayer.transform.position);
+    }
+
+    [Fact]
+    public void C10_CarHomeFightClubAndCarRampTeleportsTakeThePlayerToTheirZones()
+    {
+        PlayerPrefs.SetInt(TeleportPopUpHandler.UnlockAllTeleports, 1);
+        AtMission(3);
+        var points = new[] { (3, AfterRamp.instance.CarZoneStartingPoint), (4, AfterRamp.instance.HomeStartingPos),
+            (6, AfterRamp.instance.FightZoneStartingPos), (7, AfterRamp.instance.RampTeleportStartingPoint) };
+        foreach (var (n, point) in points)
+        {
+            Do("call UIHandler.CallTeleportPopUp", "call TeleportPopUpHandler.OnTeleportsClick " + n, "enter ZoneTeleportTrigger Tps");
+            Assert.Equal(point.transform.position, AfterRamp.CurrentPlayer.transform.position);
+        }
     }
 
     [Fact]
@@ -178,19 +199,26 @@ public class StoryTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("StuntsZoneEntry"));
         Assert.Equal(0, CostsManager.GetAvaliableCash());
         DriveCar("C2");
-        for (int i = 0; i < 10; i++) Do("hit StuntZoneCarCollision StuntZoneObstacles");
+        for (int i = 0; i < 9; i++) Do("hit StuntZoneCarCollision StuntZoneObstacles");
+        Assert.DoesNotContain("on  StuntZoneCompletePopupHandler", Screen);
+        Do("hit StuntZoneCarCollision StuntZoneObstacles");
         Assert.Contains("on  StuntZoneCompletePopupHandler", Screen);
         Assert.Equal(500, CostsManager.GetAvaliableCash());
         Do("call StuntZoneCompletePopupHandler.OnNextStuntClick");
         Assert.Equal("character@T-Pose_New_V01", AfterRamp.CurrentPlayer.name);
+        DriveCar("C2");
+        Do("hit StuntZoneCarCollision StuntZoneObstacles");
+        Assert.Contains("off StuntZoneCompletePopupHandler", Screen);
+        Assert.Equal(500, CostsManager.GetAvaliableCash());
     }
 
     [Fact]
-    public void C14_DinoPassIsPaidWithTheHelpCoins()
+    public void C14_DinoPassIsPaidWithTheHelpCoinsAlsoAfterARestart()
     {
         DriveIntoCity();
         for (int i = 0; i < 10; i++) Do("enter CoinCollect Tps");
-        Do("call CoinsHelpComplete.OnNextClick", "enter DinoEntrance Tps", "call DinoZoneEntryPopUp.OnDinoZoneCashClick");
+        DriveIntoCity();
+        Do("enter DinoEntrance Tps", "call DinoZoneEntryPopUp.OnDinoZoneCashClick");
         Assert.Equal(1, PlayerPrefs.GetInt("DinoZoneEntry"));
         Assert.Equal(0, CostsManager.GetAvaliableCash());
         Do("hit DinoLegCollisionCheck Tps");
