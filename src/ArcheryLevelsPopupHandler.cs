@@ -52,8 +52,8 @@ public class ArcheryLevelsPopupHandler : MonoBehaviour
             UnlockedLevels=StaticVariables.iUnlockLevels;
            ArcheryTrigger.Instance.MapObj.GetComponent<RectTransform>().anchoredPosition=new Vector2(-200,ArcheryTrigger.Instance.MapObj.GetComponent<RectTransform>().anchoredPosition.y);
 		   Debug.Log("Unlocked Level "+UnlockedLevels);
-           // Strips 0..UnlockedLevels-1 are shown; every timer starts hidden. TimerObject must be
-           // at least as long as LevelStrips.
+           // Strips 0..UnlockedLevels-1 are shown; every timer starts hidden and every button
+           // playable. TimerObject must be at least as long as LevelStrips.
            for(int i=0;i<LevelStrips.Length;i++)
            {
                if(i<UnlockedLevels)
@@ -64,6 +64,7 @@ public class ArcheryLevelsPopupHandler : MonoBehaviour
                LevelStrips[i].SetActive(false);
 			   
 			   TimerObject[i].SetActive(false);
+			   FightNowButtons[i].interactable = true;
            }
 
 		   if(ZoneLockHandler.Instance && !ZoneLockHandler.Instance.IsZoneUnlocked(ZoneType.Archery))

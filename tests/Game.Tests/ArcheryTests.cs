@@ -61,19 +61,27 @@ public class ArcheryTests : GameTest
         Assert.False(Held<ArcheryLevelsPopupHandler>().FightNowButtons[2].interactable);
         Assert.StartsWith("1:59:", Held<ArcheryLevelsPopupHandler>().TimerTexts[2].text);
         Assert.True(LockSystem.ZoneLockHandler.Instance.RemainingTimeToUnlock(LockSystem.ZoneType.FightClub) == System.TimeSpan.Zero);
+        Progress.zoneExpiryTimes[1] = System.DateTime.Now.AddMinutes(-1).ToString();
+        Do("call ArcheryLevelsPopupHandler.OnCloseClick", "exit ArcheryTrigger Tps", "enter ArcheryTrigger Tps");
+        Assert.Contains("on  ArcheryLevelsPopupHandler", Screen);
+        Assert.True(Held<ArcheryLevelsPopupHandler>().FightNowButtons[2].interactable);
     }
 
     [Fact]
-    public void A3_ShotsScoreAndAFullBarWinsTheLevel()
+    public void A3_ShotsScoreAndAFullBarWinsTheLevelThenNextStartsANewRound()
     {
         AtArchery(extra: ",\"ArcheyUnlock\":1");
         Play(0, 10, 0);
+        Assert.True(Held<SoundsHandler>().BGSource.isPlaying);
         Assert.Contains("text txt_CareerScore: 10", Screen);
         Assert.Contains("text txt_ArrowCount: x3", Screen);
         Assert.Equal(2, GamePlayController.Instance.OldArrows.Count);
         Do("call GamePlayController.Shoot", "call GamePlayController.OnArrowHit 8", "wait 6");
         Assert.Equal(eGameState.LevelWin, StaticVariables.mGameState);
         Assert.Contains("text obj_ScoreVal: 18", Screen);
+        Do("call ArcheryUIHandler.OnButtonClick Next", "wait 3");
+        Assert.Equal(eGameState.GamePlay, StaticVariables.mGameState);
+        Assert.Contains("text txt_ArrowCount: x5", Screen);
     }
 
     [Fact]
@@ -114,8 +122,9 @@ public class ArcheryTests : GameTest
         Assert.Equal(eGameState.LevelFailed, StaticVariables.mGameState);
         AdsManager.LoadData();
         Assert.Equal(1, Progress.TrophyCount);
+        Assert.Equal(10 * 5, CostsManager.GetAvaliableCash());
         Do("call ArcheryUIHandler.OnButtonClick FreeCash");
-        Assert.Equal(500, CostsManager.GetAvaliableCash());
+        Assert.Equal(10 * 5 + 500, CostsManager.GetAvaliableCash());
     }
 
     [Fact]
