@@ -117,10 +117,14 @@ public static class Scenes
     static readonly string[] Fight =
     {
         "FightArea:GameObject", "-Fighter1:FightPlayerController+Animator>FightArea", "-Fighter2:FightPlayerController+Animator>FightArea", "-Fighter3:FightPlayerController+Animator>FightArea", "-Fighter4:FightPlayerController+Animator>FightArea", "AIChar_Generator", "AIPrefab_Handler", "InstatiateAI", "Level_Manager", "-FightLevel0:Level_Info", "-FightLevel1:Level_Info", "-FightLevel2:Level_Info", "-FightLevel3:Level_Info", "-FightLevel4:Level_Info", "-FightLevel5:Level_Info", "-FightLevel6:Level_Info", "-FightLevel7:Level_Info", "-FightLevel8:Level_Info", "-FightLevel9:Level_Info", "-FightLevel10:Level_Info", "-FightLevel11:Level_Info", "-FightLevel12:Level_Info", "-FightLevel13:Level_Info", "-FightLevel14:Level_Info", "-FightLevel15:Level_Info", "-FightLevel16:Level_Info", "-FightLevel17:Level_Info", "-FightLevel18:Level_Info", "-FightLevel19:Level_Info", "-FightLevel20:Level_Info", "-FightLevel21:Level_Info", "-FightLevel22:Level_Info", "-FightLevel23:Level_Info", "-FightLevel24:Level_Info", "-FightLevel25:Level_Info", "-FightLevel26:Level_Info", "-FightLevel27:Level_Info", "-FightLevel28:Level_Info", "-FightLevel29:Level_Info", "-FightLevel30:Level_Info",
-        "PlayArea_Controller", "Swipe_Controller", "TimerScript", "SoundsManager", "SurvivalMode_Handler", "TutorialManager",
+        "PlayArea_Controller", "Swipe_Controller", "-Panel_Timer:TimerScript", "SoundsManager", "SurvivalMode_Handler", "TutorialManager",
         "Tween_LC", "Tween_LF", "Tween_Tutorial", "Tween_PlayArea", "Tween_GameResumeLife", "Tween_PlayersIntro", "CameraSlideFollow", "FightCamRig:GameObject", "MyCamera:Camera>FightCamRig",
         "Text_Up", "Fist:Player_CollisionHandler", "Power_Punch:SuperPower", "Power_AxeKick:SuperPower", "Power_FootBazo:SuperPower",
-        "GameManager", "Counting", "SuperPower.PowerFillTime=10", "Power_Punch.CurrentPower=PowerPunch", "Power_AxeKick.CurrentPower=AxeKick",
+        "GameManager", "-GamePlayCam:Camera", "Counting>GamePlayCam", "-CountObj:Counting>GamePlayCam", "SuperPower.PowerFillTime=10",
+        "Fighter1HandR:Player_CollisionHandler>Fighter1", "Fighter1HandL:Player_CollisionHandler>Fighter1", "Fighter1.PlayerHitObj_HandR=Fighter1HandR", "Fighter1.PlayerHitObj_HandL=Fighter1HandL",
+        "Fighter2HandR:Player_CollisionHandler>Fighter2", "Fighter2HandL:Player_CollisionHandler>Fighter2", "Fighter2.PlayerHitObj_HandR=Fighter2HandR", "Fighter2.PlayerHitObj_HandL=Fighter2HandL",
+        "Fighter3HandR:Player_CollisionHandler>Fighter3", "Fighter3HandL:Player_CollisionHandler>Fighter3", "Fighter3.PlayerHitObj_HandR=Fighter3HandR", "Fighter3.PlayerHitObj_HandL=Fighter3HandL",
+        "Fighter4HandR:Player_CollisionHandler>Fighter4", "Fighter4HandL:Player_CollisionHandler>Fighter4", "Fighter4.PlayerHitObj_HandR=Fighter4HandR", "Fighter4.PlayerHitObj_HandL=Fighter4HandL", "Power_Punch.CurrentPower=PowerPunch", "Power_AxeKick.CurrentPower=AxeKick",
         "Power_FootBazo.CurrentPower=FootBazo", "GameManager.Btn_SuperPowers#3",
         "GameManager.FightingPlayers=Fighter1,Fighter2,Fighter3,Fighter4", "Level_Manager.mg_Levels=FightLevel0,FightLevel1,FightLevel2,FightLevel3,FightLevel4,FightLevel5,FightLevel6,FightLevel7,FightLevel8,FightLevel9,FightLevel10,FightLevel11,FightLevel12,FightLevel13,FightLevel14,FightLevel15,FightLevel16,FightLevel17,FightLevel18,FightLevel19,FightLevel20,FightLevel21,FightLevel22,FightLevel23,FightLevel24,FightLevel25,FightLevel26,FightLevel27,FightLevel28,FightLevel29,FightLevel30",
         "Level_Info.mi_TotalAIChar=3", "Animator.stateTag=Player_Attack", "FightPlayerController.PlayerHealth=100",
@@ -171,7 +175,7 @@ public static class Scenes
         ["City _PlayerCust"] = City,
         ["City _PlayerCust_MultiplayerPrefab"] = City,
         ["SuperHeroIntro"] = new[] { "SuperHeroDialogues", "IntroAudio", "IntroAudio.SuperHeroClips#3", "BuyButtonSuperHeros", "BuyButtonSuperHeros.Num=11" },
-        ["Loading"] = new[] { "LoadingPro" },
+        ["Loading"] = new[] { "LoadingPro", "FightLoading" },
         ["F_Theme_1"] = Fight, ["F_Theme_2"] = Fight, ["F_Theme_3"] = Fight, ["F_Theme_4"] = Fight, ["F_Theme_5"] = Fight, ["F_Theme_6"] = Fight,
     };
 

@@ -31,8 +31,9 @@ public class AIChar_Handler : MonoBehaviour
 
     void Start()
     {
-        // Enemies called after the first join a fight already running.
-        if (GameManager.myScript.m_GameState == GameManager.e_GameState.GamePlay)
+        // Enemies called after the first join a fight already running; the first waits for the
+        // countdown (Counting) to start it.
+        if (GameManager.myScript.m_GameState == GameManager.e_GameState.GamePlay && GameManager.myScript.iKilledCount > 0)
         {
             StartFight = true;
         }

@@ -4,13 +4,13 @@ using Xunit;
 public class FightTests : GameTest
 {
     /// <summary>From the city's fight club door into a fight; the theme intro has been seen.</summary>
-    void IntoFight(int missions = 5, bool tutorialDone = true, int level = 0, int mode = 0)
+    void IntoFight(int missions = 5, bool tutorialDone = true, int level = 0, int mode = 0, bool introSeen = true)
     {
         HelpDone();
         PlayerPrefs.SetInt("AC_TotalCoins", 5000);
         PlayerPrefs.SetInt("FightClubEntry", 1);
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, level + 1);
-        for (int i = 1; i <= 6; i++) PlayerPrefs.SetString("Theme" + i, "true");
+        for (int i = 1; i <= 6 && introSeen; i++) PlayerPrefs.SetString("Theme" + i, "true");
         if (tutorialDone) PlayerPrefs.SetInt(MyGamePrefs.IsNeedTut, 1);
         PlayerPrefs.SetString("PlayerProgress", "{\"MissionsCount\":" + missions + "}");
         DriveIntoCity();
@@ -58,6 +58,23 @@ public class FightTests : GameTest
     }
 
     [Fact]
+    public void F1_AFirstVisitWaitsForTheThemeIntroThenTheCountdownStartsTheFight()
+    {
+        IntoFight(introSeen: false);
+        Do("wait 65");
+        Assert.NotEqual(GameManager.e_GameState.GamePlay, GameManager.myScript.m_GameState);
+        Assert.Equal(5000, CostsManager.GetAvaliableCash());
+        Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
+        Do("call GameManager.CheckPlayer", "wait 5");
+        Assert.False(Enemy.StartFight);
+        Assert.False(Swipe_Controller.myScript.Is_Swipe);
+        Assert.Equal(100f, FightPlayerController.myScript.PlayerHealth);
+        Do("wait 1.5");
+        Assert.True(Enemy.StartFight);
+        Assert.True(Swipe_Controller.myScript.Is_Swipe);
+    }
+
+    [Fact]
     public void F2_TheTutorialEndsOnceAndTheNextFightIsTheStory()
     {
         IntoFight(tutorialDone: false);
@@ -77,6 +94,8 @@ public class FightTests : GameTest
         Assert.NotEqual(FightPlayerController.PlayerAnimStates.Idle, FightPlayerController.myScript.PlayerState);
         Hit(3);
         Assert.Equal(0.7f, Enemy.mf_Health, 3);
+        Do("swipe 900 100 900 600", "wait 0.5");
+        Assert.True(Enemy.mf_Health < 0.7f);
         Do("wait 2.5");
         Assert.True(FightPlayerController.myScript.PlayerHealth < 100);
         Assert.Equal(FightPlayerController.myScript.PlayerHealth / 100f, GameManager.myScript.PlayerLifeBar.fillAmount, 3);
@@ -106,6 +125,11 @@ public class FightTests : GameTest
         Assert.Equal(10000, CostsManager.GetAvaliableCash());
         Do("call GameManager.ResumeGame_Life");
         Assert.Equal(50f, FightPlayerController.myScript.PlayerHealth);
+        Assert.Contains("on  CountObj", Screen);
+        Assert.False(Swipe_Controller.myScript.Is_Swipe);
+        Do("wait 6.5");
+        Assert.True(Swipe_Controller.myScript.Is_Swipe);
+        Assert.Equal(GameManager.e_GameState.GamePlay, GameManager.myScript.m_GameState);
         Do("call GameManager.DoubleRewardSucces");
         Do("call GameManager.RajectedVideoLife");
         Assert.Equal(GameManager.e_GameState.LevelFail, GameManager.myScript.m_GameState);
@@ -137,10 +161,21 @@ public class FightTests : GameTest
     }
 
     [Fact]
+    public void F7_OnlyTimeAttackRunsTheClock()
+    {
+        IntoFight();
+        FightPlayerController.myScript.PlayerHealth = 10000;
+        Do("wait 70");
+        Assert.Equal(GameManager.e_GameState.GamePlay, GameManager.myScript.m_GameState);
+        Assert.DoesNotContain("on  Panel_Timer", Screen);
+    }
+
+    [Fact]
     public void F7_TimeAttackEndsWhenTheClockRunsOut()
     {
         IntoFight(mode: 2);
         Assert.Equal(GameManager.GameModes.TimerAttack, GameManager.myScript.GameMode);
+        Assert.Contains("on  Panel_Timer", Screen);
         FightPlayerController.myScript.PlayerHealth = 10000;
         Do("wait 62");
         Assert.Equal(0f, TimerScript.myScript.TimeInSec);
@@ -158,5 +193,17 @@ public class FightTests : GameTest
         Assert.Equal("City _PlayerCust", Runtime.ActiveScene);
         Assert.Contains("on  FightClubOutSideCar", Screen);
         Assert.Equal("character@T-Pose_New_V01", AfterRamp.CurrentPlayer.name);
+    }
+
+    [Fact]
+    public void F8_RetryAtLevelCompletePlaysTheLevelAgain()
+    {
+        IntoFight(missions: 7);
+        Hit(45);
+        Do("wait 3", "call GameManager.BtnAct_RetryLC", "wait 1");
+        Assert.Equal("F_Theme_1", Runtime.ActiveScene);
+        Do("wait 7");
+        Assert.Equal(GameManager.e_GameState.GamePlay, GameManager.myScript.m_GameState);
+        Assert.Equal(0, GameManager.myScript.iKilledCount);
     }
 }
