@@ -34,8 +34,9 @@ public class ZoneTeleportTrigger : MonoBehaviour
             AfterRamp.instance.FadeInOutObj.SetActive(true);
             // A car moves with its whole root; a character moves itself.
             Transform traveller = Col.gameObject.tag == "Tps" ? Col.gameObject.transform : Col.gameObject.transform.root;
-            traveller.position = StartingPoint().transform.position;
-            traveller.rotation = StartingPoint().transform.rotation;
+            Transform point = StartingPoint().transform;
+            traveller.position = point.position;
+            traveller.rotation = point.rotation;
         }
     }
     public void TeleportOff()

@@ -399,8 +399,8 @@ namespace UnityEngine
             Type t = value?.GetType();
             if (t != null && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
             {
-                object c = Activator.CreateInstance(value.GetType());
-                foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                object c = Activator.CreateInstance(t);
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
                     f.SetValue(c, Remap(f.GetValue(value), map));
                 return c;
             }
