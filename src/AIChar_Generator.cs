@@ -136,23 +136,19 @@ public class AIChar_Generator : MonoBehaviour
                 mg_CurrentAIChar = Instantiate(AIPrefab_Handler.myScript.mg_AIPrefabs[_iRandomval].gameObject, mg_InsPos.transform.position, Quaternion.identity);
             }
         }
-        // Only mb_LeftAI and mb_RightAI decide facing here, and Check_InsPosition sets them only
-        // in its random branch. On level 0 in Story or Tutorial they keep their earlier values.
+        // Only mb_LeftAI and mb_RightAI decide facing here; Check_InsPosition sets them with the
+        // spawn point.
         Check_CharRotation();
     }
 
-    /// <summary>
-    /// Unlike Instantiate_AIChar, this indexes mg_Levels with Selected_Level minus 1, so a stored
-    /// value of 0 gives index -1.
-    /// </summary>
     public void BossGenerate()
     {
         Check_InsPosition();
 
-        if (Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1].GetComponent<Level_Info>().mb_BossLevel)
+        if (Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mb_BossLevel)
         {
-            Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1].GetComponent<Level_Info>().mb_BossLevel = false;
-            int iBossIndex = Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) - 1].GetComponent<Level_Info>().mi_BossIndex;
+            Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mb_BossLevel = false;
+            int iBossIndex = Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mi_BossIndex;
             InstatiateAI.Instance.AttackingAI.Add(Instantiate(AIPrefab_Handler.myScript.mg_BossPrafabs[iBossIndex].gameObject, mg_InsPos.transform.position, Quaternion.identity));
         }
     }
@@ -168,6 +164,8 @@ public class AIChar_Generator : MonoBehaviour
         if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) == 0 && GameManager.myScript.GameMode == GameManager.GameModes.Story)
         {
             mg_InsPos = GameManager.myScript.mg_RightPos;
+            mb_RightAI = true;
+            mb_LeftAI = false;
         }
 
         else
@@ -176,11 +174,15 @@ public class AIChar_Generator : MonoBehaviour
             if (temppos == 0)
             {
                 mg_InsPos = GameManager.myScript.mg_RightPos;
+                mb_RightAI = true;
+                mb_LeftAI = false;
                 temppos = 1;
             }
             else
             {
                 mg_InsPos = GameManager.myScript.mg_LeftPos;
+                mb_LeftAI = true;
+                mb_RightAI = false;
             }
         }
 

@@ -20,14 +20,14 @@ public class ArcheryTrigger : MonoBehaviour
 	
 	public void OnTriggerEnter(Collider Col)
 	{
-		// The first entry only stores the visited flag and saves; later entries open the level
-		// list while the zone is still locked.
+		// The first entry only stores the visited flag and saves; later entries of the player on
+		// foot open the level list while the zone is still locked.
 		if(!AdsManager._PlayerprogressRef.isZoneUnlockedAlready[1])
 		{
 			AdsManager._PlayerprogressRef.isZoneUnlockedAlready[1] = true;
 			AdsManager.SaveData();
 		}
-		else
+		else if(Col.gameObject.transform.root.tag == "Tps")
 		{
 			if(!ZoneLockHandler.Instance.IsZoneUnlocked(ZoneType.Archery))
 			{

@@ -21,7 +21,7 @@ public class BalloonManager : MonoBehaviour {
 
 		Instance = this;
 		_Ml_BallolList = new List<GameObject>();
-		StartCoroutine (CreatingBalloonFunction(2));
+		MyBalloonRoutine = StartCoroutine (CreatingBalloonFunction(2));
 	}
 
 	/// <summary>
@@ -43,7 +43,7 @@ public class BalloonManager : MonoBehaviour {
 			 // The int overload gives xval in -2..1. For example, Xvalues 10 plus -2 spawns at x
 			 // 8.
 			 xval = Random.Range(-2,2);
-			mv_BallonPos.x = Xvalues[i] + xval;
+			mv_BallonPos.x = Xvalues[i % Xvalues.Length] + xval;
 			i++;
 			obj.transform.position = mv_BallonPos;
 			_Ml_BallolList.Add (obj.gameObject);
@@ -77,6 +77,7 @@ public class BalloonManager : MonoBehaviour {
 			if (MyBalloonRoutine != null)
 			{
 				StopCoroutine (MyBalloonRoutine);
+				MyBalloonRoutine = null;
 			}
 		}
 	}

@@ -60,7 +60,7 @@ public class BombZone : MonoBehaviour {
 			}
 			return;
 		} else if (Timer >= 0) {
-			Timer -= Time.deltaTime;
+			Timer = Mathf.Max (Timer - Time.deltaTime, 0);
 			// For example, Timer 75.4 shows as "01:15".
 			float minutes = Mathf.Floor (Timer / 60);
 			float seconds = Timer % 60;

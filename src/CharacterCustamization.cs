@@ -124,14 +124,10 @@ public class CharacterCustamization : MonoBehaviour {
            
         }
 
-        // These ids leave the chest visible, but the loop below also shows it whenever a shirt is
-        // deactivated.
+        // Only these ids leave the chest visible; any other shirt covers it.
         if (Chest)
         {
-            if (n == -1 || n == 6 || n == 16 || n == 20 || n == 22)
-            {
-                Chest.SetActive(true);
-            }
+            Chest.SetActive(n == -1 || n == 6 || n == 16 || n == 20 || n == 22);
         }
 
         // isDefault is true while MySavedData replays the stored outfit, so the replay neither
@@ -177,8 +173,6 @@ public class CharacterCustamization : MonoBehaviour {
             else
             {
                 Shirts[a].SetActive(false);
-                // Chest has no null check here, even though the code above checks it.
-                Chest.SetActive(true);
             }
         }
     }

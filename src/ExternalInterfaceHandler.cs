@@ -19,11 +19,13 @@ public class ExternalInterfaceHandler : MonoBehaviour {
 								GameObject go = new GameObject ();
 								go.name = "ExternalInterfaceHandler";
 								DontDestroyOnLoad (go);
-								// When that type name resolves, no component is added, mInstance
-								// stays null, and every access creates another empty object.
+								// A platform handler, when the build has one, takes the place of
+								// this default.
 								Type t = System.Type.GetType ("AndroidExternalInterfaceHandler");
 								if (t == null) {
 										mInstance = go.AddComponent <ExternalInterfaceHandler> ();
+								} else {
+										mInstance = (ExternalInterfaceHandler)go.AddComponent (t);
 								}
 								// Set only on the first creation, which means the screen never
 								// dims while the game runs.

@@ -111,20 +111,19 @@ public class InstatiateAI : MonoBehaviour {
                     AttackingAI.Add(WaitingAIL[0]);
                     WaitingAIL.Remove(WaitingAIL[0]);
                     LWaitpos[SelectAI].GetComponent<WaitPos>().CurrentObj = null;
-                    AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
+                    AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
                 }
             }
         }
         else
         {
-            // With several waiters, a random slot is freed and its occupant attacks. The attack
-            // target is always AttackingAI[0].
-            int SelectAI1 = Random.Range(0, LWaitpos.Count);
+            // With several waiters, a random waiter's slot is freed and that enemy attacks.
+            int SelectAI1 = LWaitpos.FindIndex(w => w.GetComponent<WaitPos>().CurrentObj == WaitingAIL[SelectAI]);
             LWaitpos[SelectAI1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
             AttackingAI.Add(LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             WaitingAIL.Remove(LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             LWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj = null;
-            AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
+            AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosL.transform);
         }
         
     }
@@ -146,18 +145,18 @@ public class InstatiateAI : MonoBehaviour {
                     AttackingAI.Add(WaitingAIR[0]);
                     WaitingAIR.Remove(WaitingAIR[0]);
                     RWaitpos[SelectAI].GetComponent<WaitPos>().CurrentObj = null;
-                    AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+                    AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
                 }
             }
         }
         else
         {
-            int SelectAI1 = Random.Range(0, RWaitpos.Count);
+            int SelectAI1 = RWaitpos.FindIndex(w => w.GetComponent<WaitPos>().CurrentObj == WaitingAIR[SelectAI]);
             RWaitpos[SelectAI1].GetComponent<WaitPos>().Slot_Status = WaitPos.SlotStatus.Free;
             AttackingAI.Add(RWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             WaitingAIR.Remove(RWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj);
             RWaitpos[SelectAI1].GetComponent<WaitPos>().CurrentObj = null;
-            AttackingAI[0].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
+            AttackingAI[AttackingAI.Count - 1].GetComponent<AIChar_Handler>().MoveTo_Attackpos(AIChar_Generator.myScript.AI_FightPosR.transform);
         }
         
     }

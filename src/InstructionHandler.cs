@@ -63,7 +63,7 @@ public class InstructionHandler : MonoBehaviour
 						img_HandZoom.enabled = true;
 						txt_Ins.text = string.Empty + str_Zoom;
 						iTween.MoveTo (img_HandZoom.gameObject, iTween.Hash (
-		                         "x", img_HandWind.GetComponent<RectTransform> ().localPosition.x - 20f,
+		                         "x", img_HandZoom.GetComponent<RectTransform> ().localPosition.x - 20f,
 		                         "time", 0.35f,
 		                         "easetype", iTween.EaseType.linear,
 		                         "looptype", iTween.LoopType.pingPong,
@@ -85,7 +85,7 @@ public class InstructionHandler : MonoBehaviour
 						img_ScoreArea.enabled = true;
 						txt_Ins.text = string.Empty + str_ScoreArea;
 						iTween.MoveTo (img_ScoreArea.gameObject, iTween.Hash (
-		                         "y", img_HandWind.GetComponent<RectTransform> ().localPosition.y + 20f,
+		                         "y", img_ScoreArea.GetComponent<RectTransform> ().localPosition.y + 20f,
 		                         "time", 0.35f,
 		                         "easetype", iTween.EaseType.linear,
 		                         "looptype", iTween.LoopType.pingPong,

@@ -65,7 +65,9 @@ public class LevelCompleteHandler : MonoBehaviour {
 
         // 500 is the minimum roll, so one star always shows. For example, 750 gives two stars and
         // 950 gives three. Later Star*Anim calls also switch on the lower stars, so the repeated
-        // invokes only re-activate them.
+        // invokes only re-activate them. The upper stars of an earlier showing go off first.
+        RewardStar2.SetActive(false);
+        RewardStart3.SetActive(false);
         if (RewardCash >= 500)
         { Invoke("Star1Anim", 1); }
         if (RewardCash >= 700)
@@ -98,6 +100,13 @@ public class LevelCompleteHandler : MonoBehaviour {
             // Counts only after the "Help" flag is set, so completions before that never advance
             // the pop-up cycle.
             AllLCCount++;
+        }
+
+        // Start runs once per object, so a later showing in the same scene counts its completion
+        // here.
+        if (instance == this)
+        {
+            Start();
         }
     }
 
@@ -201,7 +210,7 @@ public class LevelCompleteHandler : MonoBehaviour {
         iTween.PunchScale(DoubleRewardButton, iTween.Hash("x", 0.2f, "y", 0.2f, "time", 1, "looptype", iTween.LoopType.loop));
         // The button gets the punch loop unless it was hidden by OnEnable. Hidden means not
         // allowed to show, or "Offer" is already 1.
-        if (DailyBonus.CanShowUnlockAllVehicles || PlayerPrefs.GetInt("Offer") == 0)
+        if (DailyBonus.CanShowUnlockAllVehicles && PlayerPrefs.GetInt("Offer") == 0)
         {
             iTween.PunchScale(UnlockAllVehicles, iTween.Hash("x", 0.2f, "y", 0.2f, "time", 1, "looptype", iTween.LoopType.loop));
         }

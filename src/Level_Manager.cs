@@ -51,7 +51,7 @@ public class Level_Manager : MonoBehaviour
 			if (GameManager.myScript.GameMode == GameManager.GameModes.Story || GameManager.myScript.GameMode == GameManager.GameModes.Tutorial) {
 				// Story and Tutorial show progress as killed/total, e.g. "3/10"; other modes show
 				// only the kill count.
-				GameManager.myScript.Text_EnemyCount.text = "" + GameManager.myScript.iKilledCount + "/" + mg_Levels [mi_CurrentLevel].GetComponent<Level_Info> ().mi_TotalAIChar;
+				GameManager.myScript.Text_EnemyCount.text = "" + GameManager.myScript.iKilledCount + "/" + mg_Levels [Is_Test ? mi_CurrentLevel - 1 : mi_CurrentLevel].GetComponent<Level_Info> ().mi_TotalAIChar;
 			} else {
 				GameManager.myScript.Text_EnemyCount.text = "" + GameManager.myScript.iKilledCount;
 			}

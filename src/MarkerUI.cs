@@ -23,10 +23,10 @@ public class MarkerUI : MonoBehaviour {
         // half the screen, which assumes the marker is anchored at the canvas centre.
         Vector3 position = PlayerCamera.WorldToScreenPoint(Target.transform.position);
 
-        // Each axis updates only while the marker fits fully on screen. Otherwise it keeps its
-        // last value, which pins it at the edge. For example, width 1920 and x 1200 gives an
+        // Each axis updates only while the target is in front of the camera and the marker fits
+        // fully on screen. Otherwise it keeps its last value, which pins it at the edge. For example, width 1920 and x 1200 gives an
         // anchored x of 240.
-        if (position.x <= Screen.width - TargetMarker.rectTransform.sizeDelta.x / 2)
+        if (position.z > 0 && position.x <= Screen.width - TargetMarker.rectTransform.sizeDelta.x / 2)
         {
             if (position.x >= TargetMarker.rectTransform.sizeDelta.x / 2)
             {
@@ -35,7 +35,7 @@ public class MarkerUI : MonoBehaviour {
             }
         }
 
-        if (position.y <= Screen.height - TargetMarker.rectTransform.sizeDelta.y / 2)
+        if (position.z > 0 && position.y <= Screen.height - TargetMarker.rectTransform.sizeDelta.y / 2)
         {
             if (position.y >= TargetMarker.rectTransform.sizeDelta.y / 2)
             {

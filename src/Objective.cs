@@ -35,6 +35,11 @@ public class Objective : MonoBehaviour
         RemoteSettings.Updated += HandleRemoteUpdate;
     }
 
+    void OnDestroy()
+    {
+        RemoteSettings.Updated -= HandleRemoteUpdate;
+    }
+
     private void HandleRemoteUpdate()
     {
          // The fallback is the current data as JSON, so a missing key rebuilds the same values.
@@ -53,7 +58,7 @@ public class Objective : MonoBehaviour
         {
             // A fresh object is filled, so fields absent from the JSON take ObjectiveData
             // defaults, not the previous values.
-            ObjectiveData inputMission = new ObjectiveData();
+            ObjectiveData inputMission = ScriptableObject.CreateInstance<ObjectiveData>();
 
             // Trim strips surrounding whitespace from the remote string before parsing.
             JsonUtility.FromJsonOverwrite(value.Trim(), inputMission);

@@ -67,6 +67,7 @@ public class ObjectivePopUpHandler : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
+        CancelInvoke("DelayTimeScale");
         if (AfterRamp.IsPlayerIn)
         {
             Time.timeScale = 1;
@@ -289,8 +290,8 @@ public class ObjectivePopUpHandler : MonoBehaviour
 
     }
     /// <summary>
-    /// Row 0 shows each target count and row 1 shows what is left, which is the target minus the
-    /// progress. For example, a target of 10 coins with 4 collected gives 6.
+    /// Row 0 shows each target count and row 1 what is collected, which is the target minus what
+    /// is left in the progress. For example, a target of 10 coins with 6 left gives 4.
     /// </summary>
     public void ObjectiveProgressDisplay()
     {
@@ -310,8 +311,7 @@ public class ObjectivePopUpHandler : MonoBehaviour
         Benchstxt[1].text = target.BenchsCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.BenchsCount + "";
         Treestxt[1].text = target.TreesCount - AdsManager._PlayerprogressRef.CurrentObjectiveProgress.TreesCount + "";
         
-        // The texts are equal only when the remaining count equals the target, which means
-        // progress is zero.
+        // The texts are equal only when all of the target is collected, which earns the tick.
         if (Cashtxt[0].text == Cashtxt[1].text)
         {
             CashTick.SetActive(true);

@@ -46,16 +46,12 @@ public class PlayerMove : MonoBehaviour
     void Update()
     {
         UpdateTyreMeshes();
-        // Eases the pitch toward RotatePlayerVal. Lerping raw Euler angles can take the long way
-        // around when they wrap past 360.
+        // Eases the pitch toward RotatePlayerVal the short way round, as Euler angles wrap past 360.
         if (CanRotate && !Nophysics)
         {
-            this.gameObject.transform.eulerAngles = Vector3.Lerp(new Vector3(this.gameObject.transform.eulerAngles.x,
+            this.gameObject.transform.eulerAngles = new Vector3(Mathf.LerpAngle(this.gameObject.transform.eulerAngles.x, RotatePlayerVal, 3 * Time.deltaTime),
                                                                     this.gameObject.transform.eulerAngles.y,
-                                                                    this.gameObject.transform.eulerAngles.z),
-                                                                    new Vector3(RotatePlayerVal,
-                                                                    this.gameObject.transform.eulerAngles.y,
-                                                                    this.gameObject.transform.eulerAngles.z), 3 * Time.deltaTime);
+                                                                    this.gameObject.transform.eulerAngles.z);
             
         }
        
@@ -96,14 +92,14 @@ public class PlayerMove : MonoBehaviour
 
         #region UpdateSteer
 
-        // With no steer button held after the camera trigger, each wheel gets a random whole angle
-        // of 0, 1 or 2 degrees. That is the index into RN, not its value.
+        // With no steer button held after the camera trigger, each wheel gets a random angle of 0,
+        // 1 or -1 degrees from RN.
         if (MobileControls.instance.LeftButtonPressed == false && MobileControls.instance.RightButtonPressed == false && CameraShift && MobileControls.instance.MobileControlsOn)
         {
-            wheels[0].steerAngle = Random.Range(0, RN.Length);
-            wheels[1].steerAngle = Random.Range(0, RN.Length);
-            wheels[2].steerAngle = Random.Range(0, RN.Length);
-            wheels[3].steerAngle = Random.Range(0, RN.Length);
+            wheels[0].steerAngle = RN[Random.Range(0, RN.Length)];
+            wheels[1].steerAngle = RN[Random.Range(0, RN.Length)];
+            wheels[2].steerAngle = RN[Random.Range(0, RN.Length)];
+            wheels[3].steerAngle = RN[Random.Range(0, RN.Length)];
         }
         else if (MobileControls.instance.MobileControlsOn)
         {

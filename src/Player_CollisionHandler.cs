@@ -203,7 +203,10 @@ public class Player_CollisionHandler : MonoBehaviour
 	public void CheckHitTrue ()
 	{
 		Is_HitCountInc = true;
-		CancelInvoke ("CheckHitFalse");
+		// The combo count is shared by every hand and foot, so each one's pending reset is cancelled.
+		foreach (Player_CollisionHandler handler in FindObjectsOfType<Player_CollisionHandler> ()) {
+			handler.CancelInvoke ("CheckHitFalse");
+		}
 	}
 
 	public void Show_ApprciationText ()

@@ -17,8 +17,7 @@ public class ProfilePopUpHandler : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-        AllHandlers[0].SetActive(true);
-        AllButtons[0].GetComponent<Button>().interactable = false;
+        OnButtonClick(0);
         Name.text = AdsManager._PlayerprogressRef.PlayerName;
         MenuHandler.instance.LanguagePopUp.SetActive(false);
     }

@@ -51,12 +51,12 @@ public class SalesPersonsTextureChange : MonoBehaviour {
         CR_Stopped = false;
         PlaneObj.SetActive(true);
         string tempText = MyString[index];
+        TextObj.GetComponent<TextMesh>().text = "";
 
         for (int i = 0; i < tempText.Length; i++)
         {
             char letter = tempText[i];
-            // Text is appended, never cleared here, so whatever the mesh already shows stays in
-            // front of the new line.
+            // The line starts from an empty mesh and is typed out letter by letter.
             TextObj.GetComponent<TextMesh>().text += letter;
             yield return new WaitForSeconds(0.125f);
         }
@@ -71,6 +71,8 @@ public class SalesPersonsTextureChange : MonoBehaviour {
     /// </summary>
     public void CanTalk(string GotString)
     {
+        // A line still being typed stops, so the new one does not interleave with it.
+        StopAllCoroutines();
         TextObj.GetComponent<MeshRenderer>().enabled = true;
         switch (GotString)
         {
@@ -94,7 +96,7 @@ public class SalesPersonsTextureChange : MonoBehaviour {
                 {
                     // The other-language object index does not always match the Speak index, so
                     // check both when you add a vehicle.
-                    SalesGirlsTextsInAllLanguages[3].SetActive(true);
+                    SalesGirlsTextsInAllLanguages[1].SetActive(true);
                 }
 
                 break;
@@ -198,7 +200,7 @@ public class SalesPersonsTextureChange : MonoBehaviour {
                 }
                 else
                 {
-                    SalesGirlsTextsInAllLanguages[6].SetActive(true);
+                    SalesGirlsTextsInAllLanguages[10].SetActive(true);
                 }
 
                 break;
@@ -286,7 +288,7 @@ public class SalesPersonsTextureChange : MonoBehaviour {
                 }
                 else
                 {
-                    SalesGirlsTextsInAllLanguages[15].SetActive(true);
+                    SalesGirlsTextsInAllLanguages[18].SetActive(true);
                 }
                 break;
             case "TrashCart":

@@ -36,7 +36,12 @@ public class SavingPointTrigger : MonoBehaviour
         if (col.gameObject.tag == "Tps" || col.gameObject.transform.root.tag == "Player")
         {
             SavingDetailsUI.SetActive(true);
-            // The handle is kept so that leaving the trigger stops this exact coroutine.
+            // The handle is kept so that leaving the trigger stops this exact coroutine; a second
+            // collider of the player entering restarts the wait.
+            if (standRoutine != null)
+            {
+                StopCoroutine(standRoutine);
+            }
             standRoutine = StartCoroutine(StandTime());
         }
     }

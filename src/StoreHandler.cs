@@ -68,9 +68,8 @@ public class StoreHandler : MonoBehaviour
 
         }
 
-        // ...unless a settings or shop screen is open. This line uses MenuHandler.instance without
-        // checking it is there.
-        if (SettingsHandler.instance || ShopHandler.instance)
+        // ...unless a settings or shop screen is open.
+        if (MenuHandler.instance && (SettingsHandler.instance || ShopHandler.instance))
         {
             MenuHandler.instance.LanguagePopUp.SetActive(false);
         }

@@ -61,7 +61,10 @@ public class StuntZoneCompletePopupHandler : MonoBehaviour
         }
 
         AfterRamp.instance.FadeInOutObj.SetActive(true);
-        Audio.instance.MenuGamePlay.mute=true;
+        if (Audio.instance)
+        {
+            Audio.instance.MenuGamePlay.mute=true;
+        }
         SceneManager.LoadScene("VehicleSelection");
     }
 

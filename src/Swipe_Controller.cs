@@ -265,7 +265,7 @@ public class Swipe_Controller : MonoBehaviour {
 						DefaultState();
 					}
 					//Down Swipe
-					else if (currentSwipe.y < 100f && currentSwipe.x > -100f && currentSwipe.x < 100f)
+					else if (currentSwipe.y < -100f && currentSwipe.x > -100f && currentSwipe.x < 100f)
 					{
 						if (Input.mousePosition.x > Screen.width / 2)
 						{
@@ -326,10 +326,9 @@ public class Swipe_Controller : MonoBehaviour {
 					}
 				}
 				
-				// This is a second check, not an else. Any touch that lasts 0.15 s or less also
-				// punches, even when it already counted as a swipe. For example, a 0.1 s touch
-				// gives -0.1, which is at least -0.15, so it punches.
-				if (TouchTime >= -0.15f) 
+				// A touch too short to be a swipe punches when it lasts 0.15 s or less. For
+				// example, a 0.1 s touch gives -0.1, which is at least -0.15, so it punches.
+				else if (TouchTime >= -0.15f) 
 				{
 					if (Input.mousePosition.x > Screen.width / 2)
 					{

@@ -54,7 +54,10 @@ public class TaskCompletePopHandler : MonoBehaviour
         PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(RewardCash);
         TotalCash.text = CostsManager.GetAvaliableCash().ToString();
         // Stars are cumulative: 100 or more gives one, 300 or more two, 500 gives three. Repeated
-        // Invokes only turn on stars that are already on.
+        // Invokes only turn on stars that are already on. The upper stars of an earlier showing go
+        // off first.
+        RewardStar2.SetActive(false);
+        RewardStart3.SetActive(false);
         if (RewardCash >= 100)
         {
             Invoke("Star1Anim", 1);
@@ -97,6 +100,11 @@ public class TaskCompletePopHandler : MonoBehaviour
         CheckAchievementUnlock();
         AfterRamp.instance.SetMapPoS(-200);
 
+        // Start runs once per object, so a later showing in the same scene runs its checks here.
+        if (instance == this)
+        {
+            Start();
+        }
     }
 
     public void CheckAchievementUnlock()
@@ -209,7 +217,7 @@ public class TaskCompletePopHandler : MonoBehaviour
     public void PunchAnims()
     {
         iTween.PunchScale(DoubleRewardButton, iTween.Hash("x", 0.2f, "y", .2f, "time", 1f, "looptype", iTween.LoopType.loop));
-        if (DailyBonus.CanShowUnlockAllVehicles || PlayerPrefs.GetInt("Offer") == 0)
+        if (DailyBonus.CanShowUnlockAllVehicles && PlayerPrefs.GetInt("Offer") == 0)
         {
             iTween.PunchScale(UnlockAllVehicles, iTween.Hash("x", 0.2f, "y", .2f, "time", 1f, "looptype", iTween.LoopType.loop));
         }
@@ -218,7 +226,8 @@ public class TaskCompletePopHandler : MonoBehaviour
 
     void Start()
     {
-        // This runs once, in Start, so later enables don't restart the punch animation.
+        // OnEnable runs this again for each later showing; a punch like the running one is
+        // dropped by iTween.
         if (DoubleRewardButton.activeInHierarchy && UnlockAllVehicles.activeInHierarchy)
         {
             Invoke("PunchAnims", 6);
@@ -226,8 +235,6 @@ public class TaskCompletePopHandler : MonoBehaviour
 
         instance = this;
 
-        // This uses the level-complete ad delay only on the first enable; later shows set no
-        // status here.
         AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelComplete, AdsManager.Instance.levelCompleteAdDelay, 4);
         Invoke("Rate", 1);
         Invoke("Share", 1);

@@ -95,6 +95,10 @@ public class TeleportPopUpHandler : MonoBehaviour
         }
         else
         {
+            for (int i = 1; i < AllTelelportButtons.Length; i++)
+            {
+                AllTelelportButtons[i].GetComponent<Button>().interactable = true;
+            }
             closeButton.SetActive(true);
             ScrollRectOff.GetComponent<ScrollRect>().enabled = true;
             CheckTeleportsVisibility();

@@ -96,10 +96,10 @@ public class TpsChar : MonoBehaviour
 		if (HealthBar != null) {
 			HealthBar.transform.LookAt (playerCamera);
 		}
-		if (Input.GetKeyDown (KeyCode.P)) {
+		if (Input.GetKeyDown (KeyCode.P) && (!MenuManager.IsMultiplayer || IsMyPlayer)) {
 			RevivePlayer ();
 		}
-		if (Input.GetKeyDown (KeyCode.C)) {
+		if (Input.GetKeyDown (KeyCode.C) && (!MenuManager.IsMultiplayer || IsMyPlayer)) {
 			gameObject.GetComponent<Animator> ().SetTrigger ("TakeGun");
 			Debug.LogError ("GunPickPup");
 		}
@@ -351,10 +351,10 @@ public class TpsChar : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Uses the last ray hit, so it must run while that hit is still the chosen vehicle.
+	/// Uses the vehicle chosen when the play button was shown.
 	/// </summary>
 	public void OnLetsGo(){
-		hit.collider.transform.GetChild (0).gameObject.SetActive (true);
+		FinalVehName.transform.GetChild (0).gameObject.SetActive (true);
 		AfterRamp.instance.CharParent.SetActive(false);
 	}
 

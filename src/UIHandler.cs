@@ -122,20 +122,18 @@ public class UIHandler : MonoBehaviour
 	}
 	public void CallLevelCompleteBg()
 	{
-		// Background music is cleared only when Audio exists, but the vehicle sound line after it
-		// dereferences Audio.instance regardless.
 		if (Audio.instance) {
 			Audio.instance.MenuGamePlay.clip = null;
+			Audio.instance.VehicleSound.clip = null;
 		}
-		Audio.instance.VehicleSound.clip = null;
 			LevelComplete.SetActive (true);
 	}
 	public void CallTryAgainBg()
 	{
 		if (Audio.instance) {
 			Audio.instance.MenuGamePlay.clip = null;
+			Audio.instance.VehicleSound.clip = null;
 		}
-		Audio.instance.VehicleSound.clip = null;
 		TryAgain.SetActive (true);
 	}
 	public void DisableTryAgain()

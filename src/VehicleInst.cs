@@ -181,7 +181,9 @@ public class VehicleInst : MonoBehaviour {
     /// </summary>
     public void Delay()
 	{
-		AfterRamp.instance.FadeInOutObj.SetActive(true);
+		if (AfterRamp.instance) {
+			AfterRamp.instance.FadeInOutObj.SetActive(true);
+		}
 	}
 
 	// Use this for initialization

@@ -9,6 +9,7 @@ namespace AI
     public class CarObstacleHandler : MonoBehaviour
     {
         private AICarController m_aicarcontroller;
+        private int m_obstacles;
 
         private void Awake()
         {
@@ -22,6 +23,7 @@ namespace AI
             // brake.
             if (other.gameObject.layer == LayerMask.NameToLayer("AICarWayPoint")) return;
             if (other.gameObject == m_aicarcontroller.gameObject) return;
+            m_obstacles++;
             m_aicarcontroller.brake = true;
         }
 
@@ -30,7 +32,14 @@ namespace AI
             if (other.isTrigger) return;
             if (other.gameObject.layer == LayerMask.NameToLayer("AICarWayPoint")) return;
             if (other.gameObject == m_aicarcontroller.gameObject) return;
-            m_aicarcontroller.brake = false;
+            m_obstacles--;
+            m_aicarcontroller.brake = m_obstacles > 0;
+        }
+
+        // A pooled car is switched off with no exit calls, so it comes back with nothing inside.
+        private void OnDisable()
+        {
+            m_obstacles = 0;
         }
     }
 }

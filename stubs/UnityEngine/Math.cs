@@ -217,6 +217,11 @@ namespace UnityEngine
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
+        public static float LerpAngle(float a, float b, float t)
+        {
+            float d = Repeat(b - a, 360);
+            return Lerp(a, a + (d > 180 ? d - 360 : d), t);
+        }
         public static float MoveTowards(float a, float b, float d) => Abs(b - a) <= d ? b : a + Sign(b - a) * d;
     }
 

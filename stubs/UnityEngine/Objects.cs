@@ -51,6 +51,7 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type) => Runtime.FindAll(type, false).FirstOrDefault();
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+        public static T[] FindObjectsOfType<T>() where T : Object => Runtime.FindAll(typeof(T), false).Cast<T>().ToArray();
     }
 
     public sealed class GameObject : Object
