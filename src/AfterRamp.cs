@@ -1708,12 +1708,11 @@ public class AfterRamp : MonoBehaviour
         {
             Waren.SetActive(true);
         }
-        if (AdsManager._PlayerprogressRef.MissionsCount >= 1 && AdsManager._PlayerprogressRef.MissionsCount <= MissionsHelpDisplayKeys.Length)
+        if (AdsManager._PlayerprogressRef.MissionsCount >= 1)
         {
             NextMissionDisplayStripObj.SetActive(true);
             // MissionsCount N shows key N minus 1. For example count 8 shows the drug dealer text.
-            // A count of 0, or one past the last mission, shows nothing, and the strip hides after
-            // 20 seconds.
+            // A count of 0 shows nothing, and the strip hides after 20 seconds.
             NextMissionDisplayTxt.text = LanguageHandler.GetCurrentLanguageText(MissionsHelpDisplayKeys[AdsManager._PlayerprogressRef.MissionsCount - 1]);
             Invoke("OffNextMissionDisplay", 20);
         }

@@ -326,9 +326,10 @@ public class Swipe_Controller : MonoBehaviour {
 					}
 				}
 				
-				// A touch too short to be a swipe punches when it lasts 0.15 s or less. For
-				// example, a 0.1 s touch gives -0.1, which is at least -0.15, so it punches.
-				else if (TouchTime >= -0.15f) 
+				// A touch that moved under 100 px each way, so no swipe above, punches when it
+				// lasts 0.15 s or less. For example, a 0.1 s touch gives -0.1, which is at least
+				// -0.15, so it punches.
+				if (TouchTime >= -0.15f && Mathf.Abs(currentSwipe.x) <= 100f && Mathf.Abs(currentSwipe.y) <= 100f) 
 				{
 					if (Input.mousePosition.x > Screen.width / 2)
 					{

@@ -61,6 +61,9 @@ public class ArcheryTests : GameTest
         Assert.False(Held<ArcheryLevelsPopupHandler>().FightNowButtons[2].interactable);
         Assert.StartsWith("1:59:", Held<ArcheryLevelsPopupHandler>().TimerTexts[2].text);
         Assert.True(LockSystem.ZoneLockHandler.Instance.RemainingTimeToUnlock(LockSystem.ZoneType.FightClub) == System.TimeSpan.Zero);
+        Do("call ArcheryLevelsPopupHandler.OnCloseClick", "enter ArcheryTrigger CityAI");
+        Assert.Contains("off ArcheryLevelsPopupHandler", Screen);
+        Do("enter ArcheryTrigger Tps");
         Progress.zoneExpiryTimes[1] = System.DateTime.Now.AddMinutes(-1).ToString();
         Do("call ArcheryLevelsPopupHandler.OnCloseClick", "exit ArcheryTrigger Tps", "enter ArcheryTrigger Tps");
         Assert.Contains("on  ArcheryLevelsPopupHandler", Screen);

@@ -42,6 +42,19 @@ public class CityTests : GameTest
         Assert.Contains("on  C1", Screen);
         Do("call AfterRamp.SwapCharClick");
         Assert.Contains("on  CharSwapPopUpHandler", Screen);
+        Do("face C1", "wait 0.1", "face Wall", "wait 0.1", "call TpsChar.OnLetsGo");
+        Assert.True(GameObject.Find("C1").transform.GetChild(0).gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void C1_TheRampVehiclePitchesTheShortWayRound()
+    {
+        Launch();
+        Do("call MenuHandler.PlayButtonClick", "wait 0.5", "face WheelChair", "call ThirdPersonController.StartDriveClick", "wait 1");
+        PlayerMove vehicle = Get<PlayerMove>();
+        vehicle.RotatePlayerVal = -10;
+        Do("enter PlayerMove CameraTrigger", "wait 3");
+        Assert.InRange(Mathf.Repeat(vehicle.transform.eulerAngles.x + 10, 360), 0, 1);
     }
 
     [Fact]
@@ -124,6 +137,33 @@ public class CityTests : GameTest
         Assert.Equal(1, Progress.AchievementCount);
         Do("call TaskCompletePopHandler.OnNextClick", "wait 2.5");
         Assert.Contains("text NextMissionDisplayTxt: Sell the red car & get cash.", Screen);
+    }
+
+    [Fact]
+    public void C6_LaterCompletionsInOneVisitCountAndPrompt()
+    {
+        HelpDone();
+        PlayerPrefs.SetInt("LCCount", 3);
+        DriveIntoCity();
+        Do("call UIHandler.CallTaskComplete", "call TaskCompletePopHandler.OnNextClick", "call UIHandler.CallTaskComplete", "wait 1.1");
+        Assert.Equal(5, PlayerPrefs.GetInt("LCCount"));
+        Assert.Contains("on  ShareBg", Screen);
+        Do("call TaskCompletePopHandler.OnNextClick", "call UIHandler.CallLevelCompleteBg", "call LevelCompleteHandler.OnNextClick", "call UIHandler.CallLevelCompleteBg");
+        Assert.Equal(7, PlayerPrefs.GetInt("LCCount"));
+    }
+
+    [Fact]
+    public void C6_WithoutTheAudioObjectThePopUpsShowAndHomeLeaves()
+    {
+        HelpDone();
+        DriveIntoCity();
+        Audio.instance = null;
+        Do("call UIHandler.CallTryAgainBg", "call UIHandler.CallLevelCompleteBg");
+        Assert.Contains("on  tryAgainHandler", Screen);
+        Assert.Contains("on  LevelCompleteHandler", Screen);
+        Held<StuntZoneCompletePopupHandler>().OnhomeClick();
+        Do("wait 0.5");
+        Assert.Equal("VehicleSelection", Runtime.ActiveScene);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -90,15 +91,44 @@ public class FightTests : GameTest
     public void F3_HitsHurtTheEnemyAndItsAttacksHurtThePlayer()
     {
         IntoFight();
+        Assert.Same(AIChar_Generator.myScript.AI_FightPosR, Enemy.AI_FightPos);
+        Assert.Equal(180f, Enemy.transform.eulerAngles.y, 3);
         Do("swipe 300 360 900 360");
         Assert.NotEqual(FightPlayerController.PlayerAnimStates.Idle, FightPlayerController.myScript.PlayerState);
         Hit(3);
         Assert.Equal(0.7f, Enemy.mf_Health, 3);
-        Do("swipe 900 100 900 600", "wait 0.5");
+        Do("swipe 900 100 900 600");
+        Assert.Equal(FightPlayerController.PlayerAnimStates.UpperCut_R, FightPlayerController.myScript.PlayerState);
+        Do("wait 0.2");
         Assert.True(Enemy.mf_Health < 0.7f);
+        // Quick touches (0.1 s): an uppercut swipe is no punch; an 80 px drag is a punch, not a down swipe.
+        var triggers = FightPlayerController.myScript.MyAnimator.parameters;
+        Do("wait 0.5");
+        Input.Swipe(new Vector2(900, 100), new Vector2(900, 600), 2);
+        Do("wait 0.5");
+        Assert.DoesNotContain("Puch_R1", triggers.Keys);
+        Input.Swipe(new Vector2(900, 100), new Vector2(900, 180), 2);
+        Do("wait 0.5");
+        Assert.Contains("Puch_R1", triggers.Keys);
+        Assert.DoesNotContain("MidUpperCut_R", triggers.Keys);
         Do("wait 2.5");
         Assert.True(FightPlayerController.myScript.PlayerHealth < 100);
         Assert.Equal(FightPlayerController.myScript.PlayerHealth / 100f, GameManager.myScript.PlayerLifeBar.fillAmount, 3);
+    }
+
+    [Fact]
+    public void F3_HitsOfBothHandsWithinTwoSecondsMakeOneCombo()
+    {
+        IntoFight();
+        Player_CollisionHandler otherHand = Runtime.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Player_CollisionHandler>())
+            .First(h => h != Get<Player_CollisionHandler>());
+        Hit(1);
+        Do("wait 1.2");
+        Runtime.Call(otherHand, "OnTriggerEnter", new object[] { GameObject.FindGameObjectWithTag("AI_Chest").GetComponent<Collider>() });
+        Do("wait 1");
+        Assert.Equal(2, Player_CollisionHandler._tempcount);
+        Do("wait 1.5");
+        Assert.Equal(0, Player_CollisionHandler._tempcount);
     }
 
     [Fact]

@@ -143,6 +143,9 @@ public class MenuTests : GameTest
         Do("call MenuHandler.OnProfileClick", "call ProfilePopUpHandler.OnButtonClick 1");
         Assert.True(buttons[3].GetComponent<Button>().interactable);
         Assert.False(buttons[4].GetComponent<Button>().interactable);
+        Do("call ProfilePopUpHandler.OnBackClick", "call MenuHandler.OnProfileClick");
+        Assert.False(Held<ProfilePopUpHandler>().AllHandlers[1].activeSelf);
+        Assert.True(Held<ProfilePopUpHandler>().AllButtons[1].GetComponent<Button>().interactable);
     }
 
     [Fact]

@@ -106,6 +106,8 @@ public class StoryTests : GameTest
         AtMission(11);
         Do("enter SavingPointTrigger Tps", "exit SavingPointTrigger Tps", "wait 3");
         Assert.Equal(0, Progress.PlayerSaving);
+        Do("enter SavingPointTrigger Tps", "enter SavingPointTrigger Tps", "exit SavingPointTrigger Tps", "wait 3");
+        Assert.Equal(0, Progress.PlayerSaving);
         Do("enter SavingPointTrigger Tps", "wait 1");
         Assert.InRange(GameObject.Find("LoadingImg").GetComponent<UnityEngine.UI.Image>().fillAmount, 0.1f, 0.999f);
         Do("wait 1.5");

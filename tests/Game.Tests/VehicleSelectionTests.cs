@@ -81,9 +81,12 @@ public class VehicleSelectionTests : GameTest
         Assert.Contains("on  OutFitAsserts 0", Screen);
         Assert.Contains("text SelectedItemText: Shirt 4", Screen);
         Assert.Contains("on  Shirts 3", Screen);
+        Assert.False(Get<CharacterCustamization>().Chest.activeSelf);
         AdsManager.LoadData();
         Assert.Equal(3, Progress.playerCustomized.ShirtId);
         Assert.True(Progress.playerCustomized.VeryFirst);
+        Do("call CharacterCustamization.Check_Shirt 6");
+        Assert.True(Get<CharacterCustamization>().Chest.activeSelf);
     }
 
     [Fact]
@@ -92,11 +95,18 @@ public class VehicleSelectionTests : GameTest
         Enter();
         Do("face DustBin", "wait 3");
         Assert.Contains("text TextObj: Awesome !! Play with", Screen);
+        Do("face", "wait 0.1", "face BathTub", "wait 1");
+        Assert.StartsWith("Enjoy", Held<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>().text);
         PlayerPrefs.SetInt("LanguageIndex", 1);
         Enter();
         Do("face BathTub", "wait 1");
         Assert.Equal("", Held<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>().text);
         Assert.True(Held<SalesPersonsTextureChange>().SalesGirlsTextsInAllLanguages[2].activeSelf);
+        foreach (var (vehicle, line) in new[] { ("DustBin", 1), ("OfficeChair", 10), ("TrashBoxLarge", 18) })
+        {
+            Held<SalesPersonsTextureChange>().CanTalk(vehicle);
+            Assert.True(Held<SalesPersonsTextureChange>().SalesGirlsTextsInAllLanguages[line].activeSelf, vehicle);
+        }
     }
 
     [Fact]
