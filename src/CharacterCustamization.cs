@@ -124,10 +124,13 @@ public class CharacterCustamization : MonoBehaviour {
            
         }
 
-        // Only these ids leave the chest visible; any other shirt covers it.
+        // These ids leave the chest visible; the loop below hides it under any other shirt.
         if (Chest)
         {
-            Chest.SetActive(n == -1 || n == 6 || n == 16 || n == 20 || n == 22);
+            if (n == -1 || n == 6 || n == 16 || n == 20 || n == 22)
+            {
+                Chest.SetActive(true);
+            }
         }
 
         // isDefault is true while MySavedData replays the stored outfit, so the replay neither
@@ -173,6 +176,10 @@ public class CharacterCustamization : MonoBehaviour {
             else
             {
                 Shirts[a].SetActive(false);
+                if (Chest)
+                {
+                    Chest.SetActive(n == -1 || n == 6 || n == 16 || n == 20 || n == 22);
+                }
             }
         }
     }

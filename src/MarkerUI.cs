@@ -24,7 +24,8 @@ public class MarkerUI : MonoBehaviour {
         Vector3 position = PlayerCamera.WorldToScreenPoint(Target.transform.position);
 
         // Each axis updates only while the target is in front of the camera and the marker fits
-        // fully on screen. Otherwise it keeps its last value, which pins it at the edge. For example, width 1920 and x 1200 gives an
+        // fully on screen. Otherwise it keeps its last value, which pins it at the edge. For
+        // example, width 1920 and x 1200 gives an
         // anchored x of 240.
         if (position.z > 0 && position.x <= Screen.width - TargetMarker.rectTransform.sizeDelta.x / 2)
         {

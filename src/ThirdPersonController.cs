@@ -775,6 +775,8 @@ public class ThirdPersonController : MonoBehaviour
 					// Same in-app panel as JCB, with the label read for product id 20.
 					UnlockDescriptions [3].transform.GetChild (0).transform.GetChild (0).GetComponent<Text> ().text = PlayerPrefs.GetString ((AdsManager.Instance.productIds[20].id).ToString (), "BUY"); 
 					VehicleToRotate (hit.collider.gameObject);
+					// Calling this twice turns the train by twice BaseRotateSpeed each frame.
+					VehicleToRotate (hit.collider.gameObject);
 					SalesGirlInst (hit.collider.gameObject);
 					TotalCost.text = CostsManager.GetAvaliableCash ().ToString ();
 				}else{
