@@ -1938,11 +1938,6 @@ public class AfterRamp : MonoBehaviour
         }
     }
 
-    public void AAAA()
-    {
-        instance.WarenBeachBombPointUi.SetActive(false);
-    }
-
     public void Delay()
     {
         UIHandler.instance.CallLevelCompleteBg();

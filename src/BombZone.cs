@@ -26,10 +26,10 @@ public class BombZone : MonoBehaviour {
 		AfterRamp.instance.WarenBeachBombPointUi.GetComponent<MapMarker> ().isActive = false;
 		// When MissionsCount is 14, the marker and the delayed call are repeated, the bomb point
 		// is hidden and the beach gun is shown.
-		AfterRamp.instance.Invoke ("AAAA", 1);
+		AfterRamp.instance.Invoke ("BeachBombOff", 1);
 		if (AdsManager._PlayerprogressRef.MissionsCount == 14) {
 			AfterRamp.instance.WarenBeachBombPointUi.GetComponent<MapMarker> ().isActive = false;
-			AfterRamp.instance.Invoke ("AAAA", 1);
+			AfterRamp.instance.Invoke ("BeachBombOff", 1);
 			AfterRamp.instance.WarenBeachBombPoint.SetActive (false);
 			AfterRamp.instance.GunAtBeach.SetActive (true);
 		}
@@ -88,7 +88,7 @@ public class BombZone : MonoBehaviour {
 				UiTextObj.SetActive (true);
 				BombAlert.SetActive (false);
 				AfterRamp.instance.WarenBeachBombPointUi.GetComponent<MapMarker> ().isActive = false;
-				AfterRamp.instance.Invoke ("AAAA", 1);
+				AfterRamp.instance.Invoke ("BeachBombOff", 1);
 				UIHandler.instance.CallTaskComplete ();
 				gameObject.SetActive (false);
 			}

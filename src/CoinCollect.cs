@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class CoinCollect : MonoBehaviour
 {
     public float RotateSpeed;
-    GameObject OB;
+    GameObject SpinningCoin;
     public static int StuntZoneCoinCollect;
     void Awake()
     {
@@ -33,14 +33,14 @@ public class CoinCollect : MonoBehaviour
 
     void Start()
     {
-        OB = transform.GetChild(0).gameObject;
+        SpinningCoin = transform.GetChild(0).gameObject;
     }
 
     void LateUpdate()
     {
-        if (OB)
+        if (SpinningCoin)
         {
-            OB.transform.Rotate(Vector3.up, 2 * RotateSpeed * Time.deltaTime);
+            SpinningCoin.transform.Rotate(Vector3.up, 2 * RotateSpeed * Time.deltaTime);
         }
     }
 

@@ -3,14 +3,14 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Level-complete popup; enabling it freezes the player, animates buttons in, and schedules the
-/// level-complete ad.
+/// Help coins complete popup; enabling it freezes the player, animates buttons in, and schedules
+/// the level-complete ad. Next places the dino teleport ahead of the player.
 /// </summary>
 public class CoinsHelpComplete : MonoBehaviour
 {
     public Text TotalCashText;
     public GameObject[] anims;
-    GameObject Ga;
+    GameObject DinoTeleport;
     void OnEnable()
     {
         // Only a vehicle tagged Player is stopped and muted.
@@ -47,13 +47,13 @@ public class CoinsHelpComplete : MonoBehaviour
             AfterRamp.CurrentPlayer.GetComponent<Rigidbody>().velocity = Vector3.zero;
             Audio.instance.CarSoundClipsAS.volume = .5f;
         }
-        Ga=Instantiate(AfterRamp.instance.HelpDinoTeleport);
+        DinoTeleport = Instantiate(AfterRamp.instance.HelpDinoTeleport);
         // Parenting under the player's root before placing, then detaching, leaves the teleporter
         // 8 units ahead in world space, unaffected by later vehicle movement.
-        Ga.transform.parent = AfterRamp.CurrentPlayer.transform.root;
-        Ga.transform.position = AfterRamp.CurrentPlayer.transform.position + AfterRamp.CurrentPlayer.transform.forward * 8;
-        Ga.transform.rotation = Quaternion.identity;
-        Ga.transform.SetParent(null);
+        DinoTeleport.transform.parent = AfterRamp.CurrentPlayer.transform.root;
+        DinoTeleport.transform.position = AfterRamp.CurrentPlayer.transform.position + AfterRamp.CurrentPlayer.transform.forward * 8;
+        DinoTeleport.transform.rotation = Quaternion.identity;
+        DinoTeleport.transform.SetParent(null);
 
         // Hiding the popup also brings the map canvas back through OnDisable.
         gameObject.SetActive(false);

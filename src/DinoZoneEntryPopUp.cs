@@ -4,17 +4,17 @@ public class DinoZoneEntryPopUp : MonoBehaviour {
 
 	public UnityEngine.UI.Text DinoZoneCoins;
 	public GameObject Gate;
-	string St = "DinoZone";
+	string CostName = "DinoZone";
 
 	void OnEnable(){
-		DinoZoneCoins.text = CostsManager.GetVehiclesCost (St).ToString ();
+		DinoZoneCoins.text = CostsManager.GetVehiclesCost (CostName).ToString ();
 	}
 
 	public void OnDinoZoneCashClick(){
 		// Works only when entry is allowed and the "Help" pref is 0.
 		if (AdsManager._PlayerprogressRef.CanEnterDinoWorld && PlayerPrefs.GetInt("Help") == 0) {
-			if (CostsManager.GetAvaliableCash () >= CostsManager.GetVehiclesCost (St)) {
-				CostsManager.DeductCash (CostsManager.GetVehiclesCost (St));
+			if (CostsManager.GetAvaliableCash () >= CostsManager.GetVehiclesCost (CostName)) {
+				CostsManager.DeductCash (CostsManager.GetVehiclesCost (CostName));
 				// The stored flag is what keeps the paid entry after the gate opens.
 				PlayerPrefs.SetInt ("DinoZoneEntry", 1);
 				Gate.SetActive (false);

@@ -9,7 +9,7 @@ public class FightClubTriggerPlayer : MonoBehaviour
 {
     public static string FightClubPlayerName;
     public static bool PlayerIn;
-    string St = "FightClub";
+    string CostName = "FightClub";
 
     public void OnTriggerEnter(Collider Col)
     {
@@ -54,9 +54,9 @@ public class FightClubTriggerPlayer : MonoBehaviour
     /// <summary>The entrance pop-up's pay button; paying completes mission 4.</summary>
     public void OnFightClubCashClick()
     {
-        if (CostsManager.GetAvaliableCash() >= CostsManager.GetVehiclesCost(St))
+        if (CostsManager.GetAvaliableCash() >= CostsManager.GetVehiclesCost(CostName))
         {
-            CostsManager.DeductCash(CostsManager.GetVehiclesCost(St));
+            CostsManager.DeductCash(CostsManager.GetVehiclesCost(CostName));
             PlayerPrefs.SetInt("FightClubEntry", 1);
             if (!PlayerPrefs.HasKey(MyGamePrefs.Unlckd_Levels))
             {

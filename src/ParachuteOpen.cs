@@ -18,7 +18,7 @@ public class ParachuteOpen : MonoBehaviour
             FinalCameraAngle.instance.AllControlsOff();
         }
         // CanRotate only becomes true five seconds after spawn, and nothing shown reads it.
-        Invoke("BoolTrue", 5f);
+        Invoke("AllowRotation", 5f);
         if (Audio.instance)
         {
             Audio.instance.MenuGamePlay.clip = null;
@@ -55,7 +55,7 @@ public class ParachuteOpen : MonoBehaviour
     {
         UIHandler.instance.CallTryAgainBg();
     }
-    public void BoolTrue()
+    public void AllowRotation()
     {
         CanRotate = true;
     }

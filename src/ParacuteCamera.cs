@@ -26,6 +26,6 @@ public class ParacuteCamera : MonoBehaviour {
         // This dereferences ParacutePlayer without the null check above, so a missing parachute
         // fails here. A factor of 30 × deltaTime reaches 1 at a step of about 0.033 s, which means
         // a near snap.
-        transform.position = Vector3.Lerp(transform.position, ParacutePlayer.position + new Vector3(Distance.x, Distance.y, Distance.z), 30 * Time.deltaTime);
+        transform.position = Vector3.Lerp(transform.position, ParacutePlayer.position + Distance, 30 * Time.deltaTime);
     }
 }

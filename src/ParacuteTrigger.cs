@@ -38,7 +38,7 @@ public class ParacuteTrigger : MonoBehaviour {
             // starts in exactly the same place without a visible jump.
             MainCamera.SetActive(false);
 
-            GameObject ObjP = Instantiate(ParachutePrefab, InstPos, Quaternion.identity) as GameObject;
+            GameObject ObjP = Instantiate(ParachutePrefab, InstPos, Quaternion.identity);
             // ParacuteCamera finds its target by this exact name.
             ObjP.name = "Parachute";
             ParachuteCameraObj.SetActive(true);

@@ -18,10 +18,10 @@ public class RedBoxSuprHero : MonoBehaviour
             this.gameObject.GetComponent < MapMarker > ().isActive = false;
             this.gameObject.GetComponent<BoxCollider>().enabled = false;
             // The completion UI and Sam appear 1 s after the count is saved.
-            Invoke("Del", 1);
+            Invoke("ShowTaskComplete", 1);
         }
     }
-     public void Del()
+     public void ShowTaskComplete()
     {
         UIHandler.instance.CallTaskComplete();
         AfterRamp.instance.Sam.SetActive(true);

@@ -4,12 +4,12 @@ public class StuntsZoneEntry : MonoBehaviour {
 
 	public UnityEngine.UI.Text StuntsZoneRate;
 	public UnityEngine.UI.Text StuntZoneCoins;
-	string Str = "StuntZone";
+	string CostName = "StuntZone";
 
 	void OnEnable(){
 		// Shows the stored price for product 10, or "BUY" if none is stored.
 		StuntsZoneRate.text = PlayerPrefs.GetString (AdsManager.Instance.productIds [10].id.ToString (), "BUY");
-		StuntZoneCoins.text = CostsManager.GetVehiclesCost (Str).ToString ();
+		StuntZoneCoins.text = CostsManager.GetVehiclesCost (CostName).ToString ();
 	}
 
 	public void OnStuntsZoneBuyButtonClick () {
@@ -27,8 +27,8 @@ public class StuntsZoneEntry : MonoBehaviour {
 	public void OnStuntsZoneCashClick(){
 		// The cost is read again after the check, so the amount charged matches the stored cost at
 		// that moment.
-		if (CostsManager.GetAvaliableCash () >= CostsManager.GetVehiclesCost (Str)) {
-			CostsManager.DeductCash (CostsManager.GetVehiclesCost (Str));
+		if (CostsManager.GetAvaliableCash () >= CostsManager.GetVehiclesCost (CostName)) {
+			CostsManager.DeductCash (CostsManager.GetVehiclesCost (CostName));
 			Debug.LogError (AfterRamp.CurrentPlayer+"CurrentPlayer");
 			PlayerPrefs.SetInt ("StuntsZoneEntry", 1);
 			AfterRamp.instance.AllowCharacter ();
