@@ -334,7 +334,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         // Gun buttons appear from mission 15 on, and only for the character created by
         // InstantiatePlayer, which gets this exact name.
         if (AdsManager._PlayerprogressRef.MissionsCount >= 15 && CurrentPlayer.name == "character@T-Pose_New_V01")
@@ -383,7 +383,7 @@ public class AfterRamp : MonoBehaviour
             CharObj.transform.rotation = FightClubTriggerPos.transform.rotation;
             CurrentPlayer = CharObj;
             MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-            MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+            MiniMapCamera.Instance.Target = CurrentPlayer.transform;
             JstickClickChange(CurrentPlayer);
         }
         else if (FightClubTriggerPlayer.FightClubPlayerName == "BlueGaint")
@@ -398,7 +398,7 @@ public class AfterRamp : MonoBehaviour
             BlueJaint.transform.rotation = FightClubTriggerPos.transform.rotation;
             CurrentPlayer = BlueJaint;
             MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-            MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+            MiniMapCamera.Instance.Target = CurrentPlayer.transform;
             JstickClickChange(CurrentPlayer);
         }
         else if (FightClubTriggerPlayer.FightClubPlayerName == "SpiderLady")
@@ -413,7 +413,7 @@ public class AfterRamp : MonoBehaviour
             SpiderLady.transform.rotation = FightClubTriggerPos.transform.rotation;
             CurrentPlayer = SpiderLady;
             MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-            MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+            MiniMapCamera.Instance.Target = CurrentPlayer.transform;
             JstickClickChange(CurrentPlayer);
         }
         else if (FightClubTriggerPlayer.FightClubPlayerName == "RockMan")
@@ -428,7 +428,7 @@ public class AfterRamp : MonoBehaviour
             RockMan.transform.rotation = FightClubTriggerPos.transform.rotation;
             CurrentPlayer = RockMan;
             MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-            MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+            MiniMapCamera.Instance.Target = CurrentPlayer.transform;
             JstickClickChange(CurrentPlayer);
         }
         PlayerReachedDown = true;
@@ -439,7 +439,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         // The phone rings 2 seconds later. Phone only rings while CharParent is active.
         Invoke("Phone", 2);
         if (AdsManager._PlayerprogressRef.MissionsCount >= 15 && CurrentPlayer.name == "character@T-Pose_New_V01")
@@ -475,7 +475,7 @@ public class AfterRamp : MonoBehaviour
                 CharObj.transform.rotation = TempRotationN;
                 CurrentPlayer = CharObj;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 JstickClickChange(CurrentPlayer);
                 // From mission 15 on, gun buttons are shown only for the normal character. Each
                 // hero case hides them.
@@ -498,7 +498,7 @@ public class AfterRamp : MonoBehaviour
                 BlueJaint.transform.rotation = TempRotationB;
                 CurrentPlayer = BlueJaint;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 JstickClickChange(CurrentPlayer);
                 if (AdsManager._PlayerprogressRef.MissionsCount >= 15)
                 {
@@ -519,7 +519,7 @@ public class AfterRamp : MonoBehaviour
                 SpiderLady.transform.rotation = TempRotationS;
                 CurrentPlayer = SpiderLady;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 JstickClickChange(CurrentPlayer);
                 if (AdsManager._PlayerprogressRef.MissionsCount >= 15)
                 {
@@ -540,7 +540,7 @@ public class AfterRamp : MonoBehaviour
                 RockMan.transform.rotation = TempRotationR;
                 CurrentPlayer = RockMan;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 JstickClickChange(CurrentPlayer);
                 if (AdsManager._PlayerprogressRef.MissionsCount >= 15)
                 {
@@ -641,7 +641,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
     }
 
     public void BuyedBlueJaint()
@@ -683,7 +683,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         JstickClickChange(CurrentPlayer);
     }
 
@@ -723,7 +723,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         JstickClickChange(CurrentPlayer);
     }
 
@@ -763,7 +763,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         JstickClickChange(CurrentPlayer);
     }
 
@@ -827,7 +827,7 @@ public class AfterRamp : MonoBehaviour
         ObjButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
         TeleportButton.SetActive(true);
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         if (AdsManager._PlayerprogressRef.MissionsCount >= 15)
         {
             UIHandler.instance.GunAimImg.SetActive(true);
@@ -861,7 +861,7 @@ public class AfterRamp : MonoBehaviour
         }
         CurrentPlayer = CharObj;
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
     }
 
     public void CashUpdateOnHelp(int N)
@@ -1040,7 +1040,7 @@ public class AfterRamp : MonoBehaviour
             GenerateDinoTeleport();
         }
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         Obj.SetActive(false);
         // Mission 20 with all vehicles not unlocked shows task complete. At 19 with all vehicles
         // unlocked, the counter is advanced to 20 and saved first.
@@ -1288,7 +1288,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1313,7 +1313,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1338,7 +1338,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1363,7 +1363,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1388,7 +1388,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1413,7 +1413,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1442,7 +1442,7 @@ public class AfterRamp : MonoBehaviour
                 CurrentPlayer = F_Car;
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCanvas.SetActive(true);
                 break;
             case "C8":
@@ -1466,7 +1466,7 @@ public class AfterRamp : MonoBehaviour
                 Debug.LogError(CurrentPlayer);
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1491,7 +1491,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1516,7 +1516,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1541,7 +1541,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1567,7 +1567,7 @@ public class AfterRamp : MonoBehaviour
 
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1592,7 +1592,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1617,7 +1617,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1642,7 +1642,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1667,7 +1667,7 @@ public class AfterRamp : MonoBehaviour
                 }
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);
@@ -1693,7 +1693,7 @@ public class AfterRamp : MonoBehaviour
                 Debug.LogError(CurrentPlayer);
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-                MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+                MiniMapCamera.Instance.Target = CurrentPlayer.transform;
                 Debug.LogError(CurrentPlayer.name + "Nameee");
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
@@ -1835,7 +1835,7 @@ public class AfterRamp : MonoBehaviour
         MainCharObj.transform.rotation = Quaternion.identity;
         CurrentPlayer = MainCharObj;
         MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
-        MiniMapCamera.Instnace.Target = CurrentPlayer.transform;
+        MiniMapCamera.Instance.Target = CurrentPlayer.transform;
         // The check is done before the increment and is skipped during the tutorial. ExitCount 3
         // rings, then 4 and 5 do not, then 6 rings.
         if (ExitCount % 3 == 0 && PlayerPrefs.GetInt("Help") != 0)

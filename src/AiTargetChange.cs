@@ -112,7 +112,7 @@ public class AiTargetChange : MonoBehaviour
 		// when the screen appears.
 		if(Health <= 0)
 		{
-            UnityEngine.Debug.LogError("FailBg");
+            Debug.LogError("FailBg");
            
           Invoke("DelayFade",0.5f);
           Invoke("Delay",1.5f);

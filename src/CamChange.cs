@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class CamChange : MonoBehaviour {
     public int CamVal;
-    public static GameObject G;
-    public static GameObject Go;
+    public static GameObject MainCamera;
+    public static GameObject PlayerCamera;
 	void Start () {
-        // G and Go are static, so the last CamChange to run Start sets the cameras that every
+        // MainCamera and PlayerCamera are static, so the last CamChange to run Start sets the cameras that every
         // instance toggles.
-        G = GameObject.Find("Main Camera").gameObject;
-        Go = GameObject.Find("PlayerCamera").gameObject;
+        MainCamera = GameObject.Find("Main Camera");
+        PlayerCamera = GameObject.Find("PlayerCamera");
         // While saving is in progress, or when returning from the super hero room or the fight
         // club, the flags are cleared and the cameras are left as they are.
         if (AdsManager._PlayerprogressRef.PlayerSaving == 1 ||
             VehicleInst.IsPlayerInsideSuperHeroRoom ||
             VehicleInst.IsPlayerInsideTheFightClub) { VehicleInst.IsPlayerInsideSuperHeroRoom = false; VehicleInst.IsPlayerInsideTheFightClub = false; return; }
-        Go.GetComponent<Camera>().enabled = false;
-        G.GetComponent<Camera>().enabled = true;
+        PlayerCamera.GetComponent<Camera>().enabled = false;
+        MainCamera.GetComponent<Camera>().enabled = true;
     }
 	public void CameraChange() {
         if (Audio.instance)
@@ -34,12 +34,12 @@ public class CamChange : MonoBehaviour {
         switch (CamVal)
         {
             case 0:
-                Go.GetComponent<Camera>().enabled = false;
-                G.GetComponent<Camera>().enabled = true;
+                PlayerCamera.GetComponent<Camera>().enabled = false;
+                MainCamera.GetComponent<Camera>().enabled = true;
                 break;
             case 1:
-                Go.GetComponent<Camera>().enabled = true;
-                G.GetComponent<Camera>().enabled = false;
+                PlayerCamera.GetComponent<Camera>().enabled = true;
+                MainCamera.GetComponent<Camera>().enabled = false;
                 break;
         }
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class CamPositionChange : MonoBehaviour {
-    public bool CaMChangePosTrigger=false;
+    public bool CamChangePosTrigger=false;
     public static CamPositionChange instance;
 
     void Start()
@@ -19,6 +19,6 @@ public class CamPositionChange : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider Co)
     {
-        CaMChangePosTrigger = true;
+        CamChangePosTrigger = true;
     }
 }

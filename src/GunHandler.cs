@@ -22,7 +22,7 @@ public class GunHandler : MonoBehaviour {
 				// The collider is turned off so the pickup cannot trigger twice during the 5 s
 				// cinematic.
 				gameObject.GetComponent<BoxCollider> ().enabled = false;
-				Invoke ("Del", 5);
+				Invoke ("AfterGunCinematic", 5);
 			}
 			if (col.gameObject.transform.root.tag == "Player") {
 				BigCodeLibHandler.Instance.ShowToast ("Pick The Gun");
@@ -33,7 +33,7 @@ public class GunHandler : MonoBehaviour {
 	/// <summary>
 	/// Ends the cinematic, brings the player back and starts the next target.
 	/// </summary>
-	public void Del(){
+	public void AfterGunCinematic(){
 		UIHandler.instance.CallTaskComplete();
 		AfterRamp.instance.JohnToKill.SetActive (true);
 		AfterRamp.instance.HoldingGunCinematic.SetActive (false);

@@ -49,7 +49,7 @@ public class MarkerUI : MonoBehaviour {
         // The cast truncates, so 12.9 m shows as "12 m".
         int distance = (int) Vector3.Distance(PlayerCamera.transform.position, Target.transform.position);
 
-        Text_Dist.text = string.Empty + distance + " m";
+        Text_Dist.text = distance + " m";
 
     }
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class MiniMapCamera : MonoBehaviour
 {
-    public static MiniMapCamera Instnace;
+    public static MiniMapCamera Instance;
     public Transform Target;
 
     void Awake()
     {
-        Instnace = this;
+        Instance = this;
     }
 
     void LateUpdate()

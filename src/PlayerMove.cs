@@ -21,7 +21,7 @@ public class PlayerMove : MonoBehaviour
     GameObject ObjStandUp;
     public bool ZoomOut;
     GameObject Rag;
-    public GameObject o;
+    public GameObject RagHead;
     public bool FinalCamPanning;
     public bool RagDollOnce;
     public bool CanCamZoomOut;
@@ -73,7 +73,7 @@ public class PlayerMove : MonoBehaviour
 
         #region Input_Calculation
         float v = Input.GetAxis("Vertical") * OneRMinusOne;
-        float MME = MobileControls.instance.val * OneRMinusOne;
+        float mobileInput = MobileControls.instance.val * OneRMinusOne;
         float h = Input.GetAxis("Horizontal");
         #endregion
 
@@ -84,7 +84,7 @@ public class PlayerMove : MonoBehaviour
             // Mobile throttle is scaled by 50 and keyboard throttle by 100, so the two differ in
             // strength for the same input.
             if (MobileControls.instance.MobileControlsOn)
-                wheels[i].motorTorque = MME * 50;
+                wheels[i].motorTorque = mobileInput * 50;
             else
                 wheels[i].motorTorque = v * 100;
         }
@@ -176,7 +176,7 @@ public class PlayerMove : MonoBehaviour
         // exist, because Find returning null would throw.
         if (ThirdPersonController.LevelNum != 3 && ThirdPersonController.LevelNum != 4)
         {
-            o = GameObject.Find("RagHead").gameObject;
+            RagHead = GameObject.Find("RagHead");
             Invoke("StandUpAnimDelay", 1.5f);
         }
     }
@@ -189,18 +189,18 @@ public class PlayerMove : MonoBehaviour
         Rag.SetActive(false);
         // tmpAngle and rot are computed but never applied; the stand-up object is spawned with no
         // rotation.
-        float tmpAngle = Vector3.Angle(Rag.transform.GetChild(0).transform.position, o.transform.position) * Mathf.Rad2Deg;
+        float tmpAngle = Vector3.Angle(Rag.transform.GetChild(0).transform.position, RagHead.transform.position) * Mathf.Rad2Deg;
         Quaternion rot = Quaternion.Euler(0f, tmpAngle, 0f);
-        ObjStandUp = Instantiate(StandUp, Rag.transform.GetChild(0).transform.position, Quaternion.identity) as GameObject;
+        ObjStandUp = Instantiate(StandUp, Rag.transform.GetChild(0).transform.position, Quaternion.identity);
         SmoothFollow.instance.CameraTarget(ObjStandUp.transform);
         ObjStandUp.name = "MainStandUp";
         FinalCamPanning = true;
-        Invoke("Dela", 0.9f);
+        Invoke("IJustGotSound", 0.9f);
         // Timeline from stand-up: sound plays at 0.9 s, control passes to the character at 3.7 s,
         // and this car is deactivated one second later.
         Invoke("DelayPlayerStartAfterRamp", 3.7f);
     }
-    void Dela()
+    void IJustGotSound()
     {
         if (Audio.instance)
         {
@@ -234,18 +234,18 @@ public class PlayerMove : MonoBehaviour
     /// </summary>
     public void CreateRageDoll()
     {
-        Rag = Instantiate(RagdollPrefab, this.gameObject.transform.position, this.gameObject.transform.rotation) as GameObject;
+        Rag = Instantiate(RagdollPrefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
         SmoothFollow.instance.CameraTarget(Rag.transform);
         Rag.name = "MainRagdoll";
         MainChar.gameObject.SetActive(false);
         RagDollOnce = true;
-        Invoke("FreZe", 1f);
+        Invoke("Freeze", 1f);
     }
     /// <summary>
     /// One second after the ragdoll spawns, the car is left with only its X position frozen, which
     /// replaces any earlier constraint.
     /// </summary>
-    public void FreZe()
+    public void Freeze()
     {
         Rigidbody R = this.gameObject.GetComponent<Rigidbody>();
         R.constraints = RigidbodyConstraints.FreezePositionX;

@@ -11,11 +11,11 @@ public class RepairHandler : MonoBehaviour
 {
     public static RepairHandler instance;
 
-    GameObject Gam;
+    GameObject Car;
 
     void OnEnable()
     {
-        Gam = AfterRamp.CurrentPlayer;
+        Car = AfterRamp.CurrentPlayer;
         // Time scale 0 pauses physics and timed updates while the prompt is up.
         Time.timeScale = 0;
     }
@@ -54,7 +54,7 @@ public class RepairHandler : MonoBehaviour
     {
         // Uses the player stored when the prompt opened, not the current one, so a swap while open
         // repairs the earlier object.
-        Gam.GetComponent<AiTargetChange>().ResetAllHealthAndDamage();
+        Car.GetComponent<AiTargetChange>().ResetAllHealthAndDamage();
         RCC_DashboardInputs.instance.CarExitButton.GetComponent<Button>().interactable = true;
         AfterRamp.instance.RepairCarHelp.SetActive(false);
         gameObject.SetActive(false);

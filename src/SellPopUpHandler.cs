@@ -82,7 +82,7 @@ public class SellPopUpHandler : MonoBehaviour
             AfterRamp.CurrentPlayer = AfterRamp.instance.CharObj;
             // The map and minimap follow the character from here on.
             MapCanvasController.Instance.playerTransform = AfterRamp.CurrentPlayer.transform;
-            MiniMapCamera.Instnace.Target = AfterRamp.CurrentPlayer.transform;
+            MiniMapCamera.Instance.Target = AfterRamp.CurrentPlayer.transform;
             BigCodeLibHandler.Instance.ShowToast("congratulations 5000 Cash Added Successfully");
 
 

@@ -68,7 +68,7 @@ public class SmoothFollow : MonoBehaviour
         }
         else
         {
-            if (CamPositionChange.instance.CaMChangePosTrigger)
+            if (CamPositionChange.instance.CamChangePosTrigger)
             {
                 PlayerMove.CameraShift = false;
                 transform.eulerAngles = new Vector3(Mathf.Lerp(transform.eulerAngles.x, transform.eulerAngles.x - 5, 5f * Time.deltaTime), transform.eulerAngles.y, transform.eulerAngles.z);
@@ -85,7 +85,7 @@ public class SmoothFollow : MonoBehaviour
             {   
                  // While the trigger is active, the position is already set above; this return
                  // skips the default follow so it is not overwritten.
-                 if(CamPositionChange.instance.CaMChangePosTrigger)  return;
+                 if(CamPositionChange.instance.CamChangePosTrigger)  return;
                 transform.position = Vector3.Lerp(transform.position, target.transform.position + DistanceV, 10 * Time.deltaTime);
             }
 

@@ -198,9 +198,9 @@ public class TpsChar : MonoBehaviour
 	}
 
 	[PunRPC]
-	private void RPC_SetPlayerName (string playerNmae)
+	private void RPC_SetPlayerName (string playerName)
 	{
-		playerNameDisplay.text = playerNmae;
+		playerNameDisplay.text = playerName;
 	}
 
 	/// <summary>
@@ -213,8 +213,7 @@ public class TpsChar : MonoBehaviour
 		// The time is stored and parsed with the device's current culture format.
 		DateTime CurrTimer = DateTime.Parse (PlayerPrefs.GetString ("CarsCal", System.DateTime.Now.ToString ()));
 		TimeSpan timeDiffer = System.DateTime.Now.Subtract (CurrTimer);
-		double Days = timeDiffer.TotalHours;
-		return Days;
+		return timeDiffer.TotalHours;
 	}
 
 	/// <summary>

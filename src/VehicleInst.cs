@@ -11,7 +11,7 @@ public class VehicleInst : MonoBehaviour {
 
     public static VehicleInst instance;
 
-    public GameObject MainCa;
+    public GameObject MainCamera;
     public GameObject MobileControlsObj;
 
     public GameObject PauseButt;
@@ -38,7 +38,7 @@ public class VehicleInst : MonoBehaviour {
             else if(IsPlayerInsideSuperHeroRoom==true && IsPlayerInsideTheFightClub==false)
             {
                 IsPlayerInsideSuperHeroRoom = true;
-                MainCa.SetActive(false);
+                MainCamera.SetActive(false);
                 MobileControlsObj.SetActive(false);
                 PauseButt.SetActive(false);
                 CamButton.SetActive(false);
@@ -49,7 +49,7 @@ public class VehicleInst : MonoBehaviour {
 			{
 
 				IsPlayerInsideTheFightClub = true;
-				MainCa.SetActive (false);
+				MainCamera.SetActive (false);
 				Debug.LogError ("FightClub");
 				MobileControlsObj.SetActive (false);
 				PauseButt.SetActive (false);
@@ -59,7 +59,7 @@ public class VehicleInst : MonoBehaviour {
         }
         else
         {
-            MainCa.SetActive(false);
+            MainCamera.SetActive(false);
             MobileControlsObj.SetActive(false);
             PauseButt.SetActive(false);
             CamButton.SetActive(false);
@@ -72,7 +72,7 @@ public class VehicleInst : MonoBehaviour {
 			else if (IsPlayerInsideSuperHeroRoom == true && IsPlayerInsideTheFightClub==false)
 			{
 				IsPlayerInsideSuperHeroRoom = true;
-				MainCa.SetActive(false);
+				MainCamera.SetActive(false);
 				MobileControlsObj.SetActive(false);
 				PauseButt.SetActive(false);
 				CamButton.SetActive(false);
@@ -81,10 +81,10 @@ public class VehicleInst : MonoBehaviour {
 
 			else if (IsPlayerInsideTheFightClub == true && IsPlayerInsideSuperHeroRoom == false)
 			{
-				Debug.LogError ("Voooochindi");
+				Debug.LogError ("FromFightClub");
 				Debug.LogError (FightClubTriggerPlayer.PlayerIn+"PlayerIn");
 				IsPlayerInsideTheFightClub = true;
-				MainCa.SetActive(false);
+				MainCamera.SetActive(false);
 				Debug.LogError ("FightClub");
 				MobileControlsObj.SetActive(false);
 				PauseButt.SetActive(false);

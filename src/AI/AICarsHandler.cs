@@ -93,7 +93,6 @@ namespace AI
                 t_AI.GetComponent<AICarController>().RotateTowardsTarget();
                 t_AI.GetComponent<AICarController>().brake = false;
                 t_AI.GetComponent<AICarController>().startMoving = true;
-                t_AI.GetComponent<AICarController>().brake = false;
 
                 instantiatedAIObjects.Add(t_AI);
                 // Registered globally here and removed again in Update when the player leaves.

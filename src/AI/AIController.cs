@@ -68,7 +68,7 @@ namespace AI
                 }
                 // A player hit is always lethal; disabling the capsule stops further collisions
                 // with the body.
-                DecreaseHealth((short)100);
+                DecreaseHealth(100);
                 GetComponent<CapsuleCollider>().enabled = false;
             }
 
@@ -111,11 +111,11 @@ namespace AI
         {
             if (tag.Equals("AI_Head"))
             {
-                DecreaseHealth((short)100);
+                DecreaseHealth(100);
             }
             else
             {
-                DecreaseHealth((short)30);
+                DecreaseHealth(30);
 
                
                 if (!isDead)

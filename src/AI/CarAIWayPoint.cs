@@ -36,10 +36,8 @@ namespace AI
         /// </summary>
         public Vector3 TransformPointInTargetDirection()
         {
-            Vector3 pos = Vector3.zero;
             Vector3 direction = (_targetTransform.position - transform.position).normalized;
-            pos = transform.position + direction * 5F;
-            return pos;
+            return transform.position + direction * 5F;
         }
     }
 }
