@@ -108,7 +108,7 @@ public static class Scenes
         "ObjectivePopUpHandler.Polestxt#2", "ObjectivePopUpHandler.Benchstxt#2", "ObjectivePopUpHandler.Treestxt#2",
         "ArcheryLevelsPopupHandler.FightNowButtons#60", "ArcheryLevelsPopupHandler.LevelStrips#60", "ArcheryLevelsPopupHandler.TimerObject#60",
         "ArcheryLevelsPopupHandler.TimerTexts#60", "ArcheryUIHandler.spr_Gift#3", "SoundsHandler.EffectClips#4", "CustTrigger.AllNonCustObjects#2", "PlayerMove.wheels#4", "PlayerMove.Meshes#4",
-        "TeleportPopUpHandler.AllTelelportButtons#9", "TeleportPopUpHandler.WatchVideoIcons#9", "TeleportPopUpHandler.WatchVideoTexts#9",
+        "TeleportPopUpHandler.AllTeleportButtons#9", "TeleportPopUpHandler.WatchVideoIcons#9", "TeleportPopUpHandler.WatchVideoTexts#9",
         "obj_LevelCompelte.isShowStars=true", "ArcheryUIHandler.targetFor1Star=12", "ArcheryUIHandler.obj_Stars#3", "LevelCompleteAnimationHandler.obj_Stars#3",
     };
 

@@ -347,7 +347,7 @@ public class AfterRamp : MonoBehaviour
     public void ReturnToRampFromFightClub()
     {
         Debug.LogError("Came");
-        Debug.LogError(CurrentPlayer + "Playyyyyeeerrr");
+        Debug.LogError(CurrentPlayer + "Player");
         if (Audio.instance)
         {
             Audio.instance.BGMusic(Audio.instance.CityAmigence);
@@ -1218,9 +1218,9 @@ public class AfterRamp : MonoBehaviour
         Debug.LogError(CurrentPlayer.name);
         CurrentPlayer.GetComponent<CharacterMotor>().UpdateLifting();
         // The throw button appears 0.7 seconds after lifting starts.
-        Invoke("Delayyyy", 0.7f);
+        Invoke("ShowThrowButton", 0.7f);
     }
-    public void Delayyyy()
+    public void ShowThrowButton()
     {
         ThrowButton.SetActive(true);
     }
@@ -1694,7 +1694,7 @@ public class AfterRamp : MonoBehaviour
                 CurrentPlayer = F_Car;
                 MapCanvasController.Instance.playerTransform = CurrentPlayer.transform;
                 MiniMapCamera.Instance.Target = CurrentPlayer.transform;
-                Debug.LogError(CurrentPlayer.name + "Nameee");
+                Debug.LogError(CurrentPlayer.name + "Name");
                 RccCamera.SetActive(true);
                 RCC_Camera.obj.SetPlayerCar(F_Car);
                 RccCanvas.SetActive(true);

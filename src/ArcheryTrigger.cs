@@ -32,7 +32,7 @@ public class ArcheryTrigger : MonoBehaviour
 			if(!ZoneLockHandler.Instance.IsZoneUnlocked(ZoneType.Archery))
 			{
 				Debug.LogError("ZoneUnlocked");
-				UIHandler.instance.CallArcheyLevels();
+				UIHandler.instance.CallArcheryLevels();
 			}
 		}
 		if(Col.gameObject.transform.root.tag == "Tps")
@@ -58,7 +58,7 @@ public class ArcheryTrigger : MonoBehaviour
 	 	}
 	 		if(AdsManager._PlayerprogressRef.ArcheyUnlock==1)
 	       {        
-		   UIHandler.instance.CallArcheyLevels();
+		   UIHandler.instance.CallArcheryLevels();
 	       }
 				else
 				{

@@ -49,7 +49,7 @@ public class ArcheryZoneEntranceHandler : MonoBehaviour
                 }
 
 
-		UIHandler.instance.CallArcheyLevels ();
+		UIHandler.instance.CallArcheryLevels ();
 	    	this.gameObject.SetActive (false);
             }
         }

@@ -524,7 +524,7 @@ public class CharacterCustamization : MonoBehaviour {
     }
     public void AfterWarenAnimPlay()
     {
-        WarenBeachTrigger.instance.AfterWarenMaxCOnvo();
+        WarenBeachTrigger.instance.AfterWarenMaxConvo();
     }
 
     /// <summary>

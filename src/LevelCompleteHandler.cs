@@ -13,7 +13,7 @@ public class LevelCompleteHandler : MonoBehaviour {
     public Text TotalCash;
     public static LevelCompleteHandler instance;
     private int RewardCash = 0;
-    public GameObject DoubleRewardButton, UnlockAllVehicles, CongratsBG, RewardStar1, RewardStar2, RewardStart3, PlayButton;
+    public GameObject DoubleRewardButton, UnlockAllVehicles, CongratsBG, RewardStar1, RewardStar2, RewardStar3, PlayButton;
     public GameObject[] AllPopUps;
     public static int DoubleCash = 0;
 
@@ -67,7 +67,7 @@ public class LevelCompleteHandler : MonoBehaviour {
         // 950 gives three. Later Star*Anim calls also switch on the lower stars, so the repeated
         // invokes only re-activate them. The upper stars of an earlier showing go off first.
         RewardStar2.SetActive(false);
-        RewardStart3.SetActive(false);
+        RewardStar3.SetActive(false);
         if (RewardCash >= 500)
         { Invoke("Star1Anim", 1); }
         if (RewardCash >= 700)
@@ -170,7 +170,7 @@ public class LevelCompleteHandler : MonoBehaviour {
     {
         RewardStar1.SetActive(true);
         RewardStar2.SetActive(true);
-        RewardStart3.SetActive(true);
+        RewardStar3.SetActive(true);
     }
 
     /// <summary>
@@ -179,9 +179,7 @@ public class LevelCompleteHandler : MonoBehaviour {
     public void PlayButtonOn()
     {
         PlayButton.SetActive(true);
-        float Delay = 0;
-        iTween.ScaleTo(PlayButton, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.5, "delay", Delay, "easeType", iTween.EaseType.easeOutBack));
-        Delay += 0.15f;
+        iTween.ScaleTo(PlayButton, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.5, "delay", 0, "easeType", iTween.EaseType.easeOutBack));
     }
 
     public void Rate()
@@ -326,7 +324,7 @@ public class LevelCompleteHandler : MonoBehaviour {
         CostsManager.AddCash(DoubleCash);
     }
 
-    public void Delayaa()
+    public void AllTargetsOn()
     {
         AiCarsInst.instance.AllTargetsOn();
     }

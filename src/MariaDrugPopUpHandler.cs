@@ -34,7 +34,7 @@ public class MariaDrugPopUpHandler : MonoBehaviour {
             AfterRamp.instance.Maria.GetComponent<MapMarker>().isActive = false;
             AfterRamp.instance.Maria.transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
 
-            Invoke("De", 1);
+            Invoke("ShowTaskComplete", 1);
         }
     }
 
@@ -43,7 +43,7 @@ public class MariaDrugPopUpHandler : MonoBehaviour {
         gameObject.SetActive(false);
     }
 
-    public void De()
+    public void ShowTaskComplete()
     {
         UIHandler.instance.CallTaskComplete();
         AfterRamp.instance.Invoke("MarinaOff", 2);

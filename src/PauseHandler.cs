@@ -3,8 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class PauseHandler : MonoBehaviour {
     
-	public PauseHandler () {
-	}
 
     /// <summary>
     /// Opening the pause panel freezes time and hides the camera button, and closing it undoes

@@ -30,11 +30,11 @@ public class SampopupHandler : MonoBehaviour {
 
 			AfterRamp.instance.Sam.GetComponent<BoxCollider>().enabled = false;
 			// Invoked by name; renaming De breaks this.
-			Invoke("De", 1);
+			Invoke("ShowTaskComplete", 1);
 		}
 	}
 
-	public void De()
+	public void ShowTaskComplete()
 	{
 		AfterRamp.instance.Sam.GetComponent<MapMarker> ().isActive = false;
 		AfterRamp.instance.Invoke("SamOff", 2);

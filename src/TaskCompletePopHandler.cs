@@ -12,7 +12,7 @@ public class TaskCompletePopHandler : MonoBehaviour
     public GameObject DoubleRewardButton, UnlockAllVehicles;
     public static int DoubleCash;
 
-    public GameObject CongratsBG, RewardStar1, RewardStar2, RewardStart3, PlayButton;
+    public GameObject CongratsBG, RewardStar1, RewardStar2, RewardStar3, PlayButton;
 
     public GameObject[] AllPopUps;
     void Awake()
@@ -57,7 +57,7 @@ public class TaskCompletePopHandler : MonoBehaviour
         // Invokes only turn on stars that are already on. The upper stars of an earlier showing go
         // off first.
         RewardStar2.SetActive(false);
-        RewardStart3.SetActive(false);
+        RewardStar3.SetActive(false);
         if (RewardCash >= 100)
         {
             Invoke("Star1Anim", 1);
@@ -183,17 +183,14 @@ public class TaskCompletePopHandler : MonoBehaviour
     {
         RewardStar1.SetActive(true);
         RewardStar2.SetActive(true);
-        RewardStart3.SetActive(true);
+        RewardStar3.SetActive(true);
     }
 
     public void PlayButtonOn()
     {
         PlayButton.SetActive(true);
 
-        float delay = 0;
-        // The delay is always 0 at this call; the line after it has no effect.
-        iTween.ScaleTo(PlayButton, iTween.Hash("scale", new Vector3(1, 1, 1), "time", .5, "delay", delay, "easeType", iTween.EaseType.easeOutBack));
-        delay = delay + .15f;
+        iTween.ScaleTo(PlayButton, iTween.Hash("scale", new Vector3(1, 1, 1), "time", .5, "delay", 0, "easeType", iTween.EaseType.easeOutBack));
     }
 
     public void Rate()
@@ -289,7 +286,7 @@ public class TaskCompletePopHandler : MonoBehaviour
         CostsManager.AddCash(DoubleCash);
     }
 
-    public void Delayaa()
+    public void AllTargetsOn()
     {
         AiCarsInst.instance.AllTargetsOn();
     }

@@ -14,7 +14,7 @@ public class TeleportPopUpHandler : MonoBehaviour
     public static string UnlockAllTeleports = "UnlockAllTeleports";
     public static TeleportPopUpHandler instance;
 
-    public GameObject[] AllTelelportButtons;
+    public GameObject[] AllTeleportButtons;
 
     public GameObject HandHelpObj;
     public GameObject closeButton;
@@ -77,13 +77,13 @@ public class TeleportPopUpHandler : MonoBehaviour
         // scrolling are turned off.
         if (PlayerPrefs.GetInt("Help") == 0)
         {
-            AllTelelportButtons[0].GetComponent<Button>().interactable = true;
-            iTween.PunchScale(AllTelelportButtons[0], iTween.Hash("x", 0.4f, "y", .4f, "time", 1f, "looptype", iTween.LoopType.loop));
+            AllTeleportButtons[0].GetComponent<Button>().interactable = true;
+            iTween.PunchScale(AllTeleportButtons[0], iTween.Hash("x", 0.4f, "y", .4f, "time", 1f, "looptype", iTween.LoopType.loop));
             HandHelpObj.SetActive(true);
 
-            for (int i = 1; i < AllTelelportButtons.Length; i++)
+            for (int i = 1; i < AllTeleportButtons.Length; i++)
             {
-                AllTelelportButtons[i].GetComponent<Button>().interactable = false;
+                AllTeleportButtons[i].GetComponent<Button>().interactable = false;
                 WatchVideoIcons[i].SetActive(false);
             }
             WatchVideoIcons[0].SetActive(false);
@@ -95,9 +95,9 @@ public class TeleportPopUpHandler : MonoBehaviour
         }
         else
         {
-            for (int i = 1; i < AllTelelportButtons.Length; i++)
+            for (int i = 1; i < AllTeleportButtons.Length; i++)
             {
-                AllTelelportButtons[i].GetComponent<Button>().interactable = true;
+                AllTeleportButtons[i].GetComponent<Button>().interactable = true;
             }
             closeButton.SetActive(true);
             ScrollRectOff.GetComponent<ScrollRect>().enabled = true;
@@ -108,7 +108,7 @@ public class TeleportPopUpHandler : MonoBehaviour
     {
         // This starts at 1; index 0 never shows a watch icon, and index 1 is hidden after the
         // loop.
-        for (int i = 1; i < AllTelelportButtons.Length; i++)
+        for (int i = 1; i < AllTeleportButtons.Length; i++)
         {
             if (PlayerPrefs.GetInt(UnlockAllTeleports) != 1)
             {
@@ -148,7 +148,7 @@ public class TeleportPopUpHandler : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("Help") == 0)
         {
-            iTween.Stop(AllTelelportButtons[0]);
+            iTween.Stop(AllTeleportButtons[0]);
             HandHelpObj.SetActive(false);
         }
         AfterRamp.instance.SetMapPoS(0);

@@ -363,11 +363,11 @@ public class TpsChar : MonoBehaviour
 		if (Click) {
 			Debug.LogError ("Aim");
 			gameObject.GetComponent<CharacterMotor> ().InputWeapon (1);
-			UIHandler.instance.ShootINterCheck (true);
+			UIHandler.instance.ShootInterCheck (true);
 		} else {
 			Debug.LogError ("NoAim");
 			gameObject.GetComponent<CharacterMotor> ().InputWeapon (0);
-			UIHandler.instance.ShootINterCheck (false);
+			UIHandler.instance.ShootInterCheck (false);
 		}
 	}
 }

@@ -273,7 +273,7 @@ public class UIHandler : MonoBehaviour
 		FightClubLevelsPopUp.SetActive (false);
 	}
 
-	public void CallArcheyLevels()
+	public void CallArcheryLevels()
 	{
 		ArcheryLevels.SetActive (true);
 	}
@@ -307,7 +307,7 @@ public class UIHandler : MonoBehaviour
 		ArcheryEntrancePopUp.SetActive (false);
 	}
 
-	public void ShootINterCheck(bool B)
+	public void ShootInterCheck(bool B)
 	{
 		// Enables or disables the shoot button without hiding it.
 		GunShootImg.GetComponent<Button>().interactable= B;

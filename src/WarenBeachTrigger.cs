@@ -26,7 +26,7 @@ public class WarenBeachTrigger : MonoBehaviour
         }
     }
 
-    public void AfterWarenMaxCOnvo()
+    public void AfterWarenMaxConvo()
     {
         AfterRamp.instance.WarenNMaxConvo.SetActive(false);
         AfterRamp.instance.Invoke("WarenOff", 2);

@@ -54,9 +54,7 @@ public class tryAgainHandler : MonoBehaviour
 	public void PlayButtonOn()
 	{
 		PlayButton.SetActive (true);
-		float Delay = 0.00f;
-		iTween.ScaleTo (PlayButton, iTween.Hash ("scale", new Vector3 (1f, 1f, 1f), "time", 0.5f, "delay", Delay, "easeType", iTween.EaseType.easeOutBack));
-		Delay += 0.15f;
+		iTween.ScaleTo (PlayButton, iTween.Hash ("scale", new Vector3 (1f, 1f, 1f), "time", 0.5f, "delay", 0, "easeType", iTween.EaseType.easeOutBack));
 	}
 	public void UpdateLFCash()
 	{
