@@ -1069,7 +1069,7 @@ public class AfterRamp : MonoBehaviour
             // is spawned ahead.
             CurrentPlayer.GetComponent<Rigidbody>().velocity = Vector3.zero;
         }
-        GameObject Instancedteleport = Instantiate(HelpDinoTeleport) as GameObject;
+        GameObject Instancedteleport = Instantiate(HelpDinoTeleport);
         Instancedteleport.transform.parent = CurrentPlayer.transform.root;
         // The teleport is placed 8 units along the current forward direction, for example a player
         // at (0,0,0) facing +z gets it at (0,0,8). It is then detached, so it stays put while the

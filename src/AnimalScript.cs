@@ -5,7 +5,7 @@ public class AnimalScript : MonoBehaviour {
 	public GameObject _obj1;
 
 	public float mfMaxRotval;
-	public float mfime;
+	public float mfTime;
 	public float mfDelay;
 
 
@@ -69,7 +69,7 @@ public class AnimalScript : MonoBehaviour {
 		if (_obj1)
 		{
 			// Ping-pongs _obj1 on local x between its start and mfMaxMove.
-			iTween.MoveTo (_obj1, iTween.Hash ( "x", mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "Delay", mfDelay, "islocal", true));
+			iTween.MoveTo (_obj1, iTween.Hash ( "x", mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "Delay", mfDelay, "islocal", true));
 		}
 
 	}
@@ -78,7 +78,7 @@ public class AnimalScript : MonoBehaviour {
 		if (_obj1)
 		{
 			// Swings between the current x angle and -mfMaxRotval; this tween is not local.
-			iTween.RotateTo (_obj1, iTween.Hash ("x", -mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "Delay", mfDelay,"looptype", iTween.LoopType.pingPong));
+			iTween.RotateTo (_obj1, iTween.Hash ("x", -mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "Delay", mfDelay,"looptype", iTween.LoopType.pingPong));
 		}
 
 	}

@@ -8,7 +8,7 @@ public enum ObjType
 public class BalloonEffects : MonoBehaviour {
 	public ObjType MyobjType;
 	public float mfRadius;
-	Vector3 mvStartpos;
+	Vector3 mvStartPos;
 	Vector3 mvNewpos;
 
 	public GameObject obMoveObj;
@@ -18,11 +18,11 @@ public class BalloonEffects : MonoBehaviour {
 	/// The start position is captured again on every enable.
 	/// </summary>
 	void OnEnable(){
-		mvStartpos = obMoveObj.transform.localPosition;
+		mvStartPos = obMoveObj.transform.localPosition;
 
 		if (MyobjType == ObjType.Ballon)
 		{
-			Randompos();
+			RandomPos();
 		}
 		else if(MyobjType == ObjType.HotAirBAllon)
 		{
@@ -30,15 +30,15 @@ public class BalloonEffects : MonoBehaviour {
 		}
 	}
 
-	void Randompos(){
+	void RandomPos(){
 
 		// The offset is taken around the local origin, not the start position, and z keeps the
 		// start depth. For example, radius 3 gives x and y within -3..3.
 		mvNewpos = Random.insideUnitSphere * mfRadius;
-		mvNewpos.z = mvStartpos.z;
-		// oncomplete calls Randompos again, so the wandering chains for as long as the object
+		mvNewpos.z = mvStartPos.z;
+		// oncomplete calls RandomPos again, so the wandering chains for as long as the object
 		// lives.
-		iTween.MoveTo (obMoveObj, iTween.Hash ("position", mvNewpos, "time", mfMoveTime, "easetype", iTween.EaseType.linear,"oncomplete","Randompos","oncompletetarget",this.gameObject,"islocal",true));
+		iTween.MoveTo (obMoveObj, iTween.Hash ("position", mvNewpos, "time", mfMoveTime, "easetype", iTween.EaseType.linear,"oncomplete","RandomPos","oncompletetarget",this.gameObject,"islocal",true));
 
 		// The int overload gives a tilt of -20..19 degrees.
 		iTween.RotateTo (obMoveObj, iTween.Hash ("z", Random.Range(-20,20), "time", mfMoveTime, "easetype", iTween.EaseType.linear,"islocal",true));
@@ -48,7 +48,7 @@ public class BalloonEffects : MonoBehaviour {
 
 		// The sway stays within mfRadius of the start x. For example, start 2 and radius 1 give
 		// 1..3.
-		mvNewpos.x = Random.Range (mvStartpos.x - mfRadius, mvStartpos.x + mfRadius);
+		mvNewpos.x = Random.Range (mvStartPos.x - mfRadius, mvStartPos.x + mfRadius);
 		iTween.MoveTo (obMoveObj, iTween.Hash ("x", mvNewpos.x, "time", mfMoveTime, "easetype", iTween.EaseType.linear,"oncomplete","FallingDown","oncompletetarget",this.gameObject,"islocal",true));
 		iTween.RotateTo (obMoveObj, iTween.Hash ("z", Random.Range(-10,10), "time", 3, "easetype", iTween.EaseType.easeInOutSine,"islocal",true));
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class BalloonManager : MonoBehaviour {
 	public static BalloonManager Instance;
 	public GameObject _BalloonPrefab;
-	public List<GameObject> _Ml_BallolList;
+	public List<GameObject> _Ml_BalloonList;
 
 	public int MaxBalloonOnScreen;
 
@@ -20,7 +20,7 @@ public class BalloonManager : MonoBehaviour {
 	{
 
 		Instance = this;
-		_Ml_BallolList = new List<GameObject>();
+		_Ml_BalloonList = new List<GameObject>();
 		MyBalloonRoutine = StartCoroutine (CreatingBalloonFunction(2));
 	}
 
@@ -35,9 +35,9 @@ public class BalloonManager : MonoBehaviour {
 
 		yield return new WaitForSeconds (MyDelay);
 
-		if (_Ml_BallolList.Count < MaxBalloonOnScreen)
+		if (_Ml_BalloonList.Count < MaxBalloonOnScreen)
 		{
-			GameObject obj = Instantiate (_BalloonPrefab) as GameObject;
+			GameObject obj = Instantiate (_BalloonPrefab);
 
 
 			 // The int overload gives xval in -2..1. For example, Xvalues 10 plus -2 spawns at x
@@ -46,13 +46,13 @@ public class BalloonManager : MonoBehaviour {
 			mv_BallonPos.x = Xvalues[i % Xvalues.Length] + xval;
 			i++;
 			obj.transform.position = mv_BallonPos;
-			_Ml_BallolList.Add (obj.gameObject);
+			_Ml_BalloonList.Add (obj.gameObject);
 
 			
 		}
 
 		// The Xvalues index returns to 0 once the list is full.
-		if (_Ml_BallolList.Count == MaxBalloonOnScreen)
+		if (_Ml_BalloonList.Count == MaxBalloonOnScreen)
 		{
 			i = 0;
 		}
@@ -84,9 +84,9 @@ public class BalloonManager : MonoBehaviour {
 	public void DeleteingFromList(GameObject Obj)
 	{
 		// The list holds balloon parents, so the hit object's parent is removed.
-		if (_Ml_BallolList.Count > 0 && Obj.transform.parent != null)
+		if (_Ml_BalloonList.Count > 0 && Obj.transform.parent != null)
 		{
-			_Ml_BallolList.Remove (Obj.transform.parent.gameObject);
+			_Ml_BalloonList.Remove (Obj.transform.parent.gameObject);
 		}
 	}
 

@@ -21,7 +21,7 @@ public class DualRotation : MonoBehaviour {
 	public GameObject _obj2;
 
 	public float mfMaxRotval;
-	public float mfime;
+	public float mfTime;
 	public float mfDelay;
 
 
@@ -189,32 +189,32 @@ public class DualRotation : MonoBehaviour {
 	void RotateXaxis(){
 
 		if(_obj1)
-		{iTween.RotateTo (_obj1, iTween.Hash ("x", mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));}
+		{iTween.RotateTo (_obj1, iTween.Hash ("x", mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));}
 
 		if(_obj2)
-		{iTween.RotateTo (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));}
+		{iTween.RotateTo (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));}
 
 	}
 
 	void RotateZaxis(){
 
 		if(_obj1)
-		{iTween.RotateTo (_obj1, iTween.Hash ("z", -mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay));}
+		{iTween.RotateTo (_obj1, iTween.Hash ("z", -mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay));}
 
 		// _obj2 waits half as long. For example, mfDelay 1 gives 1 s and 0.5 s, so the two pieces
 		// swing out of step.
 		if(_obj2)
-		{iTween.RotateTo (_obj2, iTween.Hash ("z", -mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2));}
+		{iTween.RotateTo (_obj2, iTween.Hash ("z", -mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2));}
 
 	}
 	void RotateZHangingaxis(){
 
 		// Swings on x like X_Axis, but with staggered delays.
 		if(_obj1)
-		{iTween.RotateTo (_obj1, iTween.Hash ("x", mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay));}
+		{iTween.RotateTo (_obj1, iTween.Hash ("x", mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay));}
 
 		if(_obj2)
-		{iTween.RotateTo (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2));}
+		{iTween.RotateTo (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2));}
 
 	}
 
@@ -223,12 +223,12 @@ public class DualRotation : MonoBehaviour {
 		if(_obj1)
 		{
 			// Moves the two objects along local z in opposite directions.
-			iTween.MoveTo (_obj1, iTween.Hash ( "z", -mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
+			iTween.MoveTo (_obj1, iTween.Hash ( "z", -mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
 		}
 
 		if(_obj2)
 		{
-			iTween.MoveTo (_obj2, iTween.Hash ( "z", mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
+			iTween.MoveTo (_obj2, iTween.Hash ( "z", mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
 		}
 
 	}
@@ -239,12 +239,12 @@ public class DualRotation : MonoBehaviour {
 		{
 			// Moves the two objects along local x in opposite directions; _obj2 starts after half
 			// the delay.
-			iTween.MoveTo (_obj1, iTween.Hash ("x", -mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
+			iTween.MoveTo (_obj1, iTween.Hash ("x", -mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
 		}
 
 		if(_obj2)
 		{
-			iTween.MoveTo (_obj2, iTween.Hash ("x", mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2,"islocal",true));
+			iTween.MoveTo (_obj2, iTween.Hash ("x", mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay/2,"islocal",true));
 		}
 
 		if(WheelsList.Count > 0)
@@ -254,7 +254,7 @@ public class DualRotation : MonoBehaviour {
 
 				// Wheels turn to 180 degrees on local x and back, with the same period as the
 				// body's move.
-				iTween.RotateTo (WheelsList[i].gameObject, iTween.Hash ("x", 180, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
+				iTween.RotateTo (WheelsList[i].gameObject, iTween.Hash ("x", 180, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));
 			}
 		}
 	}
@@ -262,13 +262,13 @@ public class DualRotation : MonoBehaviour {
 
 	void RotationFull(){
 
-		// RotateBy amounts are in full turns. mfMaxRotval 1 spins 360 degrees every mfime seconds,
+		// RotateBy amounts are in full turns. mfMaxRotval 1 spins 360 degrees every mfTime seconds,
 		// and the two objects spin opposite ways.
 		if(_obj1)
-		{iTween.RotateBy (_obj1, iTween.Hash ("x", -mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop,"islocal",true));}
+		{iTween.RotateBy (_obj1, iTween.Hash ("x", -mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop,"islocal",true));}
 
 		if(_obj2)
-		{iTween.RotateBy (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop,"islocal",true));}
+		{iTween.RotateBy (_obj2, iTween.Hash ("x", mfMaxRotval, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop,"islocal",true));}
 
 	}
 
@@ -276,7 +276,7 @@ public class DualRotation : MonoBehaviour {
 
 		// Slides _obj1 on local y to mfMaxMove and back.
 		if(_obj1)
-		{iTween.MoveTo (_obj1, iTween.Hash ("y", mfMaxMove, "time", mfime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));}
+		{iTween.MoveTo (_obj1, iTween.Hash ("y", mfMaxMove, "time", mfTime, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong,"Delay",mfDelay,"islocal",true));}
 
 	}
 

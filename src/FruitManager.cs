@@ -10,7 +10,7 @@ public class FruitManager : MonoBehaviour {
 	float Sineval;
 	float CosVal;
 
-	public float MAxMove;
+	public float MaxMove;
 	public float Speed;
 	List<GameObject> FruitsOnScreen = new List<GameObject>();
 

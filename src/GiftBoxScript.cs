@@ -16,8 +16,8 @@ public class GiftBoxScript : MonoBehaviour {
 
 		// The effect spawns 1 unit below the hit object. After 1.24 s a root object is destroyed;
 		// otherwise its parent is hidden. The effect is then removed.
-		GameObject OBJ = Instantiate (_ParticleEffet) as GameObject;
-		OBJ.transform.position = Obj.transform.position + new Vector3(0,-1,0);
+		GameObject particle = Instantiate (_ParticleEffet);
+		particle.transform.position = Obj.transform.position + new Vector3(0,-1,0);
 		yield return new WaitForSeconds(1.24f);
 		if (Obj.transform.parent == null)
 		{
@@ -27,6 +27,6 @@ public class GiftBoxScript : MonoBehaviour {
 		{
 			Obj.transform.parent.gameObject.SetActive (false);
 		}
-		Destroy (OBJ);
+		Destroy (particle);
 	}
 }

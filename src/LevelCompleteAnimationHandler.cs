@@ -35,7 +35,7 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
     [Header("STARS")]
     public GameObject[] obj_Stars;
     bool isStarsDone;
-    int totalScoreForLeaderbaord;
+    int totalScoreForLeaderboard;
     public GameObject obj_2xBtn;
 
     void Awake()
@@ -272,15 +272,15 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
         {
             PlayerPrefs.SetInt("LevelScore_" + StaticVariables.iCurrentLevel, rewardVal);
         }
-        totalScoreForLeaderbaord = 0;
+        totalScoreForLeaderboard = 0;
         // The leaderboard value is the sum of the bests for levels 1 to iTotalLevels. Unplayed
         // levels read as 0.
         for (int i = 1; i <= StaticVariables.iTotalLevels; i++)
         {
-            totalScoreForLeaderbaord += PlayerPrefs.GetInt("LevelScore_" + i);
+            totalScoreForLeaderboard += PlayerPrefs.GetInt("LevelScore_" + i);
         }
-        Debug.Log("TOtalScoe :: " + totalScoreForLeaderbaord);
-        ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitScore, totalScoreForLeaderbaord);
+        Debug.Log("TotalScore :: " + totalScoreForLeaderboard);
+        ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitScore, totalScoreForLeaderboard);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class LevelData : MonoBehaviour {
 	/// Only a parent that is still in the list is removed, and only while more than one remains, so
 	/// the last target always stays. The hit object needs a parent and is hidden 1.26 s later.
 	/// </summary>
-	public IEnumerator TargetDisabiling(GameObject local_Obj)
+	public IEnumerator TargetDisabling(GameObject local_Obj)
 	{
 		if (ml_Targets.Count > 1 && ml_Targets.Contains(local_Obj.transform.parent.gameObject))
 		{
@@ -200,7 +200,7 @@ public class LevelManagerScript : MonoBehaviour {
 
 			if (StaticVariables.mGameMode == eGameMode.TimeBased)
 			{
-				Debug.Log("Set TIme ::" + TimerBasedLevels [LevelNo].GetComponent<LevelData> ().TotalGametime);
+				Debug.Log("Set Time ::" + TimerBasedLevels [LevelNo].GetComponent<LevelData> ().TotalGametime);
 
 				GameTimerHandler.Instance.UpdateTime(TimerBasedLevels [LevelNo].GetComponent<LevelData> ().TotalGametime);
 			}
@@ -217,7 +217,7 @@ public class LevelManagerScript : MonoBehaviour {
 		// having been activated.
 		if (LevelObjectEnabled.GetComponent<LevelData>().TargetCount > 0)
 		{
-			StartCoroutine(LevelObjectEnabled.GetComponent<LevelData>().TargetDisabiling(Main_obj));
+			StartCoroutine(LevelObjectEnabled.GetComponent<LevelData>().TargetDisabling(Main_obj));
 		}
 	}
 }
