@@ -128,7 +128,7 @@ public static class Scenes
         "Power_FootBazo.CurrentPower=FootBazo", "GameManager.Btn_SuperPowers#3",
         "GameManager.FightingPlayers=Fighter1,Fighter2,Fighter3,Fighter4", "Level_Manager.mg_Levels=FightLevel0,FightLevel1,FightLevel2,FightLevel3,FightLevel4,FightLevel5,FightLevel6,FightLevel7,FightLevel8,FightLevel9,FightLevel10,FightLevel11,FightLevel12,FightLevel13,FightLevel14,FightLevel15,FightLevel16,FightLevel17,FightLevel18,FightLevel19,FightLevel20,FightLevel21,FightLevel22,FightLevel23,FightLevel24,FightLevel25,FightLevel26,FightLevel27,FightLevel28,FightLevel29,FightLevel30",
         "Level_Info.mi_TotalAIChar=3", "Animator.stateTag=Player_Attack", "FightPlayerController.PlayerHealth=100",
-        "AIPrefab_Handler.mg_AIPrefabs=*Enemy", "AIPrefab_Handler.mg_TutoChar=*Enemy", "AIPrefab_Handler.mg_BossPrafabs=*Enemy",
+        "AIPrefab_Handler.mg_AIPrefabs=*Enemy", "AIPrefab_Handler.mg_TutoChar=*Enemy", "AIPrefab_Handler.mg_BossPrefabs=*Enemy",
         "Counting.Text_Count#4", "Tween_LC.Players#3", "GameManager.Stars#3", "SoundsManager.Clips#12", "TimerScript.TimeInSec=60", "Swipe_Controller.Is_CanSwipe=true",
     };
 

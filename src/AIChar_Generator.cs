@@ -98,7 +98,7 @@ public class AIChar_Generator : MonoBehaviour
                 Level_Info.myScript.mb_BossLevel = false;
                 Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mb_BossLevel = false;
                 int iBossIndex = Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mi_BossIndex;
-                mg_CurrentAIChar = Instantiate(AIPrefab_Handler.myScript.mg_BossPrafabs[iBossIndex].gameObject, mg_InsPos.transform.position, Quaternion.identity);
+                mg_CurrentAIChar = Instantiate(AIPrefab_Handler.myScript.mg_BossPrefabs[iBossIndex].gameObject, mg_InsPos.transform.position, Quaternion.identity);
                 PlayArea_Controller.myScript.Panel_BossBar.SetActive(true);
             }
 
@@ -120,14 +120,14 @@ public class AIChar_Generator : MonoBehaviour
         else if (GameManager.myScript.GameMode == GameManager.GameModes.Survival || GameManager.myScript.GameMode == GameManager.GameModes.TimerAttack)
         {
             _iRandomval = Random.Range(0, AIPrefab_Handler.myScript.mg_AIPrefabs.Length);
-            int iBossRandval = Random.Range(0, AIPrefab_Handler.myScript.mg_BossPrafabs.Length);
+            int iBossRandval = Random.Range(0, AIPrefab_Handler.myScript.mg_BossPrefabs.Length);
             _iInsAICount++;
             // _iInsAICount is reset to zero at the boss, so with mi_BossCharIndex 5 a boss appears
             // on every fifth spawn. A value of 0 or less is never matched and no boss appears.
             if (_iInsAICount == SurvivalMode_Handler.myScript.mi_BossCharIndex)
             {
                 _iInsAICount = 0;
-                mg_CurrentAIChar = Instantiate(AIPrefab_Handler.myScript.mg_BossPrafabs[iBossRandval].gameObject, mg_InsPos.transform.position, Quaternion.identity);
+                mg_CurrentAIChar = Instantiate(AIPrefab_Handler.myScript.mg_BossPrefabs[iBossRandval].gameObject, mg_InsPos.transform.position, Quaternion.identity);
             }
 
             else
@@ -149,7 +149,7 @@ public class AIChar_Generator : MonoBehaviour
         {
             Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mb_BossLevel = false;
             int iBossIndex = Level_Manager.myScript.mg_Levels[PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)].GetComponent<Level_Info>().mi_BossIndex;
-            InstatiateAI.Instance.AttackingAI.Add(Instantiate(AIPrefab_Handler.myScript.mg_BossPrafabs[iBossIndex].gameObject, mg_InsPos.transform.position, Quaternion.identity));
+            InstatiateAI.Instance.AttackingAI.Add(Instantiate(AIPrefab_Handler.myScript.mg_BossPrefabs[iBossIndex].gameObject, mg_InsPos.transform.position, Quaternion.identity));
         }
     }
 

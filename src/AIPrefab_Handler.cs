@@ -8,7 +8,7 @@ public class AIPrefab_Handler : MonoBehaviour
     public static AIPrefab_Handler myScript;
     public GameObject[] mg_TutoChar;
     public GameObject[] mg_AIPrefabs;
-    public GameObject[] mg_BossPrafabs;
+    public GameObject[] mg_BossPrefabs;
 
     void Awake()
     {

@@ -280,12 +280,12 @@ public class FightPlayerController : MonoBehaviour {
 		{
 			// The effect spawns at the hand's emission point and lives 1 s. col must be set before
 			// ApplyHit.
-			GameObject _HitPartickle = (GameObject)Instantiate (
-				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity); 
+			GameObject _HitParticle = (GameObject)Instantiate (
+				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().ApplyHit();
-			Destroy(_HitPartickle, 1.0f);
+			Destroy(_HitParticle, 1.0f);
 		}
 	}
 
@@ -306,12 +306,12 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.UpperCut_L) 
 		{
-			GameObject _HitPartickle = (GameObject)Instantiate (
-				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity); 
+			GameObject _HitParticle = (GameObject)Instantiate (
+				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().ApplyHit();
-			Destroy(_HitPartickle, 1.0f);
+			Destroy(_HitParticle, 1.0f);
 		}
 	}
 
@@ -335,12 +335,12 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.MidUpperCut_R) 
 		{
-			GameObject _HitPartickle = (GameObject)Instantiate (
-				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity); 
+			GameObject _HitParticle = (GameObject)Instantiate (
+				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().ApplyHit();
-			Destroy(_HitPartickle, 1.0f);
+			Destroy(_HitParticle, 1.0f);
 		}
 	}
 
@@ -361,12 +361,12 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.MidUpperCut_L) 
 		{
-			GameObject _HitPartickle = (GameObject)Instantiate (
-				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity); 
+			GameObject _HitParticle = (GameObject)Instantiate (
+				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().ApplyHit();
-			Destroy(_HitPartickle, 1.0f);
+			Destroy(_HitParticle, 1.0f);
 		}
 	}
 

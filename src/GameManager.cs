@@ -14,7 +14,7 @@ public class GameManager : MonoBehaviour {
     public GameObject IntroCam;
     public GameObject GamePlayCam;
     public Image PlayerLifeBar;
-    public Image PlayerLifeBerRed;
+    public Image PlayerLifeBarRed;
     public Image PlayerStaminaBar;
     public GameObject Text_Appre;
     public GameObject Loading;
@@ -411,7 +411,7 @@ public class GameManager : MonoBehaviour {
 
 		// The red bar tweens from its current fill to the new one over 0.5 s after a 0.25 s delay,
 		// trailing the main bar.
-		ValueTo.SetValueTo(PlayerLifeBerRed.gameObject, PlayerLifeBerRed.fillAmount, FightPlayerController.myScript.PlayerHealth / 100f, 0.5f, 0.25f, iTween.EaseType.linear);
+		ValueTo.SetValueTo(PlayerLifeBarRed.gameObject, PlayerLifeBarRed.fillAmount, FightPlayerController.myScript.PlayerHealth / 100f, 0.5f, 0.25f, iTween.EaseType.linear);
 
     }
     public void CheckPlayerStaminaBar()
@@ -421,14 +421,14 @@ public class GameManager : MonoBehaviour {
         // PStamina of 4 or more shows a full bar.
         PlayerStaminaBar.fillAmount = 0.2f + (PStamina / 100) * 20;
 
-        ValueTo.SetValueTo(PlayerLifeBerRed.gameObject, PlayerLifeBerRed.fillAmount, FightPlayerController.myScript.PlayerHealth / 100f, 0.5f, 0.25f, iTween.EaseType.linear);
+        ValueTo.SetValueTo(PlayerLifeBarRed.gameObject, PlayerLifeBarRed.fillAmount, FightPlayerController.myScript.PlayerHealth / 100f, 0.5f, 0.25f, iTween.EaseType.linear);
 
     }
     /// <summary>
     /// Declining the continue means a level fail of type 100 in story mode. In the other modes it
     /// counts as a completed run.
     /// </summary>
-    public void RajectedVideoLife()
+    public void RejectedVideoLife()
 	{
 		Time.timeScale = 1;
 		if (GameMode == GameModes.Story) {
@@ -573,7 +573,7 @@ public class GameManager : MonoBehaviour {
     /// This pays the last level-complete amount a second time. The button is then hidden so it
     /// cannot be paid again.
     /// </summary>
-    public void DoubleRewardSucces()
+    public void DoubleRewardSuccess()
     {
         SetCoins(CurrentLCCoins);
         BtnDoubleReward.gameObject.SetActive(false);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Player_CollisionHandler : MonoBehaviour
 {
-	public GameObject mg_EmmisionPos;
+	public GameObject mg_EmissionPos;
 	/// <summary>
 	/// Static, so one hit lock is shared by every instance until AfterHit clears it.
 	/// </summary>
@@ -121,7 +121,7 @@ public class Player_CollisionHandler : MonoBehaviour
 			if (col.GetComponentInParent<AIChar_Handler> ().m_AIState != AIChar_Handler.e_AIState.AI_Dead) {
 
 
-				GameObject tempFX = Instantiate (GameManager.myScript.mg_PlayerHitFX, mg_EmmisionPos.transform.position, Quaternion.identity) as GameObject;
+				GameObject tempFX = Instantiate (GameManager.myScript.mg_PlayerHitFX, mg_EmissionPos.transform.position, Quaternion.identity);
 				Destroy (tempFX, 1f);
 			
 
@@ -153,17 +153,17 @@ public class Player_CollisionHandler : MonoBehaviour
 					_tempcount++;
 					// Praise and a star come at the 5th and 10th hit of one combo.
 					if (_tempcount == 5) {
-						Show_ApprciationText ();
+						Show_AppreciationText ();
 					}
 					if (_tempcount == 10) {
-						Show_ApprciationText ();
+						Show_AppreciationText ();
 					}
 					// Cancels the pending reset, then schedules a new one, so the combo lasts
 					// while hits come within 2 seconds.
 					CheckHitTrue ();
 					Invoke ("CheckHitFalse", 2f);
-					Text_Up.myScript.Instantaite_Text (("+" + _ihealthdecVal), 50f);
-					Text_Up.myScript.Instantaite_Text2 (("Hit " + _tempcount), -100f);
+					Text_Up.myScript.Instantiate_Text (("+" + _ihealthdecVal), 50f);
+					Text_Up.myScript.Instantiate_Text2 (("Hit " + _tempcount), -100f);
 				}
 
 
@@ -209,7 +209,7 @@ public class Player_CollisionHandler : MonoBehaviour
 		}
 	}
 
-	public void Show_ApprciationText ()
+	public void Show_AppreciationText ()
 	{
 		// Stars stop at 3; the praise text still shows.
 		if (GameManager.myScript.StarCount < 3) {

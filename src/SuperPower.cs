@@ -46,12 +46,12 @@ public class SuperPower : MonoBehaviour
 		ValueTo.SetValueTo (FillRed.gameObject, 0.0f, 1.0f, PowerFillTime, 0.0f, iTween.EaseType.linear);
 		AlphaScript.AlphFade (Icon.gameObject, 1.0f, PowerFillTime, 0.0f, iTween.EaseType.linear, true);
 
-		Invoke ("PowerFillled", PowerFillTime);
+		Invoke ("PowerFilled", PowerFillTime);
 
 
 	}
 
-	public void PowerFillled ()
+	public void PowerFilled ()
 	{
 
 		// Only the flag matching CurrentPower is set, so the other two stay false on this object.

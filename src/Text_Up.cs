@@ -22,11 +22,11 @@ public class Text_Up : MonoBehaviour {
 		myScript = this;
 	}
 
-	public void Instantaite_Text(string String_ToShow, float TempValue)
+	public void Instantiate_Text(string String_ToShow, float TempValue)
 	{
 		// The world position is replaced at once by the localPosition set after parenting. Only
 		// TempValue and the local y of 110 decide where the text starts.
-		Clone = Instantiate(MainText, new Vector3(0,110,0), Quaternion.identity) as GameObject;
+		Clone = Instantiate(MainText, new Vector3(0,110,0), Quaternion.identity);
 		Clone.gameObject.transform.SetParent (GameCanvas.transform);
 		Clone.gameObject.SetActive(true);
 		Clone.gameObject.transform.localScale  = new Vector3(0.8f, 0.8f, 0.8f);
@@ -50,9 +50,9 @@ public class Text_Up : MonoBehaviour {
 		Destroy(Clone, 2);
 	}
     
-	public void Instantaite_Text2(string String_ToShow, float TempValue)
+	public void Instantiate_Text2(string String_ToShow, float TempValue)
 	{
-		Clone = Instantiate(MainText2, new Vector3(0,110,0), Quaternion.identity) as GameObject;
+		Clone = Instantiate(MainText2, new Vector3(0,110,0), Quaternion.identity);
 		Clone.gameObject.transform.SetParent (GameCanvas.transform);
 		Clone.gameObject.SetActive(true);
 		Clone.gameObject.transform.localScale  = new Vector3(0.8f, 0.8f, 0.8f);
@@ -73,11 +73,11 @@ public class Text_Up : MonoBehaviour {
 		Destroy(Clone, 1.5f);
 	}
 	/// <summary>
-	/// Same as Instantaite_Text2 but spawned from MainText3.
+	/// Same as Instantiate_Text2 but spawned from MainText3.
 	/// </summary>
-	public void Instantaite_Text3(string String_ToShow, float TempValue)
+	public void Instantiate_Text3(string String_ToShow, float TempValue)
 	{
-		Clone = Instantiate(MainText3, new Vector3(0,110,0), Quaternion.identity) as GameObject;
+		Clone = Instantiate(MainText3, new Vector3(0,110,0), Quaternion.identity);
 		Clone.gameObject.transform.SetParent (GameCanvas.transform);
 		Clone.gameObject.SetActive(true);
 		Clone.gameObject.transform.localScale  = new Vector3(0.8f, 0.8f, 0.8f);

@@ -54,7 +54,7 @@ public class Tween_LC : MonoBehaviour
         }
     }
 	
-	public void ShowChatacter()
+	public void ShowCharacter()
 	{
 		// Sets the far clip plane of the follow camera to 15 before the 3D object moves to the
 		// local origin.

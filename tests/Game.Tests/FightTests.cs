@@ -160,8 +160,8 @@ public class FightTests : GameTest
         Do("wait 6.5");
         Assert.True(Swipe_Controller.myScript.Is_Swipe);
         Assert.Equal(GameManager.e_GameState.GamePlay, GameManager.myScript.m_GameState);
-        Do("call GameManager.DoubleRewardSucces");
-        Do("call GameManager.RajectedVideoLife");
+        Do("call GameManager.DoubleRewardSuccess");
+        Do("call GameManager.RejectedVideoLife");
         Assert.Equal(GameManager.e_GameState.LevelFail, GameManager.myScript.m_GameState);
     }
 
