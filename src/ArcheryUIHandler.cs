@@ -828,19 +828,19 @@ public class ArcheryUIHandler : MonoBehaviour
             {
                 // Best scores are stored per difficulty under str_TimeAttackScore with suffixes 1
                 // to 4. A difficulty with no stored value shows the PlayerPrefs default of 0.
-                txt_TimeModeBestScore.text = string.Empty + PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "1");
+                txt_TimeModeBestScore.text = PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "1").ToString();
             }
             else if (StaticVariables.mModeDifficulty == eModeDifficulty.Medium)
             {
-                txt_TimeModeBestScore.text = string.Empty + PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "2");
+                txt_TimeModeBestScore.text = PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "2").ToString();
             }
             else if (StaticVariables.mModeDifficulty == eModeDifficulty.Hard)
             {
-                txt_TimeModeBestScore.text = string.Empty + PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "3");
+                txt_TimeModeBestScore.text = PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "3").ToString();
             }
             else if (StaticVariables.mModeDifficulty == eModeDifficulty.VeryHard)
             {
-                txt_TimeModeBestScore.text = string.Empty + PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "4");
+                txt_TimeModeBestScore.text = PlayerPrefs.GetInt(StaticVariables.str_TimeAttackScore + "4").ToString();
             }
             Debug.Log("UPDATE TIME ::");
             GameTimerHandler.Instance.SetTimerUpdateValues(true);
@@ -863,7 +863,7 @@ public class ArcheryUIHandler : MonoBehaviour
 
     void UpdateTimeVal(int timeInSec)
     {
-        txt_TimeValue.text = string.Empty + timeInSec;
+        txt_TimeValue.text = timeInSec.ToString();
     }
 
     void UpdateArrowCount(int val)
@@ -942,7 +942,7 @@ public class ArcheryUIHandler : MonoBehaviour
 
         obj_WindIndicationArrow.transform.localEulerAngles = new Vector3(0, 0, windAngle);
         obj_WindIndication.SetActive(true);
-        txt_WindIndication.text = string.Empty + windVal.ToString("0.00") + " ms";
+        txt_WindIndication.text = windVal.ToString("0.00") + " ms";
         obj_WindIndication.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
         obj_WindIndication.GetComponent<RectTransform>().localScale = Vector3.one * 2;
 
@@ -955,8 +955,8 @@ public class ArcheryUIHandler : MonoBehaviour
     /// </summary>
     void SetPowerUpCurrentVal()
     {
-        txt_WindPowerCount.text = string.Empty + StaticVariables.iTotalWindResistance;
-        txt_ZoomPowerCount.text = string.Empty + StaticVariables.iTotalZoomPowerUp;
+        txt_WindPowerCount.text = StaticVariables.iTotalWindResistance.ToString();
+        txt_ZoomPowerCount.text = StaticVariables.iTotalZoomPowerUp.ToString();
 
         if (StaticVariables.iTotalZoomPowerUp <= 0)
             DeactivatePowerUp(obj_ZoomPower);
@@ -1069,13 +1069,13 @@ public class ArcheryUIHandler : MonoBehaviour
             }
         }
 
-        txt_ScoreInGame.text = string.Empty + scoreVal;
+        txt_ScoreInGame.text = scoreVal.ToString();
         // Sets x to 0 and keeps y, so the pop-up starts centred horizontally each time.
         obj_ScoreBase.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, obj_ScoreBase.GetComponent<RectTransform>().anchoredPosition.y);
 
         // The running total is updated before the per-mode handlers, which read scoreInLevel.
         scoreInLevel += scoreVal;
-        txt_CareerScore.text = string.Empty + scoreInLevel;
+        txt_CareerScore.text = scoreInLevel.ToString();
 
         if (StaticVariables.mGameMode == eGameMode.CareerLevel)
         {
@@ -1240,7 +1240,7 @@ public class ArcheryUIHandler : MonoBehaviour
 
     void OnTimerModeUpdateScore()
     {
-        txt_TimeModeScore.text = string.Empty + scoreInLevel;
+        txt_TimeModeScore.text = scoreInLevel.ToString();
 
         arrowCount--;
         UpdateArrowCount(arrowCount);

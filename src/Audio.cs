@@ -47,48 +47,48 @@ public class Audio : MonoBehaviour
 		
 	}
 	
-	public void BGMusic(AudioClip Aud)
+	public void BGMusic(AudioClip clip)
 	{
 		if(PlayerPrefs.GetInt("Audio") == 1)
 		{
-			MenuGamePlay.clip=Aud;
+			MenuGamePlay.clip=clip;
 			MenuGamePlay.Play();
 		}
 	}
 	
-	public void Shout(AudioClip Au)
+	public void Shout(AudioClip clip)
 	{
 		if(PlayerPrefs.GetInt("Audio") == 1)
 		{
-           ButtonClick.clip=Au;
+           ButtonClick.clip=clip;
 		   ButtonClick.Play();
 		}
 	}
 	
-	public void PhoneRingPlay(AudioClip Aud)
+	public void PhoneRingPlay(AudioClip clip)
 	{
 		if(PlayerPrefs.GetInt("Audio") == 1)
 		{
-			PhoneRingAS.clip=Aud;
+			PhoneRingAS.clip=clip;
 			PhoneRingAS.Play();
 		}
 	}
  
 	
-	public void Heavy(AudioClip Aud)
+	public void Heavy(AudioClip clip)
 	{
 		if(PlayerPrefs.GetInt("Audio") == 1)
 		{
-			HeavyBreathAudioSo.clip=Aud;
+			HeavyBreathAudioSo.clip=clip;
 			HeavyBreathAudioSo.Play();
 		}
 	}
 	
-	public void OnButtonClick(AudioClip Audi)
+	public void OnButtonClick(AudioClip clip)
 	{
 		if(PlayerPrefs.GetInt("Audio")==1)
 		{
-			ButtonClick.clip=Audi;
+			ButtonClick.clip=clip;
 			ButtonClick.Play();
 		}
 	}

@@ -19,8 +19,8 @@ public class GameTimerHandler : MonoBehaviour {
 		int min ;
 		int sec;
 		float _fulltime;
-		float _fColorChnageTime = 1;
-		float _fColorChnageTimeCu = 1;
+		float _fColorChangeTime = 1;
+		float _fColorChangeTimeCu = 1;
 		[SerializeField] private Color BaseColor = Color.white;
 		[SerializeField] private Color AlertColor = Color.red;
 		public static GameTimerHandler Instance {
@@ -44,7 +44,7 @@ public class GameTimerHandler : MonoBehaviour {
 				if (mf_LevelCompleteTimer == 0) {
 						mf_LevelCompleteTimer = 0;
 				}
-				txt_TimerText.text = string.Empty + Mathf.CeilToInt (mf_LevelCompleteTimer);
+				txt_TimerText.text = Mathf.CeilToInt (mf_LevelCompleteTimer).ToString ();
 				txt_TimerText.color = BaseColor;
 		}
 
@@ -70,7 +70,7 @@ public class GameTimerHandler : MonoBehaviour {
 				// For 125 seconds, min is 2 and sec is 5; neither is displayed here.
 				min = Mathf.CeilToInt (mf_LevelCompleteTimer) / 60;
 				sec = Mathf.CeilToInt (mf_LevelCompleteTimer) % 60;
-				txt_TimerText.text = string.Empty + Mathf.CeilToInt (mf_LevelCompleteTimer);
+				txt_TimerText.text = Mathf.CeilToInt (mf_LevelCompleteTimer).ToString ();
 				txt_TimerText.color = BaseColor;
 		}
 
@@ -95,10 +95,10 @@ public class GameTimerHandler : MonoBehaviour {
 						}
 
 						if (isColorChange) {
-								_fColorChnageTimeCu += Time.deltaTime;
-								// Since _fColorChnageTimeCu starts at 1, the first alert frame
+								_fColorChangeTimeCu += Time.deltaTime;
+								// Since _fColorChangeTimeCu starts at 1, the first alert frame
 								// toggles at once; after that the color toggles every second.
-								if (_fColorChnageTimeCu >= _fColorChnageTime) {
+								if (_fColorChangeTimeCu >= _fColorChangeTime) {
 										if (colorVal == 0) {
 												txt_TimerText.color = AlertColor;
 										} else {
@@ -108,10 +108,10 @@ public class GameTimerHandler : MonoBehaviour {
 										if (colorVal > 1) {
 												colorVal = 0;
 										}
-										_fColorChnageTimeCu = 0;
+										_fColorChangeTimeCu = 0;
 								}
 						}
-						txt_TimerText.text = string.Empty + Mathf.CeilToInt (mf_LevelCompleteTimer);
+						txt_TimerText.text = Mathf.CeilToInt (mf_LevelCompleteTimer).ToString ();
 						if (img_TimerProgressbar) {
 								// Fill goes from 1 down to 0 as the timer counts down; past zero
 								// it is negative, which Image clamps.

@@ -42,16 +42,16 @@ public class InstructionHandler : MonoBehaviour
 		                          "looptype", iTween.LoopType.pingPong,
 		                          "time", 1f, "onupdate", "OnAlphaGroupUpdate", "onupdatetarget", gameObject));
 						img_PressHoldArea.enabled = true;		
-						txt_Ins.text = string.Empty + str_PressHold;
+						txt_Ins.text = str_PressHold;
 	
 				} else if (insID == 2) {
 						img_PressHoldArea.enabled = false;
-						txt_Ins.text = string.Empty + str_Release;
+						txt_Ins.text = str_Release;
 
 				} else if (insID == 3) {
 						obj_TapToContinue.SetActive (true);
 						img_HandWind.enabled = true;
-						txt_Ins.text = string.Empty + str_Wind;
+						txt_Ins.text = str_Wind;
 						iTween.MoveTo (img_HandWind.gameObject, iTween.Hash (
 		                         "x", img_HandWind.GetComponent<RectTransform> ().localPosition.x - 20f,
 		                         "time", 0.35f,
@@ -61,7 +61,7 @@ public class InstructionHandler : MonoBehaviour
 
 				} else if (insID == 4) {
 						img_HandZoom.enabled = true;
-						txt_Ins.text = string.Empty + str_Zoom;
+						txt_Ins.text = str_Zoom;
 						iTween.MoveTo (img_HandZoom.gameObject, iTween.Hash (
 		                         "x", img_HandZoom.GetComponent<RectTransform> ().localPosition.x - 20f,
 		                         "time", 0.35f,
@@ -71,7 +71,7 @@ public class InstructionHandler : MonoBehaviour
 
 				} else if (insID == 5) {
 						img_ArrowCount.enabled = true;
-						txt_Ins.text = string.Empty + str_ArrowCount;
+						txt_Ins.text = str_ArrowCount;
 						// Also uses img_HandWind's y, so the arrow-count hint moves to that height
 						// plus 20.
 						iTween.MoveTo (img_ArrowCount.gameObject, iTween.Hash (
@@ -83,7 +83,7 @@ public class InstructionHandler : MonoBehaviour
 
 				} else if (insID == 6) {
 						img_ScoreArea.enabled = true;
-						txt_Ins.text = string.Empty + str_ScoreArea;
+						txt_Ins.text = str_ScoreArea;
 						iTween.MoveTo (img_ScoreArea.gameObject, iTween.Hash (
 		                         "y", img_ScoreArea.GetComponent<RectTransform> ().localPosition.y + 20f,
 		                         "time", 0.35f,

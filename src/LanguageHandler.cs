@@ -18,7 +18,7 @@ public class LanguageHandler : MonoBehaviour
         Instance = this;
     }
 
-    public void SetLanguageIndexxx(int index)
+    public void SetLanguageIndex(int index)
     {
         PlayerPrefs.SetInt("LanguageIndex", index);
         PlayerPrefs.Save();

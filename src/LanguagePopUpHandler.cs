@@ -28,7 +28,7 @@ public class LanguagePopUpHandler : MonoBehaviour {
 	}
 
 	public void OnLanguageClick(int num){
-		LanguageHandler.Instance.SetLanguageIndexxx (num);
+		LanguageHandler.Instance.SetLanguageIndex (num);
 		OnCloseClick ();
 	}
 }

@@ -237,11 +237,11 @@ public class LevelCompleteAnimationHandler : MonoBehaviour {
     }
     public void UpdateScoreVal(float val)
     {
-        obj_ScoreVal.text = string.Empty + Mathf.RoundToInt(val);
+        obj_ScoreVal.text = Mathf.RoundToInt(val).ToString();
     }
     public void UpdateRewardVal(float val)
     {
-        obj_RewardsVal.text = string.Empty + Mathf.RoundToInt(val);
+        obj_RewardsVal.text = Mathf.RoundToInt(val).ToString();
     }
     #endregion
 

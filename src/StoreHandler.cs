@@ -148,7 +148,7 @@ public class StoreHandler : MonoBehaviour
         AdsManager.Instance.ShowMoreGames();
     }
 
-    public void OnFreCashClick()
+    public void OnFreeCashClick()
     {
         AdsManager.Instance.ShowRewardedVideo(RewardType.Coins);
     }

@@ -54,7 +54,7 @@ public class ThirdPersonController : MonoBehaviour
 
     public Text HelpText;
 
-    public GameObject[] WhaNFB;
+    public GameObject[] HelpStartPoints;
    
     public static string currentVehicleName;
 	public static int LevelNum ;
@@ -120,9 +120,9 @@ public class ThirdPersonController : MonoBehaviour
         
         if (PlayerPrefs.GetInt("Help") == 0 && PlayerPrefs.GetInt("OnlyDinoCoins") != 0)
         {
-            // Places the player in front of a randomly chosen entry of WhaNFB on the first visit,
+            // Places the player in front of a randomly chosen entry of HelpStartPoints on the first visit,
             // when the help counter is still zero and OnlyDinoCoins is nonzero.
-            GameObject Help = WhaNFB[Random.Range(0, WhaNFB.Length)];
+            GameObject Help = HelpStartPoints[Random.Range(0, HelpStartPoints.Length)];
             this.gameObject.transform.position = Help.transform.position;
             // The counter is raised before the check below, so in this case the delayed help popup
             // is skipped.
@@ -297,7 +297,7 @@ public class ThirdPersonController : MonoBehaviour
 	/// Without a connection only a toast is shown; with one the share is opened and the vehicle
 	/// unlocked straight away, with no check that the share finished.
 	/// </summary>
-	public void WhatsappShareToUnlokVehicle() {
+	public void WhatsappShareToUnlockVehicle() {
 
 		if (Application.internetReachability == NetworkReachability.NotReachable) 
 		{
@@ -820,7 +820,7 @@ public class ThirdPersonController : MonoBehaviour
 	/// Every listed vehicle requests the same rewarded video; the reward handler decides which
 	/// vehicle it applies to. A name outside the list does nothing.
 	/// </summary>
-	public void VideoCouneDecrementOnCilck()
+	public void VideoCountDecrementOnClick()
 	{
 		MYSTRING = this.hit.collider.gameObject.name;
 		switch (MYSTRING)
@@ -911,7 +911,7 @@ public class ThirdPersonController : MonoBehaviour
 		UnlockDescriptions [3].SetActive (false);
 	}
 
-	public void VehicliBuyButtonClick() {
+	public void VehicleBuyButtonClick() {
 		// Buying needs a balance at least equal to the price: the cost is deducted first, then the
 		// vehicle unlocked, so a price of 0 unlocks it for free.
 		if (CostsManager.GetAvaliableCash () >= CostsManager.GetVehiclesCost (hit.collider.name)) {
@@ -963,7 +963,7 @@ public class ThirdPersonController : MonoBehaviour
 	/// the ray hits nothing, so looking from one vehicle straight to another spawns none for the
 	/// second.
 	/// </summary>
-	public void SalesGirlInst(GameObject Objj)
+	public void SalesGirlInst(GameObject Vehicle)
     {
 
         if (CanInstantiate)
@@ -974,10 +974,9 @@ public class ThirdPersonController : MonoBehaviour
             // The train never gets a particle, though the flag is still cleared.
             if (hit.collider.name != "Train")
             {
-                Vector3 a = new Vector3(this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 				// Spawned at the model's first child and kept in TempParticle so Update can
 				// destroy it when the player looks away.
-				TempParticle = Instantiate(InstantiateParticle, Objj.transform.GetChild(0).transform.position, Objj.transform.GetChild(0).transform.rotation);
+				TempParticle = Instantiate(InstantiateParticle, Vehicle.transform.GetChild(0).transform.position, Vehicle.transform.GetChild(0).transform.rotation);
             }
 
           

@@ -12,7 +12,7 @@ public class UpdateCoinCount : MonoBehaviour {
     void OnAwake()
     {
         currentCoinVal = StaticVariables.iTotalCoins;
-        _CoinText.text = string.Empty + currentCoinVal;
+        _CoinText.text = currentCoinVal.ToString();
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ public class UpdateCoinCount : MonoBehaviour {
         if (currentCoinVal != StaticVariables.iTotalCoins)
         {
             currentCoinVal = StaticVariables.iTotalCoins;
-            _CoinText.text = string.Empty + currentCoinVal;
+            _CoinText.text = currentCoinVal.ToString();
         }
     }
 }

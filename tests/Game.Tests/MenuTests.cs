@@ -36,7 +36,7 @@ public class MenuTests : GameTest
         Launch();
         Do("call MenuHandler.StoreClick", "call StoreHandler.OnMiniClick");
         Assert.Equal(0, CostsManager.GetAvaliableCash());
-        Do("call StoreHandler.OnFreCashClick");
+        Do("call StoreHandler.OnFreeCashClick");
         Assert.Equal(500, CostsManager.GetAvaliableCash());
         Assert.Contains("text TotalText: 500", Screen);
     }

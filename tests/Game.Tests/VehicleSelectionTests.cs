@@ -14,7 +14,7 @@ public class VehicleSelectionTests : GameTest
     {
         PlayerPrefs.SetInt("AC_TotalCoins", 2500);
         Enter();
-        Do("face DustBin", "wait 0.2", "call ThirdPersonController.VehicliBuyButtonClick", "wait 0.2");
+        Do("face DustBin", "wait 0.2", "call ThirdPersonController.VehicleBuyButtonClick", "wait 0.2");
         Assert.True(CostsManager.IsVUnLocked("DustBin"));
         Assert.Equal(500, CostsManager.GetAvaliableCash());
         Assert.Contains("on  PlayButton", Screen);
@@ -26,7 +26,7 @@ public class VehicleSelectionTests : GameTest
     {
         PlayerPrefs.SetInt("AC_TotalCoins", 1999);
         Enter();
-        Do("face DustBin", "wait 0.2", "call ThirdPersonController.VehicliBuyButtonClick");
+        Do("face DustBin", "wait 0.2", "call ThirdPersonController.VehicleBuyButtonClick");
         Assert.False(CostsManager.IsVUnLocked("DustBin"));
         Assert.Equal(1999, CostsManager.GetAvaliableCash());
         Assert.Contains("Toast: Insufficient Cash", Log);
@@ -38,10 +38,10 @@ public class VehicleSelectionTests : GameTest
         Enter();
         Do("face BathTub", "wait 0.2");
         Assert.Contains("text WatchVideoCount: 2", Screen);
-        Do("call ThirdPersonController.VideoCouneDecrementOnCilck", "wait 0.1");
+        Do("call ThirdPersonController.VideoCountDecrementOnClick", "wait 0.1");
         Assert.Contains("text WatchVideoCount: 1", Screen);
         Assert.DoesNotContain("on  PlayButton", Screen);
-        Do("call ThirdPersonController.VideoCouneDecrementOnCilck", "wait 0.1");
+        Do("call ThirdPersonController.VideoCountDecrementOnClick", "wait 0.1");
         Assert.True(CostsManager.IsVUnLocked("BathTub"));
         Assert.Contains("on  PlayButton", Screen);
     }
@@ -66,10 +66,10 @@ public class VehicleSelectionTests : GameTest
         Enter();
         Do("face Toilet", "wait 0.2");
         Application.internetReachability = NetworkReachability.NotReachable;
-        Do("call ThirdPersonController.WhatsappShareToUnlokVehicle");
+        Do("call ThirdPersonController.WhatsappShareToUnlockVehicle");
         Assert.False(CostsManager.IsVUnLocked("Toilet"));
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        Do("call ThirdPersonController.WhatsappShareToUnlokVehicle");
+        Do("call ThirdPersonController.WhatsappShareToUnlockVehicle");
         Assert.True(CostsManager.IsVUnLocked("Toilet"));
     }
 
