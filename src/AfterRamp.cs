@@ -27,7 +27,7 @@ public class AfterRamp : MonoBehaviour
         PhoneRing, RampTeleportStartingPoint, SellCarObj, SellTrigger, FightClubOutSideCar,
         DrugDealer, Maria, John, JohnNMaxConvo, Waren, WarenNMaxConvo, WarenBeachBombPoint, WarenBeachBombPointUi, ArcheryZoneStartingPoint, GunAtBeach, JohnToKill, RedBoxInSuperHero, Sam,
         StaticGun, HoldingGun, HoldingGunCinematic;
-    public GameObject NextMissionDisplayStripObj, MapObj, MapUiMarkerr, MapUiGameObj,
+    public GameObject NextMissionDisplayStripObj, MapObj, MapUiMarker, MapUiGameObj,
         SpecialCar, SpecialCarParent, SpecialButton, BlueGaintParticle, SpyderLadyParticle, RockManParticle;
     public static AfterRamp instance;
     public GameObject[] FinalPrefabs;
@@ -164,7 +164,7 @@ public class AfterRamp : MonoBehaviour
         Debug.Log(AdsManager._PlayerprogressRef.CurrentObjective);
         // Help 0 means the tutorial is not done, so entry to the dino world is locked until the help
         // coins are collected, and saved at once.
-        if (PlayerPrefs.GetInt("Help") == 0) // Set as False Since no Mission Obj Begun
+        if (PlayerPrefs.GetInt("Help") == 0)
         {
             AdsManager._PlayerprogressRef.CanEnterDinoWorld = PlayerPrefs.GetInt("OnlyCoins") == 1;
             AdsManager.SaveData();
@@ -223,7 +223,7 @@ public class AfterRamp : MonoBehaviour
         instance.DrugDealer.SetActive(false);
     }
 
-    public void MarinaOff()
+    public void MariaOff()
     {
         instance.Maria.SetActive(false);
     }

@@ -55,7 +55,7 @@ public class CharEnter : MonoBehaviour {
         if (PlayerPrefs.GetInt("Help") >= 0)
         {
             AfterRamp.instance.OutFitPointer.SetActive(false);
-            AfterRamp.instance.MapUiMarkerr.SetActive(false);
+            AfterRamp.instance.MapUiMarker.SetActive(false);
         }
         if (Audio.instance)
         {

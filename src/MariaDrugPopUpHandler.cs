@@ -46,7 +46,7 @@ public class MariaDrugPopUpHandler : MonoBehaviour {
     public void ShowTaskComplete()
     {
         UIHandler.instance.CallTaskComplete();
-        AfterRamp.instance.Invoke("MarinaOff", 2);
+        AfterRamp.instance.Invoke("MariaOff", 2);
         OnCloseClick();
     }
 

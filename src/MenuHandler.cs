@@ -107,8 +107,8 @@ public class MenuHandler : MonoBehaviour
         }
 
         
-        // -1 equals SleepTimeout.NeverSleep, which keeps the screen on.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Only 0 and 1 change the volume. Any other stored value leaves the listener volume as it
         // is.

@@ -23,7 +23,7 @@ public class SalesPersonsTextureChange : MonoBehaviour {
     /// These lines are indexed by the Speak argument in CanTalk, so reordering them changes which
     /// vehicle says which line.
     /// </summary>
-    string[] MyString = new string[22] {"Hey start your trip with \n a funny goofy Wheelchair.", "Awesome !! Play with a fun \n speedy Dustbin .\n",
+    string[] SalesGirlTexts = new string[22] {"Hey start your trip with \n a funny goofy Wheelchair.", "Awesome !! Play with a fun \n speedy Dustbin .\n",
          "Enjoy playing on a crazy \n bathtub on ramps.\n", "Cool, Get extreme furious \n on a speedy dashing car.\n", "Get excited on a Go Kart for some \n high-octane fun around the ramps."
         , "Enjoy on a noisy Luggage trolley\n to jump and drift.\n", "Drive on a huge powerful \n excavator JCB.\n", "Get fascinated with childhood \n memories on a kid kart.\n",
          " Go on a crazy window shopping \n with a shopping cart.\n", "Get wired and Travel on a High Five\n Monster Skate Board .\n",
@@ -50,7 +50,7 @@ public class SalesPersonsTextureChange : MonoBehaviour {
         // running.
         CR_Stopped = false;
         PlaneObj.SetActive(true);
-        string tempText = MyString[index];
+        string tempText = SalesGirlTexts[index];
         TextObj.GetComponent<TextMesh>().text = "";
 
         for (int i = 0; i < tempText.Length; i++)
