@@ -5,8 +5,8 @@ public class CamChange : MonoBehaviour {
     public static GameObject MainCamera;
     public static GameObject PlayerCamera;
 	void Start () {
-        // MainCamera and PlayerCamera are static, so the last CamChange to run Start sets the cameras that every
-        // instance toggles.
+        // MainCamera and PlayerCamera are static, so the last CamChange to run Start sets the
+        // cameras that every instance toggles.
         MainCamera = GameObject.Find("Main Camera");
         PlayerCamera = GameObject.Find("PlayerCamera");
         // While saving is in progress, or when returning from the super hero room or the fight

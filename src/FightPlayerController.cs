@@ -280,7 +280,7 @@ public class FightPlayerController : MonoBehaviour {
 		{
 			// The effect spawns at the hand's emission point and lives 1 s. col must be set before
 			// ApplyHit.
-			GameObject _HitParticle = (GameObject)Instantiate (
+			GameObject _HitParticle = Instantiate (
 				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
@@ -306,7 +306,7 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.UpperCut_L) 
 		{
-			GameObject _HitParticle = (GameObject)Instantiate (
+			GameObject _HitParticle = Instantiate (
 				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
@@ -335,7 +335,7 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.MidUpperCut_R) 
 		{
-			GameObject _HitParticle = (GameObject)Instantiate (
+			GameObject _HitParticle = Instantiate (
 				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();
@@ -361,7 +361,7 @@ public class FightPlayerController : MonoBehaviour {
 	{
 		if (PlayerState == PlayerAnimStates.MidUpperCut_L) 
 		{
-			GameObject _HitParticle = (GameObject)Instantiate (
+			GameObject _HitParticle = Instantiate (
 				GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmissionPos.transform.position, Quaternion.identity); 
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col =
 				AIChar_Generator.myScript.mg_CurrentAIChar.transform.GetComponentInChildren<Collider>();

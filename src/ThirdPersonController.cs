@@ -120,8 +120,8 @@ public class ThirdPersonController : MonoBehaviour
         
         if (PlayerPrefs.GetInt("Help") == 0 && PlayerPrefs.GetInt("OnlyDinoCoins") != 0)
         {
-            // Places the player in front of a randomly chosen entry of HelpStartPoints on the first visit,
-            // when the help counter is still zero and OnlyDinoCoins is nonzero.
+            // Places the player in front of a randomly chosen entry of HelpStartPoints on the first
+            // visit, when the help counter is still zero and OnlyDinoCoins is nonzero.
             GameObject Help = HelpStartPoints[Random.Range(0, HelpStartPoints.Length)];
             this.gameObject.transform.position = Help.transform.position;
             // The counter is raised before the check below, so in this case the delayed help popup
